@@ -1,0 +1,55 @@
+using Rage.ConsoleCommands;
+using System;
+
+namespace Rage.Attributes
+{
+    /// <summary>
+    /// Indicates that the tagged method is a console command.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method, Inherited = true, AllowMultiple = true)]
+    public sealed class ConsoleCommandAttribute : Attribute
+    {
+        /// <summary>
+        /// Name and description stay null unless given.
+        /// </summary>
+        private string name;
+        private string description;
+        private bool isHidden;
+
+        /// <summary>
+        /// Creates a new console command.
+        /// </summary>
+        public ConsoleCommandAttribute()
+            : this(null)
+        {
+        }
+
+        internal ConsoleCommandAttribute(string name, bool isHidden = false)
+            : this(name)
+        {
+            // Hidden can be set only from inside this assembly, through this constructor or
+            // IsHidden.
+            this.isHidden = isHidden;
+        }
+
+        /// <summary>
+        /// Create a new console command with a description.
+        /// </summary>
+        /// <param name="description">A description of the console command.</param>
+        public ConsoleCommandAttribute(string description)
+        {
+            this.description = description;
+        }
+
+        /// <summary>
+        /// Gets or sets the command name.
+        /// </summary>
+        public string Name { get { return this.name; } set { this.name = value; } }
+
+        /// <summary>
+        /// Gets or sets the command description.
+        /// </summary>
+        public string Description { get { return this.description; } set { this.description = value; } }
+        internal bool IsHidden { get { return this.isHidden; } set { this.isHidden = value; } }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+[StructLayout(LayoutKind.Explicit, Size = 10000, Pack = 1)]
+internal struct ReservedBlockA
+{
+	[FieldOffset(0)]
+	public PayloadWrapper Data;
+}

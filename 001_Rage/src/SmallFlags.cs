@@ -1,0 +1,6 @@
+using System.Runtime.CompilerServices;
+
+internal enum SmallFlags : ushort
+{
+	Mode3 = 3,
+}

@@ -22,8 +22,8 @@ internal static class DirectoryScanner
     private static void WaitLoop()
     {
         // Returns once the value moves past start + 60000, polling every 5000 ms.
-        ulong start = GameEngine.PGQVgTYcSaM8pDsIMWFGc_8();
-        while (GameEngine.PGQVgTYcSaM8pDsIMWFGc_8() <= start + 60000)
+        ulong start = GameEngine.GetTickCount();
+        while (GameEngine.GetTickCount() <= start + 60000)
         {
             SleepFor(5000);
         }

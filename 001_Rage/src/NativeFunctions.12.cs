@@ -124,7 +124,7 @@ internal static partial class NativeFunctions
         => InvokeNative<bool>(11467357866649993982UL, new NativeArgument[]{ handle });
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    internal unsafe static int GetHandleIntValue(uint handle)
+    internal unsafe static int GetHandleIntValue2(uint handle)
         => InvokeNative<int>(2719216112082266466UL, new NativeArgument[]{ handle });
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]

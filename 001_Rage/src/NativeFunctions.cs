@@ -131,7 +131,7 @@ internal static partial class NativeFunctions
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
-    internal static bool IsHandleActive(uint arg0)
+    internal static bool IsHandleActive4(uint arg0)
     {
         return InvokeNative<bool>(3871372195910563393UL, new Rage.Native.NativeArgument[1] { arg0 });
     }

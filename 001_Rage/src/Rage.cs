@@ -37,7 +37,7 @@ internal PluginHost() {
 InitializeLifetimeService();
 // Seeding the last tick time here keeps the first Tick from measuring elapsed time from zero,
 // which would give a huge first delta.
-lastTickTime = GameEngine.PGQVgTYcSaM8pDsIMWFGc_8();
+lastTickTime = GameEngine.GetTickCount();
 }
 internal event EventHandler Disposed;
 internal string AssemblyPath {
@@ -288,14 +288,14 @@ Dictionary<string, string> dictionary = new Dictionary<string, string>();
 string[] files = Directory.GetFiles(GameEngine.dhm, Module.lx<string>(3788095941u), SearchOption.AllDirectories);
 foreach (string path in files) {
 try {
-using ModuleDefMD def = ModuleDefMD.Load(File.ReadAllBytes(path), ModuleDef.CreateModuleContext(true));
+using ModuleDefMD def = ModuleDefMD.Load(File.ReadAllBytes(path), ModuleDef.CreateModuleContext());
 // Add throws when two files share a full name; the catch keeps the first file found and drops the
 // rest.
 dictionary.Add(def.Assembly.FullName, path);
 } catch {
 }
 }
-using ModuleDefMD def2 = ModuleDefMD.Load(File.ReadAllBytes(processLocation), ModuleDef.CreateModuleContext(true));
+using ModuleDefMD def2 = ModuleDefMD.Load(File.ReadAllBytes(processLocation), ModuleDef.CreateModuleContext());
 foreach (AssemblyRef assemblyRef in def2.GetAssemblyRefs()) {
 string fullName = assemblyRef.FullName;
 // Only references whose full name matches exactly, version and key included, are copied; a copy
@@ -455,7 +455,7 @@ Disposed(this, EventArgs.Empty);
 }
 [HandleProcessCorruptedStateExceptions]
 internal virtual void Tick() {
-ulong num = GameEngine.PGQVgTYcSaM8pDsIMWFGc_8();
+ulong num = GameEngine.GetTickCount();
 ulong num2 = num - lastTickTime;
 lastTickTime = num;
 // The elapsed engine time is divided by 1000, so a 16 ms gap gives a delta of 0.016.
@@ -468,7 +468,7 @@ if (lastFileCheckTime == 0L) {
 FileInfo fileInfo = new FileInfo(assemblyPath);
 lastWriteTime = fileInfo.LastWriteTime;
 }
-ulong num4 = GameEngine.PGQVgTYcSaM8pDsIMWFGc_8();
+ulong num4 = GameEngine.GetTickCount();
 // The file is checked at most every 500 engine time units, which with the millisecond delta above
 // is about twice a second.
 if (num4 > lastFileCheckTime + 500) {

@@ -8,7 +8,6 @@ namespace Rage
 	/// <summary>
 	/// Represents the blip displayed on the minimap/radar following its visibility.
 	/// </summary>
-	[Serializable]
 	public sealed partial class Blip : IHandleable, IDeletable, IValidatable, ISpatial, IAddressable, IEquatable<IHandleable>
 	{
 	    private partial class BlipStyleCollection : IBlipStyleCollection
@@ -20,19 +19,19 @@ namespace Rage
 			public IEnumerator<BlipStyle> GetEnumerator()
 			{
 				ConsoleInitializer.crw(this);
-				var count = s1eFtT31utA5x88SGxx94GaKyym5RWpXrR_9M5lxCjicAzyr_FvvYapYHt_bNXgZcw(this);
-				var version = this.ayc;
+				var count = CountStyles(this);
+				var version = this.count;
 				int i = 0;
 				while (i < count)
 				{
 					ConsoleInitializer.crw(this);
 					// The version check alone would miss a count change made without a version
 					// bump, so both are compared.
-					if (this.ayc != version || s1eFtT31utA5x88SGxx94GaKyym5RWpXrR_9M5lxCjicAzyr_FvvYapYHt_bNXgZcw(this) != count)
+					if (this.count != version || CountStyles(this) != count)
 					{
 						throw new InvalidOperationException(Module.lz<string>(1302368591u));
 					}
-					yield return (BlipStyle)ayd(this, i);
+					yield return (BlipStyle)StyleAt(this, i);
 					i++;
 				}
 				yield break;
@@ -48,19 +47,19 @@ namespace Rage
 			public IEnumerator<BlipEntry> GetEnumerator()
 			{
 				ConsoleInitializer.crw(this);
-				var count = ayh(this);
-				var version = this.ayf;
+				var count = CountEntities(this);
+				var version = this.index;
 				int i = 0;
 				while (i < count)
 				{
 					ConsoleInitializer.crw(this);
 					// A mismatch in either value means the entry at index i may no longer be the
 					// one expected.
-					if (this.ayf != version || ayh(this) != count)
+					if (this.index != version || CountEntities(this) != count)
 					{
 						throw new InvalidOperationException(Module.lz<string>(1302368591u));
 					}
-					yield return T6WW3SzqvCR2urc3bxarDnkh32JuMWniLWIxAaa3v4395OquJ2YBbSbCi8oJmoxgBQ(this, i);
+					yield return EntityAt(this, i);
 					i++;
 				}
 				yield break;

@@ -311,17 +311,16 @@ namespace Rage
 
 			#endregion
 
-			#region IEnumerable<BlipStyle> Members
+			public void Clear () => throw new NotSupportedException ();
 
-			public IEnumerator<BlipStyle> GetEnumerator ()
+			public bool Remove (BlipStyle item) => throw new NotSupportedException ();
+
+			public bool Contains (BlipStyle item) => Enumerable.Contains (this, item);
+
+			public void CopyTo (BlipStyle[] array, int arrayIndex)
 			{
-				// The count is re-read on every step, so styles added during enumeration are
-				// included.
-				for (int i = 0; i < CountStyles (this); i++)
-				{
-					yield return (BlipStyle)StyleAt (this, i);
-				}
-				yield break;
+				foreach (BlipStyle style in this)
+					array[arrayIndex++] = style;
 			}
 
 			#endregion
@@ -393,18 +392,7 @@ namespace Rage
 
 			#endregion
 
-			#region IEnumerable<BlipEntry> Members
-
-			public IEnumerator<BlipEntry> GetEnumerator ()
-			{
-				// The count is re-read on every step, so the loop follows changes to the native
-				// target list.
-				for (int i = 0; i < CountEntities (this); i++)
-				{
-					yield return EntityAt (this, i);
-				}
-				yield break;
-			}
+			public T Find<T> () where T : BlipEntry => this.OfType<T> ().FirstOrDefault ();
 
 			#endregion
 

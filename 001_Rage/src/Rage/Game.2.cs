@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace Rage
 {
-	public static class Game
+	public static partial class Game
 	{
 		/// <summary>
 		/// Lazily splits a message into pieces of at most 96 characters, stretching a piece when

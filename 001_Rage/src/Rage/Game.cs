@@ -14,7 +14,7 @@ namespace Rage
     /// <summary>
     /// Provides many useful methods related to interacting with the game.
     /// </summary>
-    public static class Game
+    public static partial class Game
     {
         private static int cachedBuildNumber;
         private static GameConsole consoleInstance;

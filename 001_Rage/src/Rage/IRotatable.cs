@@ -6,6 +6,11 @@ namespace Rage
 	public interface IRotatable
 	{
 		/// <summary>
+		/// Gets or sets the rotation of the current object.
+		/// </summary>
+		Rotator Rotation { get; set; }
+
+		/// <summary>
 		/// Points the current object towards the specified spatial object.
 		/// </summary>
 		/// <param name="spatialObject">The spatial object to point the current object towards.</param>

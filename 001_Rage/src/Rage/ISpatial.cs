@@ -6,6 +6,11 @@ namespace Rage
 	public interface ISpatial
 	{
 		/// <summary>
+		/// Gets or sets the position of the current spatial object.
+		/// </summary>
+		Vector3 Position { get; set; }
+
+		/// <summary>
 		/// Returns the distance between the current spatial object and the specified spatial object. This distance is
 		/// measured in three dimensions.
 		/// </summary>

@@ -1,0 +1,9 @@
+using System;
+
+internal static class Program
+{
+    private static void Main()
+    {
+        new GameHost().Run(Console.In);
+    }
+}

@@ -1,0 +1,17 @@
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void EachFrameOfTheStartAdvancesTheHooksClock()
+    {
+        var host = new GameHost();
+        ulong before = GameEngine.GetTickCount();
+
+        for (int i = 0; i < 10; i++)
+            host.Frame();
+
+        Assert.True(GameEngine.IsHostSession);
+        Assert.Equal(before + 10 * GameHost.FrameTime, GameEngine.GetTickCount());
+    }
+}

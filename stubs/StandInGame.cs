@@ -1,15 +1,53 @@
 // Stand-in for the game process that hosts the hook. The real game is not rebuilt: the host program
-// (example/Host) plays its part, frame by frame. So far the stand-in is the game's clock: the
-// millisecond tick count the hook reads, advanced by a fixed frame time at the end of each frame.
-// Its state lives in unmanaged memory whose address is kept in the process environment, so every
+// (example/Host) plays its part, frame by frame. The stand-in keeps the game's globals that the hook reads
+// from memory (clock, frame count, time scale, pause flags, the script threads and the current one, the
+// table of natives, the in-game helper, the mouse wheel, the display settings, zero-filled: fullscreen) in
+// unmanaged memory whose address is kept in the process environment, so every
 // AppDomain of the process (the hook's and each plug-in's) sees the one game, as it would in the game.
+// The game's world and its natives' state (StandInGame.*.cs) live in the host AppDomain, where every native
+// handler runs (see StandInNatives). The game's script scheduler runs each script thread once a frame
+// through its vtable, as the game does; it fabricates no machine code of the real game.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Runtime.InteropServices;
+using System.Text;
 
-public sealed unsafe class StandInGame
+/// <summary>Globals of the game that the hook reads or writes in memory.</summary>
+public enum GameGlobal
+{
+    GameTime,
+    FrameCount,
+    TimeScale,
+    FrontendPaused,
+    WorldPaused,
+    Loading,
+    PauseMenuOpen,
+    ActiveThread,
+    ScriptThreads,
+    InGameHelper,
+    HasMouseWheelDelta,
+    MouseWheelDelta,
+    DisplaySettings,
+    PedPool,
+    VehiclePool,
+    PropPool,
+    EntityHandles,
+    ModelInfos,
+    PedInfos,
+    BlipPool,
+    ModelEntries,
+    RelationshipGroups,
+    World,
+    Weather,
+    ScreenResolution,
+    GameState,
+}
+
+public sealed unsafe partial class StandInGame
 {
     private const string StateVariable = "STANDIN_GAME_STATE";
+    private const int MaxScriptThreads = 64;
 
     [StructLayout(LayoutKind.Sequential)]
     private struct SharedState
@@ -17,15 +55,73 @@ public sealed unsafe class StandInGame
         public ulong TickCount;
         public uint FrameTime;
         public uint FrameCount;
+        public uint GameTime;
+        public float TimeScale;
+        public byte FrontendPaused;
+        public byte WorldPaused;
+        public byte Loading;
+        public byte PauseMenuOpen;
+        public IntPtr ActiveThread;
+        public ScriptThreadTable ScriptThreads;
+        public IntPtr Natives;
+        public IntPtr InGameHelper;
+        public byte HasMouseWheelDelta;
+        public short MouseWheelDelta;
+        public fixed byte DisplaySettings[336];
+        public IntPtr PedPool;
+        public IntPtr VehiclePool;
+        public IntPtr PropPool;
+        public IntPtr EntityHandles;
+        public IntPtr ModelInfos;
+        public IntPtr PedInfos;
+        public IntPtr BlipPool;
+        public IntPtr ModelEntries;
+        public IntPtr RelationshipGroups;
+        public IntPtr World;
+        public IntPtr Weather;
+        public System.Drawing.Size ScreenResolution;
+        public int GameState;
     }
 
+    /// <summary>The game's table of script threads: a count and an array of thread pointers.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    private struct ScriptThreadTable
+    {
+        public int Count;
+        public long* Entries;
+    }
+
+    /// <summary>A script thread as the game lays it out: its vtable first.</summary>
+    [StructLayout(LayoutKind.Explicit, Size = 0x70)]
+    private struct ScriptThread
+    {
+        [FieldOffset(0x00)] public IntPtr* VTable;
+        [FieldOffset(0x08)] public int ThreadId;
+        [FieldOffset(0x0C)] public uint ScriptHash;
+        [FieldOffset(0x10)] public int State;
+        [FieldOffset(0x30)] public fixed byte Name[64];
+    }
+
+    private const int ScriptThreadRunning = 1;
+    private const int ScriptVTableSlots = 5;
+    private const int ScriptUpdateSlot = 3;
+
     private static SharedState* state;
+    private int nextThreadId = 1;
+
+    /// <summary>The game in this process; set in the host AppDomain, where its world lives.</summary>
+    public static StandInGame Current { get; private set; }
 
     public StandInGame(uint frameTimeMs)
     {
         state = (SharedState*)Marshal.AllocHGlobal(sizeof(SharedState));
-        *state = new SharedState { TickCount = 0, FrameTime = frameTimeMs };
+        *state = new SharedState { FrameTime = frameTimeMs, TimeScale = 1f, ScreenResolution = new System.Drawing.Size(NativeWindow.ScreenWidth, NativeWindow.ScreenHeight) };
+        state->ScriptThreads.Entries = (long*)Marshal.AllocHGlobal(MaxScriptThreads * sizeof(long));
+        state->Natives = StandInNatives.CreateTable();
         Environment.SetEnvironmentVariable(StateVariable, ((long)state).ToString(CultureInfo.InvariantCulture));
+        Current = this;
+        CreateWorld();
+        StandInNatives.RegisterGameNatives(this);
     }
 
     private static SharedState* State
@@ -45,13 +141,87 @@ public sealed unsafe class StandInGame
     /// <summary>Milliseconds since the game started, as the system's tick count would give them.</summary>
     public static ulong TickCount => State->TickCount;
 
-    /// <summary>Frames the game has finished.</summary>
-    public static uint FrameCount => State->FrameCount;
+    /// <summary>Where one of the game's globals lives in memory.</summary>
+    public static IntPtr AddressOf(GameGlobal global) =>
+        (IntPtr)State + (int)Marshal.OffsetOf(typeof(SharedState), global.ToString());
 
-    /// <summary>Ends the current frame: the clock moves on by one frame time.</summary>
+    internal static IntPtr NativeTable => State->Natives;
+
+    /// <summary>Creates a script thread the game runs once a frame until it is terminated.</summary>
+    public IntPtr CreateScriptThread(string name)
+    {
+        var thread = (ScriptThread*)Marshal.AllocHGlobal(sizeof(ScriptThread));
+        *thread = new ScriptThread { ThreadId = nextThreadId++, State = ScriptThreadRunning };
+        thread->ScriptHash = StandInNatives.Joaat(name);
+        byte[] bytes = Encoding.ASCII.GetBytes(name);
+        for (int i = 0; i < bytes.Length && i < 63; i++)
+            thread->Name[i] = bytes[i];
+        thread->VTable = (IntPtr*)Marshal.AllocHGlobal(ScriptVTableSlots * sizeof(IntPtr));
+        for (int i = 0; i < ScriptVTableSlots; i++)
+            thread->VTable[i] = NativeModule.genericZeroFunc;
+        state->ScriptThreads.Entries[state->ScriptThreads.Count++] = (long)thread;
+        return (IntPtr)thread;
+    }
+
+    /// <summary>Ends a script thread: the scheduler no longer runs it.</summary>
+    internal bool TerminateScriptThread(int threadId)
+    {
+        for (int i = 0; i < state->ScriptThreads.Count; i++)
+        {
+            var thread = (ScriptThread*)state->ScriptThreads.Entries[i];
+            if (thread->ThreadId == threadId && thread->State == ScriptThreadRunning)
+            {
+                thread->State = 0;
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// The game's script scheduler, once a frame: runs each script thread's update through its vtable, with the
+    /// thread as the current one.
+    /// </summary>
+    public void RunScripts()
+    {
+        for (int i = 0; i < state->ScriptThreads.Count; i++)
+        {
+            var thread = (ScriptThread*)state->ScriptThreads.Entries[i];
+            if (thread->State != ScriptThreadRunning)
+                continue;
+            state->ActiveThread = (IntPtr)thread;
+            ((delegate* unmanaged[Cdecl]<IntPtr, uint, int>)thread->VTable[ScriptUpdateSlot])((IntPtr)thread, 1000000);
+            state->ActiveThread = IntPtr.Zero;
+        }
+    }
+
+    /// <summary>Ends the frame: the clocks and the world move on by one frame time.</summary>
     public void EndFrame()
     {
         state->TickCount += state->FrameTime;
         state->FrameCount++;
+        if (state->WorldPaused == 0)
+            state->GameTime += (uint)(state->FrameTime * state->TimeScale);
+        AdvanceClock(state->WorldPaused == 0 ? state->FrameTime * state->TimeScale : 0f);
+        UpdateTasks();
+    }
+
+    /// <summary>Seconds of game time in the last frame.</summary>
+    internal float FrameSeconds => state->FrameTime * state->TimeScale / 1000f;
+
+    internal uint FrameCount => state->FrameCount;
+
+    internal uint GameTime => state->GameTime;
+
+    internal float TimeScale
+    {
+        get => state->TimeScale;
+        set => state->TimeScale = value;
+    }
+
+    internal bool WorldPaused
+    {
+        get => state->WorldPaused != 0;
+        set => state->WorldPaused = (byte)(value ? 1 : 0);
     }
 }

@@ -5,7 +5,7 @@ public class StartTests
     [Fact]
     public void EachFrameOfTheStartAdvancesTheHooksClock()
     {
-        var host = new GameHost();
+        GameHost host = Start.Host;
         ulong before = GameEngine.GetTickCount();
 
         for (int i = 0; i < 10; i++)

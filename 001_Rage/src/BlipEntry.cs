@@ -48,7 +48,7 @@ internal abstract class BlipEntry : IValidatable
       // this entry is gone.
       if ((IntPtr) this.nativePointer->NativeObject != this.nativeObject)
       {
-        this.blip.RemoveEntry(this);
+        this.blip.RemoveTarget(this);
         return false;
       }
       return true;

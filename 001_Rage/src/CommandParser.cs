@@ -15,11 +15,11 @@ internal sealed class CommandParser : ConsoleCommandAutoCompleter
 	protected internal override void UpdateOptions()
 	{
 		Options.Clear();
-		foreach (ConsoleCommand2 command in GameEngine.dho.dgv)
+		foreach (ConsoleCommand2 command in GameEngine.dho.Commands)
 		{
 			Options.Add(new AutoCompletionOption(command.Name, null, command.Description));
 		}
-		List<PluginHost> plugins = GameEngine.dhn;
+		List<PluginHost> plugins = GameEngine.Plugins;
 		// The plugin list is locked while read because it is shared.
 		lock (plugins)
 		{
@@ -28,7 +28,7 @@ internal sealed class CommandParser : ConsoleCommandAutoCompleter
 				Options.AddRange(plugin.Plugin.GetAutoCompleteOptionsForConsoleCommands());
 			}
 		}
-		foreach (KeyValuePair<string, string> alias in GameEngine.dho.dgw)
+		foreach (KeyValuePair<string, string> alias in GameEngine.dho.SavedSettings)
 		{
 			Options.Add(new AutoCompletionOption(alias.Key, alias.Key, alias.Value));
 		}

@@ -165,7 +165,7 @@ internal class ConsoleCommand2 : Rage.HookMarshalByRefObject
 			Owner = owner,
 			Instance = instance,
 			Method = method,
-			RunInFiber = consoleCommandAttribute.WkbwL7Umgl14fy_2yIiQptc
+			RunInFiber = consoleCommandAttribute.RunInFiber
 		};
 		// Parameters are added in declaration order because Run matches them to arguments by
 		// position.
@@ -252,7 +252,7 @@ internal class ConsoleCommand2 : Rage.HookMarshalByRefObject
 		compilerParameters.GenerateExecutable = false;
 		compilerParameters.GenerateInMemory = true;
 		string text = expression.Substring(Module.ly<string>(1616577058u).Length);
-		text = GameEngine._gc9MRhvg2dvsBOBjfhIFcJ2zqjt04Z8kDeg4QSkCHPQ(text);
+		text = GameEngine.PreprocessCode(text);
 		string text2 = string.Empty;
 		if (!GameEngine.IsHostSession)
 		{
@@ -310,10 +310,10 @@ internal class ConsoleCommand2 : Rage.HookMarshalByRefObject
 				try
 				{
 					method.Invoke(instance, arguments);
-					// After a console variable's method succeeds, the engine is notified of it.
+					// After a console variable's method succeeds, its value is saved to the settings file.
 					if (this is ConsoleVariable2 obj)
 					{
-						GameEngine.dho.byq(null, obj);
+						GameEngine.dho.SaveVariable(null, obj);
 					}
 				}
 				catch (TargetInvocationException ex2)
@@ -333,7 +333,7 @@ internal class ConsoleCommand2 : Rage.HookMarshalByRefObject
 				result = method.Invoke(instance, arguments);
 				if (this is ConsoleVariable2 obj2)
 				{
-					GameEngine.dho.byq(null, obj2);
+					GameEngine.dho.SaveVariable(null, obj2);
 				}
 			}
 			catch (TargetInvocationException ex)

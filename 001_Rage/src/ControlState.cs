@@ -25,7 +25,7 @@ internal static class ControlState
 
 	private static Gwen.Skin.TexturedBase skin;
 
-	private static Canvas canvas;
+	private static Gwen.Control.Canvas canvas;
 
 	private static Vector2 screenSize;
 
@@ -63,7 +63,7 @@ internal static class ControlState
 		finalizer = new StaticFinalizer(HookHandlers.Instance.ReleaseCleanup);
 	}
 
-	internal static Canvas GuiCanvas
+	internal static Gwen.Control.Canvas GuiCanvas
 	{
 		get
 		{
@@ -166,6 +166,12 @@ internal static class ControlState
 			keyboard = KeyboardBlocked;
 			mouse = MouseBlocked;
 		}
+	}
+
+	internal static void ResetBlockStates()
+	{
+		cachedKeyboardBlocked = null;
+		cachedMouseBlocked = null;
 	}
 
 	internal static void MarkStarted()
@@ -453,7 +459,7 @@ internal class ScriptPlugin : PluginHost
 		}
 		catch (Exception ex)
 		{
-			GameEngine.HandlePluginException(ex, Module.ly<string>(1111775271u), Plugin);
+			GameEngine.jzGf_bTgXdLKjGH85IENDHk(ex, Module.ly<string>(1111775271u), Plugin);
 		}
 	}
 }
@@ -642,7 +648,7 @@ internal partial class UpdateCheckState
 		dialog.owner = this;
 		dialog.isWaiting = true;
 		dialog.message = Module.ma<string>(2596667893u);
-		string tempFileName = Path.GetTempFileName();
+		string tempFileName = dialog.tempFileName = Path.GetTempFileName();
 		dialog.downloadSucceeded = false;
 		Thread thread = new Thread(dialog.Download);
 		thread.Start();

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// 24 bytes: an eight-byte Stamp slot, then Items from offset 8.
+/// 24 bytes: an eight-byte Stamp slot, then Entries from offset 8.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 24, Pack = 1)]
 internal struct CountedList
@@ -10,7 +10,7 @@ internal struct CountedList
 	public NativePointerRegistry Stamp;
 
 	[FieldOffset(8)]
-	public Box<CountedList.PairCounters> Items;
+	public Box<CountedList.PairCounters> Entries;
 
 	[StructLayout(LayoutKind.Sequential, Pack = 1)]
 	internal struct PairCounters

@@ -13,9 +13,9 @@ internal static class EntityNatives
         // The three rows of the entity's orientation matrix sit 16 bytes apart at 0x40, 0x50 and
         // 0x60, one per MemoryVector. They are read straight from entity memory, so the address
         // must point to a live entity.
-        var rowX = MemoryReader.Read<MemoryVector>(e.MemoryAddress, 0x40);
-        var rowY = MemoryReader.Read<MemoryVector>(e.MemoryAddress, 0x50);
-        var rowZ = MemoryReader.Read<MemoryVector>(e.MemoryAddress, 0x60);
+        var rowX = MemoryReader.ReadValue<MemoryVector>(e.MemoryAddress, 0x40);
+        var rowY = MemoryReader.ReadValue<MemoryVector>(e.MemoryAddress, 0x50);
+        var rowZ = MemoryReader.ReadValue<MemoryVector>(e.MemoryAddress, 0x60);
         Rage.Vector3 axisX = Rage.Vector3.FromMemoryVector(&rowX);
         Rage.Vector3 axisY = Rage.Vector3.FromMemoryVector(&rowY);
         Rage.Vector3 axisZ = Rage.Vector3.FromMemoryVector(&rowZ);
@@ -48,7 +48,7 @@ internal static class EntityNatives
     {
         // k is zeroed here, but both branches assign j and k before they are used.
         int j, k = 0;
-        var z = GameEngine.Get<GameContext>().Commands;
+        var z = GameEngine.GetInstance<GameContext>().Commands;
         // With no command context, the caller still gets a usable size instead of reading through
         // a null pointer.
         if ((nuint)z != 0u) {
@@ -69,6 +69,7 @@ internal static class EntityNatives
     internal static Rage.PoolHandle GetNullPoolHandle() => (Rage.PoolHandle)NativeFunctions.GetHashFromIndex(0);
     internal static bool IsAlive(Rage.Entity e) => NativeFunctions.IsEntityOccluded((uint)e.Handle);
     internal static void SetVisible(Rage.Entity e, bool f) => NativeFunctions.SetIdentifierToggle((uint)e.Handle, f);
+    internal static void SetVisibility(Rage.Entity e, bool f) => NativeFunctions.SetHandleSwitch((uint)e.Handle, f);
     internal static Rage.Vector3 GetVelocity(Rage.Entity e) => NativeFunctions.GetEntityVelocity((uint)e.Handle);
     internal static void SetVelocity(Rage.Entity e, Rage.Vector3 f) => NativeFunctions.SetHandleVector((uint)e.Handle, f.X, f.Y, f.Z);
     internal static void SetCollision(Rage.Entity e, bool f) => NativeFunctions.SetHandleToggle2((uint)e.Handle, f);

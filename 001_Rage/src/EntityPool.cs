@@ -52,9 +52,9 @@ internal static class EntityPool
 		}
 		else
 		{
-			ResolveType(ref pedType, RemotePlugin.Instance.PluginAttribute.dkp);
-			ResolveType(ref vehicleType, RemotePlugin.Instance.PluginAttribute.dkq);
-			ResolveType(ref propType, RemotePlugin.Instance.PluginAttribute.dkr);
+			ResolveType(ref pedType, RemotePlugin.Instance.PluginAttribute.EntryTypeName);
+			ResolveType(ref vehicleType, RemotePlugin.Instance.PluginAttribute.ExitTypeName);
+			ResolveType(ref propType, RemotePlugin.Instance.PluginAttribute.ExtensionTypeName);
 		}
 		entitiesByAddress = new Dictionary<nint, Rage.Entity>();
 		players = new Dictionary<int, Rage.Player>();
@@ -253,7 +253,7 @@ internal static class EntityPool
 		// throw on the duplicate key.
 		if (entitiesByHandle.TryGetValue((uint)e.Handle, out var value))
 		{
-			value.p4i8m9v5tslWdx_L_TFdR7g();
+			value.OnDeleted();
 		}
 		entitiesByHandle.Add((uint)e.Handle, e);
 		// The address table keeps the first wrapper seen for an address and is not overwritten
@@ -302,6 +302,23 @@ internal static class EntityPool
 		if (!blips.ContainsKey((uint)e.Handle))
 		{
 			blips.Add((uint)e.Handle, e);
+		}
+	}
+
+	internal static void Add(SpawnedObject e)
+	{
+		if (!spawnedObjects.ContainsKey((uint)e.Handle))
+		{
+			spawnedObjects.Add((uint)e.Handle, e);
+		}
+	}
+
+	internal static void Remove(SpawnedObject e)
+	{
+		uint key = (uint)e.Handle;
+		if (spawnedObjects.ContainsKey(key))
+		{
+			spawnedObjects.Remove(key);
 		}
 	}
 

@@ -2,17 +2,24 @@ using System;
 
 /// <summary>
 /// The hook's hub in the game process: it is started once by the game's side, in the hook's own AppDomain (the host
-/// session), and ticked once a frame from then on.
+/// session), and ticked once a frame from then on, from the game script thread it runs on.
 /// </summary>
 public static partial class GameEngine
 {
     /// <summary>Whether this AppDomain is the hook's own, which started the hook; plug-in domains are not.</summary>
     public static bool IsHostSession { get; private set; }
 
-    /// <summary>Starts the hook in this AppDomain. The game's side calls it once, before the first frame.</summary>
-    public static void Start()
+    /// <summary>
+    /// Starts the hook in this AppDomain. The game's side calls it once, before the first frame, with the game
+    /// script thread the hook is to run on; from then on the game's scheduler ticks the hook through that thread.
+    /// </summary>
+    public static unsafe void Start(IntPtr scriptThread)
     {
         IsHostSession = true;
+        State = new GameContext();
+        dhk = (IntPtr)(long)TlsHelper.ReadGsQword(0x58);
+        cit();
+        cil((NativeHandle*)scriptThread);
     }
 
     /// <summary>Milliseconds since the system started.</summary>
@@ -21,5 +28,9 @@ public static partial class GameEngine
     /// <summary>The hook's per-frame tick, made from the game's script thread once a frame.</summary>
     public static void IRPU0ViwVINjo88UvAXxN0U()
     {
+        NativeFunctionRegistry.CleanUpArguments();
+        UpdateConsole();
+        UpdateChecker.Update(Rage.Game.FrameTime);
+        TickPlugins();
     }
 }

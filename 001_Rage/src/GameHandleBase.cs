@@ -20,9 +20,9 @@ internal abstract class GameHandleBase : IEquatable<IHandleable>, IDeletable, IV
     {
         add
         {
-            // Every accessor calls ConsoleInitializer.crw on this before touching the handle or
+            // Every accessor calls HandleValidator.Validate on this before touching the handle or
             // the handler list.
-            ConsoleInitializer.crw(this);
+            HandleValidator.Validate(this);
             tick += value;
             // Adding or removing a handler restarts or stops the fiber so it runs only while some
             // handler is attached.
@@ -30,7 +30,7 @@ internal abstract class GameHandleBase : IEquatable<IHandleable>, IDeletable, IV
         }
         remove
         {
-            ConsoleInitializer.crw(this);
+            HandleValidator.Validate(this);
             tick -= value;
             RefreshFiber();
         }
@@ -56,12 +56,12 @@ internal abstract class GameHandleBase : IEquatable<IHandleable>, IDeletable, IV
     {
         get
         {
-            ConsoleInitializer.crw(this);
+            HandleValidator.Validate(this);
             return autoDelete;
         }
         set
         {
-            ConsoleInitializer.crw(this);
+            HandleValidator.Validate(this);
             autoDelete = value;
             // AutoDelete is read by the fiber after each Tick, so changing it also refreshes the
             // fiber.
@@ -89,12 +89,12 @@ internal abstract class GameHandleBase : IEquatable<IHandleable>, IDeletable, IV
     {
         get
         {
-            ConsoleInitializer.crw(this);
+            HandleValidator.Validate(this);
             return Game.CallNative<bool>(937010267572371240UL, handle);
         }
         set
         {
-            ConsoleInitializer.crw(this);
+            HandleValidator.Validate(this);
             Game.CallNative(9948368908310482209UL, handle, value);
         }
     }
@@ -103,8 +103,8 @@ internal abstract class GameHandleBase : IEquatable<IHandleable>, IDeletable, IV
     {
         set
         {
-            ConsoleInitializer.crw(this);
-            ConsoleInitializer.crw(value);
+            HandleValidator.Validate(this);
+            HandleValidator.Validate(value);
             // The prompt attaches to a group id queried from the entity rather than to the entity
             // itself.
             uint entityGroup = Game.CallNative<uint>(13228927032456772840UL, value);
@@ -116,7 +116,7 @@ internal abstract class GameHandleBase : IEquatable<IHandleable>, IDeletable, IV
     {
         set
         {
-            ConsoleInitializer.crw(this);
+            HandleValidator.Validate(this);
             Game.CallNative(14566036650473906825UL, handle, value);
         }
     }
@@ -125,7 +125,7 @@ internal abstract class GameHandleBase : IEquatable<IHandleable>, IDeletable, IV
     {
         get
         {
-            ConsoleInitializer.crw(this);
+            HandleValidator.Validate(this);
             return text;
         }
         set
@@ -134,7 +134,7 @@ internal abstract class GameHandleBase : IEquatable<IHandleable>, IDeletable, IV
             {
                 throw new ArgumentNullException("<unreadable>");
             }
-            ConsoleInitializer.crw(this);
+            HandleValidator.Validate(this);
             text = value;
             // The string goes through a native that builds a text pointer first; the prompt's
             // stored text and the game's copy are set together.
@@ -153,7 +153,7 @@ internal abstract class GameHandleBase : IEquatable<IHandleable>, IDeletable, IV
 
     public void Delete()
     {
-        ConsoleInitializer.crw(this);
+        HandleValidator.Validate(this);
         Game.CallNative(66965263061602137UL, handle);
         // Zeroing the handle makes Equals and the native calls after this refer to no prompt.
         handle = 0u;

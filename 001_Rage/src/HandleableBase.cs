@@ -13,13 +13,13 @@ internal abstract class HandleableBase : GameHandleBase
     {
         add
         {
-            ConsoleInitializer.crw(this);
+            HandleValidator.Validate(this);
             ready += value;
             RefreshFiber();
         }
         remove
         {
-            ConsoleInitializer.crw(this);
+            HandleValidator.Validate(this);
             ready -= value;
             RefreshFiber();
         }

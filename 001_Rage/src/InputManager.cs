@@ -30,7 +30,7 @@ internal sealed class InputManager : HookMarshalByRefObject
     /// </summary>
     internal InputManager()
     {
-        ConsoleInitializer.Initialize();
+        ConsoleInitializer.EnsureInitialized();
         previousKeyboardState = new KeyboardState();
         previousKeys = previousKeyboardState.KeyStates;
         currentKeyboardState = new KeyboardState();
@@ -270,7 +270,7 @@ internal sealed class InputManager : HookMarshalByRefObject
                 }
             }
         }
-        InputSnapshot snapshot = GameEngine.GetShared<InputSnapshot>();
+        InputSnapshot snapshot = GameEngine.GetInstance<InputSnapshot>();
         // The wheel delta is consumed here, so only the first poll after a wheel event sees it and
         // later polls see zero.
         if (snapshot.HasMouseWheelDelta)
@@ -306,10 +306,10 @@ internal sealed class InputManager : HookMarshalByRefObject
 
     private bool IsGameWindowFocused()
     {
-        if (Canvas.IsEmbedded)
+        if (GameEngine.IsEmbedded)
         {
             return Canvas.HasFocus;
         }
-        return (IntPtr)NativeWindow.GetForegroundWindow() == GameEngine.CurrentSnapshot.FindWindow();
+        return (IntPtr)NativeWindow.GetForegroundWindow() == GameEngine.State.FindWindow();
     }
 }

@@ -10,7 +10,7 @@ unsafe struct NativeWrapper {
     internal const int ReleaseSlot = 8;
 
     [FieldOffset(0)]
-    public Tz_ea8BZh_l1GTI27_aifN1FxmGrf6k6PeBRvODEA6rg* VTable;
+    public NativeDestructor* VTable;
 
     [FieldOffset(8)]
     public NativeContext* Context;
@@ -41,7 +41,7 @@ unsafe struct NativeWrapper {
             fixed (NativeWrapper* self = &this) {
                 // Calls the native release through the vtable, then nulls VTable so the wrapper is
                 // not released twice.
-                Marshal.GetDelegateForFunctionPointer<Tz_ea8BZh_l1GTI27_aifN1FxmGrf6k6PeBRvODEA6rg.ReleaseCallback>(self->VTable->Handle).Invoke(self, true);
+                Marshal.GetDelegateForFunctionPointer<NativeDestructor.ReleaseCallback>(self->VTable->Handle).Invoke(self, true);
                 self->VTable = null;
             }
         }

@@ -76,4 +76,19 @@ internal static partial class MemoryReader
         else
             *(byte*)(e + f) &= (byte)~x;
     }
+    /// <summary>Reads a value of the game's memory at an offset from an address.</summary>
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    internal static unsafe T0 ReadValue<T0>(IntPtr e, int f) where T0 : struct
+    {
+        return System.Runtime.InteropServices.Marshal.PtrToStructure<T0>(e + f);
+    }
+    /// <summary>Writes a value into the game's memory at an offset from an address; y, where given, is how many of its bytes.</summary>
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    internal static unsafe void WriteValue<T0>(IntPtr e, int f, T0 x, int? y = null) where T0 : struct
+    {
+        int size = System.Runtime.InteropServices.Marshal.SizeOf<T0>();
+        byte* bytes = stackalloc byte[size];
+        System.Runtime.InteropServices.Marshal.StructureToPtr(x, (IntPtr)bytes, false);
+        Buffer.MemoryCopy(bytes, (byte*)(e + f), size, y ?? size);
+    }
 }

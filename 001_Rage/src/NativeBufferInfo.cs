@@ -17,7 +17,7 @@ internal struct NativeBufferInfo
 	public uint Length;
 
 	[FieldOffset(24)]
-	public uint Capacity;
+	public uint Identifier;
 
 	[FieldOffset(32)]
 	public uint Stride;

@@ -17,9 +17,9 @@ internal sealed class NativeCallBuilder {
 
 	public unsafe void CallNative(Ped @this)
 	{
-		ConsoleInitializer.EnsureExists(@this);
+		HandleValidator.EnsureValid(@this);
 
-		StateHolder* holder = @this.GetStateHolder();
+		StateHolder* holder = @this.GetBlockAt248();
 		// No state holder or no task context means the task cannot be started, so the call is
 		// dropped without an error.
 		if (holder == null)
@@ -54,7 +54,7 @@ internal sealed class NativeCallBuilder {
 				string key = keyVal.Key;
 				ArgumentValue vari = keyVal.Value;
 				// Parameter names are passed to the game as hashes of the name and not as strings.
-				uint type_hash = context.GetHash(key);
+				uint type_hash = context.GetHashKey(key);
 
 				if (vari.Kind == ValueKind.Int)
 				{
@@ -66,7 +66,7 @@ internal sealed class NativeCallBuilder {
 				}
 				else if (vari.Kind == ValueKind.Boolean)
 				{
-					vt.SetAbstractBool(type_hash, FlagFactory.Get(vari.BoolValue));
+					vt.SetAbstractBool(type_hash, vari.BoolValue);
 				}
 				else if (vari.Kind == ValueKind.Vector3)
 				{
@@ -75,12 +75,12 @@ internal sealed class NativeCallBuilder {
 			}
 		}
 
-		uint taskHash = context.GetHash(taskName);
+		uint taskHash = context.GetHashKey(taskName);
 		// StartTask runs inside the guard's scope and the guard is disposed right after it
 		// returns.
 		using (new ScopeGuard())
 		{
-			context.Functions.StartTask(task.ToPointer(), &taskHash, &vt);
+			GameEngine.GetInstance<NativeTable>().Functions.StartTask(task.ToPointer(), &taskHash, &vt);
 		}
 	}
 
@@ -99,7 +99,7 @@ internal sealed class NativeCallBuilder {
 			unknownParams = new Dictionary<string, ArgumentValue>();
 		}
 
-		GameEngine.Current.GetHash(parameterName);
+		GameEngine.State.GetHashKey(parameterName);
 
 		// Boxing through object makes the cast compile for a generic T; only the four listed types
 		// are accepted.
@@ -113,7 +113,7 @@ internal sealed class NativeCallBuilder {
 		}
 		else if (typeof(T) == typeof(bool))
 		{
-			unknownParams[parameterName] = new ArgumentValue(ValueKind.Boolean) { BoolValue = FlagFactory.Get((bool)(object)unknownArg) };
+			unknownParams[parameterName] = new ArgumentValue(ValueKind.Boolean) { BoolValue = FlagFactory.Convert((bool)(object)unknownArg) };
 		}
 		else if (typeof(T) == typeof(Vector3))
 		{

@@ -174,7 +174,7 @@ internal static partial class NativeFunctionRegistry
 
     internal static IntPtr GetAddressByHash(ulong e)
     {
-        return GameEngine.dhj.U7XfnEBWLAez6DW8F9YGCjkLbJDtW56X8Sf_H_cu72kt(e);
+        return GameEngine.State.U7XfnEBWLAez6DW8F9YGCjkLbJDtW56X8Sf_H_cu72kt(e);
     }
 
     internal static IntPtr GetMappedAddress(ulong e)
@@ -237,7 +237,7 @@ internal static partial class NativeFunctionRegistry
         // on it.
         if (!GameEngine.IsHostSession)
         {
-            RemotePlugin.Instance.Plugin.WU1cI8aPZBQ8kcSbiWKvwFWipsHPMfKOLlba5xUiVrWy(out NativeFunctionRegistry.hashMap, out NativeFunctionRegistry.nameToHash);
+            RemotePlugin.Instance.Plugin.GetObjectMaps(out NativeFunctionRegistry.hashMap, out NativeFunctionRegistry.nameToHash);
             // isLoaded is set only after the maps are assigned. Nothing here takes syncRoot, so
             // concurrent first calls can each run the load.
             NativeFunctionRegistry.isLoaded = true;
@@ -463,7 +463,7 @@ internal static partial class NativeFunctionRegistry
             using StreamReader streamReader = new StreamReader(stream);
             text2 = streamReader.ReadToEnd();
         }
-        IntPtr moduleBase = GameEngine.dhj.x9QBuPDufwH8YkNQvtx7OB4;
+        IntPtr moduleBase = GameEngine.State.x9QBuPDufwH8YkNQvtx7OB4;
         XElement[] array = XDocument.Parse(text2).Descendants().ToArray();
         foreach (XElement xElement in array)
         {
@@ -546,12 +546,12 @@ internal static partial class NativeFunctionRegistry
     }
 
     /// <summary>
-    /// A new delegate is marshalled on every call. The pointer must reference a function with the
-    /// NativeCall signature.
+    /// Calls through the pointer directly, which also reaches a handler made in another AppDomain. The
+    /// pointer must reference a function with the NativeCall signature.
     /// </summary>
     internal unsafe static ulong InvokeFunctionPointer(IntPtr e, NativeContext2* f)
     {
-        return Marshal.GetDelegateForFunctionPointer<NativeFunctionRegistry.NativeCall>(e).Invoke(f);
+        return ((delegate* unmanaged[Cdecl]<NativeContext2*, ulong>)e)(f);
     }
 
     internal static ulong ReadThreadValue()

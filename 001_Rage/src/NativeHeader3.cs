@@ -27,7 +27,7 @@ struct NativeHeader3
     public int ThirdIndex;
     public int FourthIndex;
     public int FifthIndex;
-    public WindowModeSetting Mode;
+    public WindowModeSetting Value;
     public FlagFactory PrimaryRef;
     public ByteTriplet Padding;
     public FlagFactory SecondaryRef;

@@ -10,9 +10,9 @@ using Rage;
 [StructLayout(LayoutKind.Explicit, Pack = 1)]
 internal struct NativePointerRegistry
 {
-	private static Dictionary<BlipPointer.ed, IntPtr> pointersByType;
+	private static Dictionary<BlipPointer.BlipCommandKind, IntPtr> pointersByType;
 
-	private static Dictionary<IntPtr, BlipPointer.ed> typesByPointer;
+	private static Dictionary<IntPtr, BlipPointer.BlipCommandKind> typesByPointer;
 
 	[FieldOffset(0)]
 	public unsafe NativeObjectLayout* NativeObject;
@@ -50,29 +50,41 @@ internal struct NativePointerRegistry
 		}
 	}
 	
-	internal static unsafe BlipPointer.ed FindHandle(NativeObjectLayout* _this)
+	internal static unsafe BlipPointer.BlipCommandKind FindHandle(NativeObjectLayout* _this)
 	{
 		return FindHandle((IntPtr)_this);
 	}
 
-	internal static BlipPointer.ed FindHandle(IntPtr _this)
+	internal static BlipPointer.BlipCommandKind FindHandle(IntPtr _this)
 	{
-		BlipPointer.ed result;
+		BlipPointer.BlipCommandKind result;
 		// Unknown pointers map to -1, which is outside the 0..33 range Initialize fills, so
 		// callers can test for it.
 		if (!typesByPointer.TryGetValue(_this, out result))
 		{
-			return (BlipPointer.ed)(-1);
+			return (BlipPointer.BlipCommandKind)(-1);
 		}
 
 		return result;
 	}
 
-	internal static IntPtr GetPointer(BlipPointer.ed f)
+	internal static IntPtr GetPointer(BlipPointer.BlipCommandKind f)
 	{
 		IntPtr result;
 		pointersByType.TryGetValue(f, out result);
 		return result;
+	}
+
+	/// <summary>
+	/// A new command of a kind in the game's memory, zero-filled but for the vtable the game gives that kind (zero
+	/// where Initialize found none).
+	/// </summary>
+	internal static unsafe T* Allocate<T>(BlipPointer.BlipCommandKind kind) where T : unmanaged
+	{
+		T* command = (T*)GameEngine.State.AllocateMemory(sizeof(T));
+		*command = default(T);
+		((NativePointerRegistry*)command)->NativeObject = (NativeObjectLayout*)GetPointer(kind);
+		return command;
 	}
 
 	internal static unsafe void Initialize()
@@ -83,8 +95,8 @@ internal struct NativePointerRegistry
 			return;
 		}
 
-		pointersByType = new Dictionary<BlipPointer.ed, IntPtr>();
-		typesByPointer = new Dictionary<IntPtr, BlipPointer.ed>();
+		pointersByType = new Dictionary<BlipPointer.BlipCommandKind, IntPtr>();
+		typesByPointer = new Dictionary<IntPtr, BlipPointer.BlipCommandKind>();
 
 		Rage.Blip testBlip = new Rage.Blip(Vector3.Zero, BlipStyle.Default, BlipSprite.Objective);
 		// If the marker could not be created, both maps stay empty and later Initialize calls
@@ -98,16 +110,16 @@ internal struct NativePointerRegistry
 			NativeFunctions.CheckEntityPair((uint)testBlip.Handle, (uint)s);
 		}
 
-		BlipPointer* type = testBlip.tzv8gWxRKqNTCtQGuXaddrk();
+		BlipPointer* type = testBlip.GetNativePointer();
 		for (int index = 0; index <= 33; index++)
 		{
-			BlipPointer.ed f = (BlipPointer.ed)index;
+			BlipPointer.BlipCommandKind f = (BlipPointer.BlipCommandKind)index;
 			BlipPointer.RxwzGRSgN4FK_qX0FcXAG2PPbfU0BtyV8InTFmTXK3iK<NativePointerRegistry>* ptr = (*type).ane<NativePointerRegistry>(f);
 			// Entries with a zero count are skipped, leaving that kind unmapped; GetPointer then
 			// returns IntPtr.Zero for it.
-			if (ptr != null && (*ptr).w80LDEqFYfHmH7P3AWpgaXM > 0)
+			if (ptr != null && (*ptr).Count > 0)
 			{
-				IntPtr vtableptr = (IntPtr)(*(*(*ptr).UkhB8iUdAYqBXrf_BQwY2x0).H3FfaQxkzkVpzIIYw9uYfI8).NativeObject;
+				IntPtr vtableptr = (IntPtr)(*(*ptr)[0]).NativeObject;
 				pointersByType[f] = vtableptr;
 				typesByPointer[vtableptr] = f;
 			}

@@ -104,7 +104,7 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
                 if (mine.Handle == IntPtr.Zero)
                     mine.Handle = new IntPtr((long) TlsHelper.ReadGsQword(0x58)); //In case they install it late.
             }
-            var orig = (NativeHandle**) GameEngine.dhj.QZ2Gz0JghrQRR4eYbuXtoDc;
+            var orig = (NativeHandle**) GameEngine.State.QZ2Gz0JghrQRR4eYbuXtoDc;
             var originalThread = (NativeHandle*) (*((IntPtr*) orig));
             *orig = mine.NativePointer;
             if (IsBootstrapping)
@@ -130,7 +130,7 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
     {
         if (IsBootstrapping)
         {
-            var gameContext = GameEngine.dhj as GameContext;
+            var gameContext = GameEngine.State as GameContext;
             if (gameContext != null)
             {
                 if (gameContext.dio == IntPtr.Zero || gameContext.dip == IntPtr.Zero)
@@ -142,7 +142,7 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
 
             if (!hooksInstalled)
             {
-                var rbx = ((IntPtr) GameEngine.dhj.dbo(SeededByteSource.pm(61282)) + 27);
+                var rbx = ((IntPtr) GameEngine.State.dbo(SeededByteSource.pm(61282)) + 27);
                 var offset = (*((int*) ((IntPtr) rbx + 3)));
                 var scriptFiberStack = IntPtr.Add(rbx, offset + 7);
 
@@ -161,8 +161,8 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
                 return ResultCode.Warning;
             }
 
-            var currentContext = GameEngine.dhj as GameContext;
-            var orig = (NativeHandle**) GameEngine.dhj.QZ2Gz0JghrQRR4eYbuXtoDc;
+            var currentContext = GameEngine.State as GameContext;
+            var orig = (NativeHandle**) GameEngine.State.QZ2Gz0JghrQRR4eYbuXtoDc;
             var originalThread = (NativeHandle*) (*((IntPtr*) orig));
             *orig = (NativeHandle*) IntPtr.Zero;
             var packetProcPtr = NativeFunctions.HashStringWithSeed((NativeString) Module.ma<System.String>(1809128806u), 128);
@@ -171,15 +171,15 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
             NativeFunctions.CallWithText((NativeString) Module.lx<System.String>(2894896159u));
             GameEngine.rgBurFKiLCn1ktO6E5KRS6c.FillWithZeroFunction();
 
-            Marshal.GetDelegateForFunctionPointer<ScriptAttachCallback>(GameEngine.dhj.dbo(SeededByteSource.pm(61211)))(scriptManagerPointer, script);
+            Marshal.GetDelegateForFunctionPointer<ScriptAttachCallback>(GameEngine.State.dbo(SeededByteSource.pm(61211)))(scriptManagerPointer, script);
             GameEngine.cit();
 
             IsBootstrapping = false;
 
             var m = currentContext.djp;
-            for (var i = 0; i < m->kq5SerDX5jjWilyHpOjGEWo; i++)
+            for (var i = 0; i < m->Count; i++)
             {
-                var nativeScriptInstance = *((NativeHandle**) ((long) m->tu + (long) i * sizeof(IntPtr)));
+                var nativeScriptInstance = *((NativeHandle**) ((long) m->Entries + (long) i * sizeof(IntPtr)));
                 if (nativeScriptInstance->PwVZIJ4i1Hi_bBaQfdWAeig == (long) packetProcPtr)
                 {
                     nativeScriptInstance->PwVZIJ4i1Hi_bBaQfdWAeig = 9999999;
@@ -199,10 +199,10 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
 
     public static void OnScriptTerminate(IntPtr script)
     {
-        bool* mine = (bool*) ((IntPtr) ((GameEngine.dhj as GameContext).djc)).ToPointer();
+        bool* mine = (bool*) ((IntPtr) ((GameEngine.State as GameContext).djc)).ToPointer();
         if (*mine == true)
         {
-            Logger.Ve8miyvRDi1SBbKgzkQnwj8(Module.lx<System.String>(2834585662u));
+            Logger.Log(Module.lx<System.String>(2834585662u));
             NativeObject current = GameEngine.rgBurFKiLCn1ktO6E5KRS6c;
             var nPtr = current.NativePointer;
             nPtr->ub = ScriptTable;

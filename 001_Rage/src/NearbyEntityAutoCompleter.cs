@@ -17,11 +17,11 @@ internal sealed class NearbyEntityAutoCompleter : ConsoleCommandAutoCompleter
 
 
 
-		NativeScriptContext* pop = GameEngine.Current.ScriptContext;
+		NativeScriptContext* pop = GameEngine.State.ScriptTable;
 		if (pop == null) { return; }
 
-		// Used to leave the player's own entity out of the suggestions.
-		int p = GameEngine.PlayerInfo.Entity->Id;
+		// Used to leave the hook's own script thread out of the suggestions.
+		int p = GameEngine.rgBurFKiLCn1ktO6E5KRS6c.NativePointer->ThreadId;
 
 
 		for (int i = 0; i < pop->Count; i++)
@@ -30,12 +30,12 @@ internal sealed class NearbyEntityAutoCompleter : ConsoleCommandAutoCompleter
 
 			// Skips empty slots, entries with a zero address or id, entries whose status is not
 			// Warning, and the player.
-			if (curpool == null || curpool->Address == 0 || curpool->Id == 0 || curpool->Status != ResultCode.Warning || curpool->Id == p)
+			if (curpool == null || curpool->ScriptHash == 0 || curpool->ThreadId == 0 || curpool->State != ResultCode.Warning || curpool->ThreadId == p)
 			{
 				continue;
 			}
 
-			string option = curpool->GetName();
+			string option = curpool->GetScriptName();
 
 			Options.Add(new AutoCompletionOption(option, option, option));
 		}

@@ -70,7 +70,7 @@ internal class NoticePanel
         float y = this.y;
         float width = this.width;
         float height = this.height;
-        Canvas.FillRectangle(new System.Drawing.RectangleF(x, y, width, height), backgroundColor);
+        Canvas.DrawRectangle(new System.Drawing.RectangleF(x, y, width, height), backgroundColor);
         Canvas.DrawLine(new Vector2(x + 1f, y), new Vector2(x + width, y), borderColor);
         Canvas.DrawLine(new Vector2(x, y + height), new Vector2(x + width + 1f, y + height), borderColor);
         Canvas.DrawLine(new Vector2(x, y), new Vector2(x, y + height), borderColor);
@@ -78,7 +78,7 @@ internal class NoticePanel
         float progress = ((float)GameEngine.GetTickCount() - (float)this.createdTime) / (float)this.displayDuration;
         // The bar grows from the left edge as time passes; progress exceeds 1 once the duration is
         // over, so the bar can run past the right border until the panel is removed.
-        Canvas.FillRectangle(new Vector2(x, y + height - 2f), new Vector2(x + (width + 1f) * progress, y + height), progressColor);
+        Canvas.DrawRectangle(new Vector2(x, y + height - 2f), new Vector2(x + (width + 1f) * progress, y + height), progressColor);
         Vector2 iconSize;
         Vector2 iconPosition = DrawIcon(out iconSize);
         string titleFont = Module.lz<string>(1136725701u);

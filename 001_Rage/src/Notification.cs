@@ -69,7 +69,7 @@ internal class Notification
         string message = text;
         string fontName = Module.ly<string>(2088193756u);
         float textSize = fontSize;
-        Vector2 measured = Canvas.MeasureText(message, fontName, textSize);
+        Vector2 measured = Canvas.MeasureTextSize(message, fontName, textSize);
         System.Drawing.Size size = Canvas.Size;
         ulong now = GameEngine.GetTickCount();
         // On the first update elapsed time is zero, so the message does not jump.

@@ -59,7 +59,7 @@ internal class NotificationOverlay
     {
         if (snapshot == null)
         {
-            snapshot = GameEngine.CurrentSnapshot;
+            snapshot = GameEngine.State;
         }
         // Nothing is drawn for state 0 when embedded, nor for states 1 to 5.
         int state = snapshot.State;
@@ -82,7 +82,7 @@ internal class NotificationOverlay
                 {
                     System.Drawing.Graphics imageGraphics = System.Drawing.Graphics.FromImage(image);
                     System.Drawing.Font font = new System.Drawing.Font(Module.lx<string>(3141878666u), 32f, System.Drawing.FontStyle.Regular, GraphicsUnit.Point);
-                    string s = string.Format(Module.lw<string>(4033201267u), GameEngine.Version);
+                    string s = string.Format(Module.lw<string>(4033201267u), GameEngine.CurrentVersion);
                     imageGraphics.DrawString(s, font, Brushes.White, textPosition.X, textPosition.Y);
                     using (MemoryStream memoryStream = new MemoryStream())
                     {

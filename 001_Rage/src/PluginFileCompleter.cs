@@ -14,10 +14,10 @@ internal sealed class PluginFileCompleter : ConsoleCommandAutoCompleter
 
 	protected internal override void UpdateOptions()
 	{
-		ConsoleInitializer.qZ0vCzEq7DYVfDaibW8Ot4VadxIhgl6cmLf6YQ_7AEjq();
+		ConsoleInitializer.EnsureInitialized();
 		Options.Clear();
 		HashSet<string> seenPaths = new HashSet<string>();
-		foreach (PluginHost plugin in GameEngine.dhn)
+		foreach (PluginHost plugin in GameEngine.Plugins)
 		{
 			if (!plugin.IsLoaded)
 			{

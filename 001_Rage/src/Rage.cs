@@ -279,13 +279,13 @@ domain.Load(name);
 // With no plugin yet, the loader is created locally; otherwise it is created in the plugin's
 // domain.
 DependencyLoader pluginIOInstance = (plugin == null) ? new DependencyLoader() : plugin.GetDependencyLoader();
-pluginIOInstance.ass();
+pluginIOInstance.ExtractAndLoad();
 }
 private void CopyDependencies(string processLocation, string pluginsFolderPath) {
 Dictionary<string, string> dictionary = new Dictionary<string, string>();
 // Every matching file under the search folder is indexed by its full assembly name; files dnlib
 // cannot parse are skipped silently.
-string[] files = Directory.GetFiles(GameEngine.dhm, Module.lx<string>(3788095941u), SearchOption.AllDirectories);
+string[] files = Directory.GetFiles(GameEngine.PluginsPath, Module.lx<string>(3788095941u), SearchOption.AllDirectories);
 foreach (string path in files) {
 try {
 using ModuleDefMD def = ModuleDefMD.Load(File.ReadAllBytes(path), ModuleDef.CreateModuleContext());
@@ -423,7 +423,7 @@ plugin.BeginUnload();
 }
 [HandleProcessCorruptedStateExceptions]
 internal virtual void UnloadDomain() {
-Logger.Ve8miyvRDi1SBbKgzkQnwj8(Module.ly<string>(3981186472u) + PluginName + Module.lx<string>(3250995257u));
+Logger.Log(Module.ly<string>(3981186472u) + PluginName + Module.lx<string>(3250995257u));
 if (pluginDomain == null || isUnloaded) {
 throw new InvalidOperationException(Module.ly<string>(4280652306u));
 }
@@ -441,12 +441,12 @@ plugin.OnUnloading();
 try {
 isUnloading = false;
 IsTerminating = false;
-Logger.Ve8miyvRDi1SBbKgzkQnwj8(Module.ma<string>(553785265u) + PluginName + Module.ma<string>(71893576u));
+Logger.Log(Module.ma<string>(553785265u) + PluginName + Module.ma<string>(71893576u));
 // The proxy is cleared before AppDomain.Unload so nothing calls into the domain while it is torn
 // down.
 plugin = null;
 AppDomain.Unload(pluginDomain);
-Logger.Ve8miyvRDi1SBbKgzkQnwj8(Module.ly<string>(166151613u) + PluginName + Module.lw<string>(1771612413u));
+Logger.Log(Module.ly<string>(166151613u) + PluginName + Module.lw<string>(1771612413u));
 } catch (Exception) {
 } finally {
 pluginDomain = null;
@@ -476,7 +476,7 @@ lastFileCheckTime = num4;
 FileInfo fileInfo2 = new FileInfo(assemblyPath);
 if (fileInfo2.LastWriteTime != lastWriteTime) {
 lastWriteTime = fileInfo2.LastWriteTime;
-GameEngine.cif(Module.lx<string>(3150477762u) + PluginName + Module.lz<string>(924570621u), Module.ma<string>(2338341778u), true);
+GameEngine.DisplayMessage(Module.lx<string>(3150477762u) + PluginName + Module.lz<string>(924570621u), Module.ma<string>(2338341778u), true);
 isReloadPending = true;
 }
 }
@@ -489,12 +489,11 @@ plugin.Tick(num3);
 } catch (Exception e) {
 GameEngine.BF7mXQ3p1eE2d9IIg01iYZE(this, e);
 GameEngine.jzGf_bTgXdLKjGH85IENDHk(e, Module.ly<string>(1023570867u), plugin);
-// The fault is recorded through the static RemotePlugin instance instead of this host's own field.
-RemotePlugin.Instance.Plugin.MarkFaulted();
+MarkFaulted();
 }
 }
 internal byte[] SerializeState() {
-InputSnapshot obj = GameEngine.dhj;
+InputSnapshot obj = GameEngine.State;
 BinaryFormatter binaryFormatter = new BinaryFormatter();
 using MemoryStream memoryStream = new MemoryStream();
 binaryFormatter.Serialize(memoryStream, obj);
@@ -504,14 +503,14 @@ public nint? GetHostHandle() {
 return GameEngine.dhk;
 }
 public unsafe NativeHandle* GetNativeContext() {
-return GameEngine.che();
+return GameEngine.rgBurFKiLCn1ktO6E5KRS6c.NativePointer;
 }
 public void GetObjectMaps(out Dictionary<ulong, ulong> hashMap, out Dictionary<string, ulong> nameMap) {
 NativeFunctionRegistry.GetMaps(out hashMap, out nameMap);
 }
 internal void GetLoggingSettings(out LoggingVerbosity verbosity, out ResourceFlags flags) {
-verbosity = Logger.W5c4vtj4agP1bY9cHr9UZI0;
-flags = Logger.QNEynOpBy0QtiA7BlrUNxJg;
+verbosity = Logger.Verbosity;
+flags = Logger.Categories;
 }
 internal void WriteLog(ResourceFlags flags, LoggingVerbosity verbosity, string message, bool writeLine = true, ConsoleColor? color = null) {
 if (loggingSuppressed) {
@@ -521,7 +520,7 @@ string text = PluginName;
 if (string.IsNullOrWhiteSpace(text)) {
 text = Module.ma<string>(951371041u);
 }
-Logger.ckr(flags, verbosity, text + Module.ly<string>(1423169926u) + message, writeLine, color);
+Logger.Write(flags, verbosity, text + Module.ly<string>(1423169926u) + message, writeLine, color);
 }
 internal GameConsole GetGameConsole() {
 return GameEngine.dho;
@@ -530,19 +529,19 @@ internal TGU8OhQuWO4UrdpIWooiTCeGRbi5s0u3LLYNVisOsvER GetWorldState() {
 return GameEngine.dhp;
 }
 public bool IsRelationshipGroup(uint hash) {
-return RelationshipGroup.cec(hash);
+return RelationshipGroup.IsKnown(hash);
 }
 public string GetRelationshipGroupName(uint hash) {
-return RelationshipGroup.ced(hash);
+return RelationshipGroup.NameFromHash(hash);
 }
 public void RegisterRelationshipGroup(string name) {
-RelationshipGroup.V7bcWsi7ArFCev0woXKQGtTWKymPx9ebbSbQ6wYZoV4a(name);
+RelationshipGroup.RegisterName(name);
 }
 internal void LogMessage(string message, string title) {
-GameEngine.cif(message, title);
+GameEngine.DisplayMessage(message, title);
 }
 internal void LogMessage(string message, string title, bool writeToLog) {
-GameEngine.cif(message, title, writeToLog);
+GameEngine.DisplayMessage(message, title, writeToLog);
 }
 public void LogPluginException(PluginHost pluginHost, Exception exception) {
 GameEngine.BF7mXQ3p1eE2d9IIg01iYZE(pluginHost, exception);
@@ -579,27 +578,43 @@ public void Flush() {
 Scheduler.zJO4DjertP4NovmkeJZImpECDLML3IYtINpnzgUgn3DU();
 }
 public bool IsHostReady() {
-return ControlState.HO5l_ucqwIPx7WCob4QfdxKvfBUwFsbof_cY4Xy6e4MC;
+return ControlState.KeyboardBlocked;
 }
 public bool IsDebugMode() {
-return ControlState.dfq;
+return ControlState.MouseBlocked;
 }
 public void GetFlags(out bool first, out bool second) {
-ControlState.EVUqftcfcS2x5LOpGEnxJbxzMeZT0COIT_IHJqNFardPLjdcEmztEqpTFib6S1YmtA(out first, out second);
+first = ControlState.KeyboardBlocked; second = ControlState.MouseBlocked;
 }
 public void ExecuteCommand(string command) {
 GameEngine.cih(command, false, false, Module.ly<string>(584616678u), Module.ma<string>(2669663258u));
 }
 public unsafe NativeHandle* GetNativeInterface() {
-return GameEngine.rgBurFKiLCn1ktO6E5KRS6c.NHNVDWB0XTXDM0HEgMqbzso;
+return GameEngine.rgBurFKiLCn1ktO6E5KRS6c.NativePointer;
+}
+internal InputManager GetInput() {
+return GameEngine.Input;
+}
+internal void Stop() {
+// A plugin asks this from its own fibers, which the unload aborts, so a fiber of the host session unloads it.
+GameFiber.StartNew(Unload);
+}
+internal void Abort() {
+GameFiber.StartNew(UnloadDomain);
+}
+internal virtual void Reload() {
+// The file is loaded again, keeping hot reload, once this host's domain is gone.
+Disposed += delegate { GameEngine.LoadPlugin(assemblyPath).HotReloadEnabled = hotReloadEnabled; };
+isReloadPending = false;
+Unload();
 }
 private static void AppendBlankLine(ref CrashLog crashLog) {
-Logger.Ve8miyvRDi1SBbKgzkQnwj8(ResourceFlags.Flag1, "");
+Logger.Log(ResourceFlags.Flag1, "");
 // The logger always receives the line; the builder receives it only on a terminating crash.
 crashLog.Text?.AppendLine();
 }
 private static void AppendLine(string e, ref CrashLog crashLog) {
-Logger.Ve8miyvRDi1SBbKgzkQnwj8(ResourceFlags.Flag1, e);
+Logger.Log(ResourceFlags.Flag1, e);
 crashLog.Text?.AppendLine(e);
 }
 [StructLayout(LayoutKind.Auto)]

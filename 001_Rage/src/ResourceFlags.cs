@@ -10,6 +10,10 @@ internal enum ResourceFlags : ulong
 	Flag5 = 0x10UL,
 	Flag6 = 0x20UL,
 	/// <summary>
+	/// What plug-ins log through Game's logging methods.
+	/// </summary>
+	Api = 0x40UL,
+	/// <summary>
 	/// This is the top bit of a 64-bit value, so the base type must be ulong.
 	/// </summary>
 	Flag64 = 0x8000000000000000UL

@@ -23,7 +23,7 @@ sealed class RestrictedGameFiber : GameFiber
     /// <summary>
     /// Any wait with a timeout throws InvalidOperationException for this kind of fiber.
     /// </summary>
-    internal override void Wait(int timeout)
+    internal new void Wait(int timeout)
     {
         throw new InvalidOperationException("Railroad tracks cannot time out.");
     }

@@ -65,7 +65,7 @@ internal sealed class SpawnedObject : IEquatable<IHandleable>, IDeletable, IVali
         {
             get
             {
-                ConsoleInitializer.crw(this);
+                HandleValidator.Validate(this);
                 return start;
             }
         }
@@ -74,7 +74,7 @@ internal sealed class SpawnedObject : IEquatable<IHandleable>, IDeletable, IVali
         {
             get
             {
-                ConsoleInitializer.crw(this);
+                HandleValidator.Validate(this);
                 return end;
             }
         }
@@ -83,7 +83,7 @@ internal sealed class SpawnedObject : IEquatable<IHandleable>, IDeletable, IVali
         {
             get
             {
-                ConsoleInitializer.crw(this);
+                HandleValidator.Validate(this);
                 return radius;
             }
         }
@@ -128,7 +128,7 @@ internal sealed class SpawnedObject : IEquatable<IHandleable>, IDeletable, IVali
 
         public unsafe void Delete()
         {
-            ConsoleInitializer.crw(this);
+            HandleValidator.Validate(this);
             // Copied to a local so its address can be passed to the native call.
             uint nativeHandle = (uint)handle;
             NativeFunctions.StoreUintResult(&nativeHandle);

@@ -9,4 +9,9 @@ internal struct WrappedPointer
 	public unsafe PointerHolder2* Holder;
 
 	public ulong Value;
+
+	/// <summary>
+	/// The pointer the holder keeps, read as the record it points at.
+	/// </summary>
+	public unsafe SpatialRecord* gIOFU0pU00INPYIKobzlGFs => (SpatialRecord*)Holder->Pointer;
 }

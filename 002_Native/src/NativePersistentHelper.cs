@@ -35,6 +35,12 @@ public static class NativePersistentHelper
         }
     }
 
+    public static byte[] PersistentData
+    {
+        get => NativeModule.PersistentData;
+        set => NativeModule.PersistentData = value;
+    }
+
     public static unsafe nint GenericTrueFunction
     {
         get

@@ -1,9 +1,32 @@
 using System;
+using System.IO;
+using Rage.D3D.Native;
 
+/// <summary>
+/// The start. Options: --plugins DIR (the hook's plug-ins folder, "Plugins" beside the start by default),
+/// --update-server URL (where the hook checks for updates; none by default), --screenshot FILE (the last frame,
+/// written as a PNG at the end). The game runs in the start's own folder, as a game runs in its folder.
+/// </summary>
 internal static class Program
 {
-    private static void Main()
+    private static void Main(string[] args)
     {
-        new GameHost().Run(Console.In);
+        string screenshot = null;
+        for (int i = 0; i + 1 < args.Length; i += 2)
+        {
+            switch (args[i])
+            {
+                case "--plugins": GameEngine.PluginsPath = Path.GetFullPath(args[i + 1]); break;
+                case "--update-server": GameEngine.UpdateServer = args[i + 1]; break;
+                case "--screenshot": screenshot = Path.GetFullPath(args[i + 1]); break;
+                default: throw new ArgumentException("Unknown option " + args[i]);
+            }
+        }
+        Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+        GameEngine.ConsoleOutput += Console.WriteLine;
+        var host = new GameHost();
+        host.Run(Console.In);
+        if (screenshot != null)
+            D3DHook.SavePng(D3DHook.Frames[D3DHook.Frames.Count - 1], screenshot);
     }
 }

@@ -18,13 +18,13 @@ namespace Rage
 			/// </summary>
 			public IEnumerator<BlipStyle> GetEnumerator()
 			{
-				ConsoleInitializer.crw(this);
+				HandleValidator.Validate(this);
 				var count = CountStyles(this);
 				var version = this.count;
 				int i = 0;
 				while (i < count)
 				{
-					ConsoleInitializer.crw(this);
+					HandleValidator.Validate(this);
 					// The version check alone would miss a count change made without a version
 					// bump, so both are compared.
 					if (this.count != version || CountStyles(this) != count)
@@ -46,13 +46,13 @@ namespace Rage
 			/// </summary>
 			public IEnumerator<BlipEntry> GetEnumerator()
 			{
-				ConsoleInitializer.crw(this);
+				HandleValidator.Validate(this);
 				var count = CountEntities(this);
 				var version = this.index;
 				int i = 0;
 				while (i < count)
 				{
-					ConsoleInitializer.crw(this);
+					HandleValidator.Validate(this);
 					// A mismatch in either value means the entry at index i may no longer be the
 					// one expected.
 					if (this.index != version || CountEntities(this) != count)

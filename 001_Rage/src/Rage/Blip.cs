@@ -96,19 +96,19 @@ namespace Rage
 			// in the pool entry so height is kept as well.
 			if (!hasBorder)
 			{
-				val = NativeFunctions.AddBlipForArea ((uint)style, position.X, position.Y, position.Z, dimensions, height, 0f, alpha);
+				val = NativeFunctions.Native17012148425285770956 ((uint)style, position.X, position.Y, position.Z, dimensions, height, 0f, alpha);
 				isWithinWorldLimits = NativeFunctions.IsEntityActive2 (val);
 			}
 			else
 			{
-				val = NativeFunctions.AddBlipForRadius ((uint)style, position.X, position.Y, position.Z, dimensions);
+				val = NativeFunctions.Native5039874870525413504 ((uint)style, position.X, position.Y, position.Z, dimensions);
 				isWithinWorldLimits = NativeFunctions.IsEntityActive2 (val);
 				if (isWithinWorldLimits)
 				{
 					// The dimensions are patched only when the handle is live and the pool and its
 					// entry resolve. Otherwise the radius blip keeps the size the native call gave
 					// it.
-					EntityPoolStruct* pool = PluginHost2.GetService<NativeTable> ().BlipPool;
+					EntityPoolStruct* pool = GameEngine.GetInstance<NativeTable> ().BlipPool;
 					if (pool != null)
 					{
 						BlipPointer* ptr = (BlipPointer*)pool->GetItem (val);
@@ -309,8 +309,6 @@ namespace Rage
 				count++;
 			}
 
-			#endregion
-
 			public void Clear () => throw new NotSupportedException ();
 
 			public bool Remove (BlipStyle item) => throw new NotSupportedException ();
@@ -389,8 +387,6 @@ namespace Rage
 					return rblip->Targets.Count;
 				}
 			}
-
-			#endregion
 
 			public T Find<T> () where T : BlipEntry => this.OfType<T> ().FirstOrDefault ();
 
@@ -612,7 +608,7 @@ namespace Rage
 				uint entityHandle = 0;
 				// BlipPoolAddress is dereferenced once to reach the pool. A missing pool or an
 				// unattached blip returns null.
-				NativeBlipPool* blipArray = (NativeBlipPool*)(void*)(*(IntPtr*)(void*)PluginHost2.GetService<NativeTable> ().BlipPoolAddress);
+				NativeBlipPool* blipArray = (NativeBlipPool*)(void*)(*(IntPtr*)(void*)GameEngine.GetInstance<NativeTable> ().BlipPoolAddress);
 				if (blipArray == null)
 				{
 					return null;
@@ -645,7 +641,7 @@ namespace Rage
 			}
 			set {
 				HandleValidator.Validate ((IHandleable)this);
-				NativeFunctions.SetBlipName ((uint)Handle, (NativeString)value);
+				NativeFunctions.Native11290983183885202434 ((uint)Handle, (NativeString)value);
 			}
 		}
 
@@ -753,7 +749,7 @@ namespace Rage
 				{
 					return false;
 				}
-				return FlagFactory.IsSet (height->Reference);
+				return FlagFactory.Convert (height->Reference);
 			}
 			set {
 				HandleValidator.Validate ((IHandleable)this);
@@ -941,17 +937,17 @@ namespace Rage
 
 		private static uint CreateBlip (Vector3 position, float dimensions, BlipStyle style = BlipStyle.Default)
 		{
-			return NativeFunctions.AddBlipForRadius ((uint)style, position.X, position.Y, position.Z, dimensions);
+			return NativeFunctions.Native5039874870525413504 ((uint)style, position.X, position.Y, position.Z, dimensions);
 		}
 
 		private static uint CreateBlip (Vector3 position, BlipStyle style = BlipStyle.Default)
 		{
-			return NativeFunctions.AddBlipForCoord ((uint)style, position.X, position.Y, position.Z);
+			return NativeFunctions.Native6146742050375520258 ((uint)style, position.X, position.Y, position.Z);
 		}
 
 		private static uint CreateBlip (Entity entity, BlipStyle style = BlipStyle.Default)
 		{
-			return NativeFunctions.AddBlipForEntity ((uint)style, entity.Handle.Value);
+			return NativeFunctions.Native2591623878986857569 ((uint)style, entity.Handle.Value);
 		}
 
 		private void OnInvalidate ()
@@ -968,7 +964,7 @@ namespace Rage
 			{
 				return null;
 			}
-			EntityPoolStruct* ptr = PluginHost2.GetService<NativeTable> ().BlipPool;
+			EntityPoolStruct* ptr = GameEngine.GetInstance<NativeTable> ().BlipPool;
 			if (ptr == null)
 			{
 				return null;

@@ -32,7 +32,7 @@ namespace Rage
         /// </summary>
         internal Camera(string scriptName, bool isActive)
         {
-            uint num1 = NativeCalls.QueryUintByStringBool((NativeString)scriptName, isActive);
+            uint num1 = NativeFunctions.QueryUintByStringBool((NativeString)scriptName, isActive);
             handle = (PoolHandle)num1;
             IsActive = isActive;
             EntityPool.Add(this);
@@ -61,9 +61,9 @@ namespace Rage
                 HandleValidator.CheckValidity(this);
                 if (internalIsInvalid)
                 {
-                    return NativeCalls.GetWaypointPosition();
+                    return NativeFunctions.GetWaypointPosition();
                 }
-                return NativeCalls.GetEntityCoords((uint)Handle);
+                return NativeFunctions.GetEntityCoords((uint)Handle);
             }
             set
             {
@@ -75,7 +75,7 @@ namespace Rage
                 {
                     throw new ArgumentException("Must be valid vector.", "value");
                 }
-                NativeCalls.SetEntityPositionXY((uint)Handle, value.X, value.Y, value.Z);
+                NativeFunctions.SetEntityPositionXY((uint)Handle, value.X, value.Y, value.Z);
             }
         }
 
@@ -130,11 +130,11 @@ namespace Rage
                 Vector3 vector3;
                 if (internalIsInvalid)
                 {
-                    vector3 = NativeCalls.GetEntityForwardVector(2L);
+                    vector3 = NativeFunctions.GetEntityForwardVector(2L);
                 }
                 else
                 {
-                    vector3 = NativeCalls.GetEntityRelativeVector((uint)Handle, 2L);
+                    vector3 = NativeFunctions.GetEntityRelativeVector((uint)Handle, 2L);
                 }
                 return new Rotator(vector3.X, vector3.Y, vector3.Z);
             }
@@ -142,7 +142,7 @@ namespace Rage
             {
                 HandleValidator.CheckValidity(this);
                 CheckNotInternalCameraOrThrow();
-                NativeCalls.CreateEffectAt((uint)Handle, value.Pitch, value.Roll, value.Yaw, 2L);
+                NativeFunctions.CreateEffectAt((uint)Handle, value.Pitch, value.Roll, value.Yaw, 2L);
             }
         }
 
@@ -153,15 +153,15 @@ namespace Rage
                 HandleValidator.CheckValidity(this);
                 if (internalIsInvalid)
                 {
-                    return NativeCalls.GetGameTimeScale();
+                    return NativeFunctions.GetGameTimeScale();
                 }
-                return NativeCalls.GetEntitySpeed((uint)Handle);
+                return NativeFunctions.GetEntitySpeed((uint)Handle);
             }
             set
             {
                 HandleValidator.CheckValidity(this);
                 CheckNotInternalCameraOrThrow();
-                NativeCalls.SetEntityAlpha((uint)Handle, value);
+                NativeFunctions.SetEntityAlpha((uint)Handle, value);
             }
         }
 
@@ -176,7 +176,7 @@ namespace Rage
                 {
                     throw new ArgumentOutOfRangeException("value", "Must be a positive nonzero value.");
                 }
-                NativeCalls.SetBlipScale((uint)Handle, value);
+                NativeFunctions.SetBlipScale((uint)Handle, value);
             }
         }
 
@@ -186,7 +186,7 @@ namespace Rage
             {
                 HandleValidator.CheckValidity(this);
                 CheckNotInternalCameraOrThrow();
-                NativeCalls.SetBlipRotation((uint)Handle, value);
+                NativeFunctions.SetBlipRotation((uint)Handle, value);
             }
         }
 
@@ -196,7 +196,7 @@ namespace Rage
             {
                 HandleValidator.CheckValidity(this);
                 CheckNotInternalCameraOrThrow();
-                NativeCalls.SetEntityMaxSpeed((uint)Handle, value);
+                NativeFunctions.SetEntityMaxSpeed((uint)Handle, value);
             }
         }
 
@@ -221,8 +221,8 @@ namespace Rage
         {
             get
             {
-                uint result = NativeCalls.GetPlayerHandle();
-                if (!NativeCalls.QueryBoolByLongI(result))
+                uint result = NativeFunctions.GetPlayerHandle();
+                if (!NativeFunctions.QueryBoolByLongI(result))
                 {
                     // When the query on the returned handle is false, the game's own view is the
                     // one rendering.
@@ -236,7 +236,7 @@ namespace Rage
         {
             set
             {
-                NativeCalls.ApplyFiveLongs(value ? 1 : 0, 0L, 0L, 0L, 0L);
+                NativeFunctions.ApplyFiveLongs(value ? 1 : 0, 0L, 0L, 0L, 0L);
             }
         }
 
@@ -249,13 +249,13 @@ namespace Rage
                 {
                     return true;
                 }
-                return NativeCalls.QueryBoolByLongJ((uint)Handle);
+                return NativeFunctions.QueryBoolByLongJ((uint)Handle);
             }
             set
             {
                 HandleValidator.CheckValidity(this);
                 CheckNotInternalCameraOrThrow();
-                NativeCalls.ApplyLongBoolD((uint)Handle, value);
+                NativeFunctions.ApplyLongBoolD((uint)Handle, value);
                 // This also flips the shared rendering switch. Turning off any one camera disables
                 // rendering whatever state other cameras are in.
                 if (value == true)
@@ -276,9 +276,9 @@ namespace Rage
                 HandleValidator.CheckValidity(this);
                 if (internalIsInvalid)
                 {
-                    return !NativeCalls.QueryBoolByLongI(NativeCalls.GetPlayerHandle());
+                    return !NativeFunctions.QueryBoolByLongI(NativeFunctions.GetPlayerHandle());
                 }
-                return NativeCalls.QueryBoolByLongK((uint)Handle);
+                return NativeFunctions.QueryBoolByLongK((uint)Handle);
             }
         }
 
@@ -291,7 +291,7 @@ namespace Rage
                 {
                     return true;
                 }
-                bool flag = NativeCalls.QueryBoolByLongI((uint)Handle);
+                bool flag = NativeFunctions.QueryBoolByLongI((uint)Handle);
                 if (!flag)
                 {
                     // A failed check evicts this object from EntityPool as a side effect of
@@ -311,9 +311,9 @@ namespace Rage
                 {
                     // Scripted cameras and the gameplay camera use different native calls for
                     // shake state.
-                    return NativeCalls.IsEntityDead((uint)Handle);
+                    return NativeFunctions.IsEntityDead((uint)Handle);
                 }
-                return NativeCalls.IsNotificationVisible();
+                return NativeFunctions.IsNotificationVisible();
             }
         }
 
@@ -355,15 +355,15 @@ namespace Rage
 
         public static void DeleteAll()
         {
-            NativeCalls.ApplyBool(false);
-            NativeCalls.ApplyFiveLongs(0L, 0L, 0L, 0L, 1L);
+            NativeFunctions.ApplyBool(false);
+            NativeFunctions.ApplyFiveLongs(0L, 0L, 0L, 0L, 1L);
         }
 
         public void AttachToEntity(Entity entity, Vector3 offset, bool relativeOffset)
         {
             HandleValidator.CheckValidity(this);
             // entity must not be null, because its Handle is read without a check.
-            NativeCalls.DrawMarkerAt((uint)Handle, (uint)entity.Handle, offset.X, offset.Y, offset.Z, relativeOffset);
+            NativeFunctions.DrawMarkerAt((uint)Handle, (uint)entity.Handle, offset.X, offset.Y, offset.Z, relativeOffset);
         }
 
         public void Delete()
@@ -372,7 +372,7 @@ namespace Rage
             // Must run before the handle is released, because the IsActive setter validates and
             // uses the handle. It also turns the rendering switch off.
             IsActive = false;
-            NativeCalls.ApplyLongBoolC((uint)Handle, false);
+            NativeFunctions.ApplyLongBoolC((uint)Handle, false);
         }
 
         public float DistanceTo(ISpatial spatialObject)
@@ -457,13 +457,13 @@ namespace Rage
         public void StartLookAt(Entity entity, Vector3 offset, bool relativeOffset)
         {
             HandleValidator.CheckValidity(this);
-            NativeCalls.DrawMarkerAtEntity((uint)Handle, (uint)entity.Handle, offset.X, offset.Y, offset.Z, relativeOffset);
+            NativeFunctions.DrawMarkerAtEntity((uint)Handle, (uint)entity.Handle, offset.X, offset.Y, offset.Z, relativeOffset);
         }
 
         public void StopLookAt()
         {
             HandleValidator.CheckValidity(this);
-            NativeCalls.RemoveBlip((uint)Handle);
+            NativeFunctions.RemoveBlip((uint)Handle);
         }
 
         public void StartShake(float amplitude)
@@ -480,11 +480,11 @@ namespace Rage
             // The gameplay camera is shaken with a separate native call that takes no handle.
             if (internalIsInvalid)
             {
-                NativeCalls.ShowNotificationWithDuration((NativeString)cinshaketypes, amplitude);
+                NativeFunctions.ShowNotificationWithDuration((NativeString)cinshaketypes, amplitude);
             }
             else
             {
-                NativeCalls.ShowTextAboveEntity((uint)Handle, (NativeString)cinshaketypes, amplitude);
+                NativeFunctions.ShowTextAboveEntity((uint)Handle, (NativeString)cinshaketypes, amplitude);
             }
         }
 
@@ -493,11 +493,11 @@ namespace Rage
             HandleValidator.CheckValidity(this);
             if (internalIsInvalid)
             {
-                NativeCalls.SetPauseMenuEnabled(true);
+                NativeFunctions.SetPauseMenuEnabled(true);
             }
             else
             {
-                NativeCalls.SetEntityInvincible((uint)Handle, true);
+                NativeFunctions.SetEntityInvincible((uint)Handle, true);
             }
         }
 

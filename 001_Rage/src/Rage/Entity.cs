@@ -43,7 +43,7 @@ namespace Rage
 			if ((uint)handle == uint.MaxValue)
 				return false;
 
-			IntPtr handleToPointer = (IntPtr)(*PluginHost2.EntityHandlePool).GetAddress((uint)handle);
+			IntPtr handleToPointer = (IntPtr)(*GameEngine.State.EntityHandlePool).GetAddress((uint)handle);
 			// A zero address means the pool slot holds no entity.
 			if (handleToPointer == IntPtr.Zero)
 				return false;
@@ -61,7 +61,7 @@ namespace Rage
 			// handle first.
 			IntPtr pEntity = MemoryAddress;
 			IntPtr vtbl = *(IntPtr*)pEntity;
-			int index = PluginHost2.GetService<NativeTable>().Offsets.EntityVTable.GetNativeInfo;
+			int index = GameEngine.GetInstance<NativeTable>().Offsets.EntityVTable.GetNativeInfo;
 
 			// The vtable slot offset comes from NativeTable and is resolved on every call; the
 			// returned pointer is not cached.
@@ -72,7 +72,7 @@ namespace Rage
 		{
 			// Returns null when the pool is unavailable, when the handle has no slot, or when the
 			// slot's Callback is null. InitMemoryAddress turns each of these into IntPtr.Zero.
-			EntityPoolStruct* pool = (EntityPoolStruct*)PluginHost2.PoolRegistry.GetPool(OptionKind.OptionD);
+			EntityPoolStruct* pool = (EntityPoolStruct*)GameEngine.State.GetPool(OptionKind.OptionD);
 			if (pool == null)
 				return null;
 
@@ -619,7 +619,7 @@ namespace Rage
 				// The new maximum is written first. If current health is above it, health is
 				// lowered to the value read back from native code. For example, health 200 with a
 				// new maximum of 150 ends at 150.
-				NativeFunctions.SetHandleMaxValue((uint)Handle, (int)value);
+				NativeFunctions.SetVehicleIntValue((uint)Handle, (int)value);
 				if (Health > value)
 					Health = MaxHealth;
 			}
@@ -961,7 +961,7 @@ namespace Rage
 
 				// Every protection getter and setter fetches a fresh native info block, and the
 				// setters write Enabled directly into game memory.
-				return ColorChannel.IsSet((*GetNativeEntityInfo()).MaterialPart);
+				return (*GetNativeEntityInfo()).MaterialPart.Enabled;
 			}
 			set
 			{
@@ -979,7 +979,7 @@ namespace Rage
 			{
 				HandleValidator.Validate((IHandleable)this);
 
-				return AlphaChannel.IsSet((*GetNativeEntityInfo()).ShaderPart);
+				return (*GetNativeEntityInfo()).ShaderPart.Enabled;
 			}
 			set
 			{
@@ -997,7 +997,7 @@ namespace Rage
 			{
 				HandleValidator.Validate((IHandleable)this);
 
-				return DepthChannel.IsSet((*GetNativeEntityInfo()).MeshPart);
+				return (*GetNativeEntityInfo()).MeshPart.Enabled;
 			}
 			set
 			{
@@ -1015,7 +1015,7 @@ namespace Rage
 			{
 				HandleValidator.Validate((IHandleable)this);
 
-				return OverlayRecord.IsSet((*GetNativeEntityInfo()).TexturePart);
+				return (*GetNativeEntityInfo()).TexturePart.Enabled;
 			}
 			set
 			{
@@ -1033,7 +1033,7 @@ namespace Rage
 			{
 				HandleValidator.Validate((IHandleable)this);
 
-				return DescriptorE.IsSet((*GetNativeEntityInfo()).Secondary);
+				return (*GetNativeEntityInfo()).Secondary.Enabled;
 			}
 			set
 			{
@@ -1397,7 +1397,7 @@ namespace Rage
 
 			using (new ScopeGuard())
 			{
-				PluginHost2.GetService<NativeTable>().Functions.GetBoneMatrix((void*)pSkeletonSource, boneIndex, outMatrix);
+				GameEngine.GetInstance<NativeTable>().Functions.GetBoneMatrix((void*)pSkeletonSource, boneIndex, outMatrix);
 			}
 		}
 
@@ -1459,7 +1459,7 @@ namespace Rage
 		{
 			HandleValidator.Validate((IHandleable)this);
 
-			NativeBlipPool* ppBlipList = (NativeBlipPool*)(*(IntPtr*)PluginHost2.GetService<NativeTable>().BlipPoolAddress);
+			NativeBlipPool* ppBlipList = (NativeBlipPool*)(*(IntPtr*)GameEngine.GetInstance<NativeTable>().BlipPoolAddress);
 			if (ppBlipList == null)
 				return null;
 
@@ -1485,7 +1485,7 @@ namespace Rage
 
 			List<Blip> blips = new List<Blip>();
 
-			NativeBlipPool* ppBlipList = (NativeBlipPool*)(*(IntPtr*)PluginHost2.GetService<NativeTable>().BlipPoolAddress);
+			NativeBlipPool* ppBlipList = (NativeBlipPool*)(*(IntPtr*)GameEngine.GetInstance<NativeTable>().BlipPoolAddress);
 			// A missing blip pool gives an empty array, never null.
 			if (ppBlipList == null)
 				return Array.Empty<Blip>();

@@ -59,7 +59,7 @@ namespace Rage
         /// <summary>
         /// Gets the version of this API.
         /// </summary>
-        public static Version ApiVersion => GameEngine.ApiVersion;
+        public static Version ApiVersion => GameEngine.CurrentVersion;
         /// <summary>
         /// Gets the revision build number for this game.
         /// </summary>
@@ -74,7 +74,7 @@ namespace Rage
                 // process in the normal case.
                 if (cachedBuildNumber == 0)
                 {
-                    Version version = new Version(FileVersionInfo.GetVersionInfo(Process.GetCurrentProcess().MainModule.FileName).ProductVersion.Replace("v", string.Empty).Replace("-", string.Empty));
+                    Version version = new Version(FileVersionInfo.GetVersionInfo(Environment.GetCommandLineArgs()[0]).ProductVersion.Replace("v", string.Empty).Replace("-", string.Empty));
                     cachedBuildNumber = version.Build;
                 }
 
@@ -100,7 +100,7 @@ namespace Rage
                 // effect on what this returns while IsHostSession is true.
                 if (GameEngine.IsHostSession)
                 {
-                    return GameEngine.HostConsole;
+                    return GameEngine.dho;
                 }
 
                 return consoleInstance;
@@ -124,7 +124,7 @@ namespace Rage
         /// <summary>
         /// Gets the API's version number for the current game.
         /// </summary>
-        public static Version ProductVersion => new Version(FileVersionInfo.GetVersionInfo(Process.GetCurrentProcess().MainModule.FileName).ProductVersion);
+        public static Version ProductVersion => new Version(FileVersionInfo.GetVersionInfo(Environment.GetCommandLineArgs()[0]).ProductVersion);
         /// <summary>
         /// Gets the position of the game window, relative to the user's screen.
         /// </summary>
@@ -134,7 +134,7 @@ namespace Rage
             {
                 InputSnapshot state = GameEngine.State;
                 string className = state.WindowClassName;
-                string caption = state.WindowCaption;
+                string caption = state.WindowTitle;
                 NativeWindow.WindowRect rect;
                 // The window is found by its class name and caption. The rectangle includes the
                 // window frame, unlike WindowClientAreaPosition.
@@ -711,7 +711,7 @@ namespace Rage
         /// <param name="text">A String to log.</param>
         public static void LogExtremelyVerbose(string text)
         {
-            Logger.Log(ResourceFlags.Api, LoggingVerbosity.ExtremelyVerbose, text, true, null);
+            Logger.Write(ResourceFlags.Api, LoggingVerbosity.ExtremelyVerbose, text, true, null);
         }
         /// <summary>
         /// Logs a string (extremely verbose logging).
@@ -728,7 +728,7 @@ namespace Rage
         /// <param name="text">A String to log.</param>
         public static void LogTrivial(string text)
         {
-            Logger.Log(ResourceFlags.Api, LoggingVerbosity.Trivial, text, true, null);
+            Logger.Write(ResourceFlags.Api, LoggingVerbosity.Trivial, text, true, null);
         }
         /// <summary>
         /// Logs a string to a file with log level (trivial).
@@ -745,7 +745,7 @@ namespace Rage
         /// <param name="text">A String to log.</param>
         public static void LogVerbose(string text)
         {
-            Logger.Log(ResourceFlags.Api, LoggingVerbosity.Verbose, text, true, null);
+            Logger.Write(ResourceFlags.Api, LoggingVerbosity.Verbose, text, true, null);
         }
         /// <summary>
         /// Logs a string to a file with log level (verbose).
@@ -762,7 +762,7 @@ namespace Rage
         /// <param name="text">A String to log.</param>
         public static void LogVeryVerbose(string text)
         {
-            Logger.Log(ResourceFlags.Api, LoggingVerbosity.VeryVerbose, text, true, null);
+            Logger.Write(ResourceFlags.Api, LoggingVerbosity.VeryVerbose, text, true, null);
         }
         /// <summary>
         /// Logs a string to a file with log level (very verbose).
@@ -783,7 +783,7 @@ namespace Rage
             // unload and terminate below.
             if (RemotePlugin.Instance is RemotePlugin localPlugin)
             {
-                localPlugin.Plugin.Restart();
+                localPlugin.Plugin.MarkReloadPending();
             }
         }
         /// <summary>
@@ -828,7 +828,7 @@ namespace Rage
                 if (scriptProgram->ScriptHash == 0)
                     continue;
 
-                if (scriptProgram->ThreadIndex == 0)
+                if (scriptProgram->ThreadId == 0)
                     continue;
 
                 if (scriptProgram->State != ResultCode.Warning)
@@ -863,7 +863,7 @@ namespace Rage
                 if (scriptProgram->ScriptHash == 0)
                     continue;
 
-                if (scriptProgram->ThreadIndex == 0)
+                if (scriptProgram->ThreadId == 0)
                     continue;
 
                 if (scriptProgram->State != ResultCode.Warning)
@@ -875,7 +875,7 @@ namespace Rage
                     continue;
 
                 if (scriptProgram->ScriptHash == hash)
-                    NativeFunctions.ClearIndex2(scriptProgram->ThreadIndex);
+                    NativeFunctions.ClearIndex2(scriptProgram->ThreadId);
             }
         }
         public static unsafe void TerminateAllScripts(params string[] exceptions)
@@ -895,7 +895,7 @@ namespace Rage
                 if (scriptProgram->ScriptHash == 0)
                     continue;
 
-                if (scriptProgram->ThreadIndex == 0)
+                if (scriptProgram->ThreadId == 0)
                     continue;
 
                 if (scriptProgram->State != ResultCode.Warning)
@@ -912,7 +912,7 @@ namespace Rage
                 if (exceptions != null && exceptions.Contains(str, StringComparer.InvariantCultureIgnoreCase))
                     continue;
 
-                NativeFunctions.ClearIndex2(scriptProgram->ThreadIndex);
+                NativeFunctions.ClearIndex2(scriptProgram->ThreadId);
             }
         }
         public static IntPtr[] FindAllOccurrencesOfPattern(string pattern)

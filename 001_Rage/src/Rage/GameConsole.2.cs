@@ -22,7 +22,7 @@ namespace Rage
 				{
 					OverlayBitmap = new Bitmap(width, height);
 					OverlaySize = OverlayBitmap.Size;
-					frameGraphics = Graphics.FromImage(OverlayBitmap);
+					frameGraphics = System.Drawing.Graphics.FromImage(OverlayBitmap);
 					frameGraphics.Clear(Color.Black);
 				}
 
@@ -57,7 +57,7 @@ namespace Rage
 					if (atMenu != LastGameFocused)
 					{
 						UpdateScreenshotPositionAndSize();
-						GameEngine.Log("Window mode changed to " + (atMenu ? "fullscreen" : "windowed"));
+						Logger.Log("Window mode changed to " + (atMenu ? "fullscreen" : "windowed"));
 					}
 				}
 				LastGameFocused = atMenu;
@@ -65,7 +65,7 @@ namespace Rage
 				var shouldFallback = RenderingUsesForms;
 
 				if (shouldFallback)
-					UpdateFormsOverlay();
+					StartDisplay();
 
 				bool isOpen = IsOpen;
 				if (isOpen)
@@ -76,7 +76,7 @@ namespace Rage
 
 				if (isOpen & shouldFallback)
 				{
-					IntPtr gameWindowHandle = GameEngine.GameWindow.GetHandle();
+					IntPtr gameWindowHandle = GameEngine.State.FindWindow();
 					NativeWindow.WindowRect clientRect;
 					NativeWindow.GetClientRect(gameWindowHandle, out clientRect);
 					Vector2 clientPosition = Game.WindowClientAreaPosition;
@@ -148,7 +148,7 @@ namespace Rage
 		private void DrawConsole(float frameTime)
 		{
 			NativeWindow.WindowRect windowRect;
-			NativeWindow.GetWindowRect(GameEngine.GameWindow.GetHandle(), out windowRect);
+			NativeWindow.GetWindowRect(GameEngine.State.FindWindow(), out windowRect);
 			WindowSize = new Size(windowRect.Right - windowRect.Left, windowRect.Bottom - windowRect.Top);
 			Vector2 mousePosition = Input.MouseRelativePosition;
 
@@ -163,17 +163,17 @@ namespace Rage
 				height = size.Height;
 				float top = height - BackgroundTexture.Size.Height;
 				// At AnimationTime 0 the texture sits at height, below the console. At
-				// animationDuration it rests with its bottom edge on height.
-				top = MathHelper.Lerp(height, top, 1f - AnimationTime / animationDuration);
+				// MaxConsoleHeight it rests with its bottom edge on height.
+				top = MathHelper.Lerp(height, top, 1f - AnimationTime / MaxConsoleHeight);
 				BackgroundTexture.DrawInGame(
 					new RectangleF(width - BackgroundTexture.Size.Width, top,
 					BackgroundTexture.Size.Width, BackgroundTexture.Size.Height), 0, 0, 1, 1);
 			}
 			else
 			{
-				// The first frame only loads the texture. Drawing starts on the next frame, once
-				// BackgroundTexture is set.
-				BackgroundTexture = Texture.FromFile("\\plugins\\rph.png");
+				// The first frame only loads the texture, from the plug-ins folder beside the game.
+				// Drawing starts on the next frame, once BackgroundTexture is set.
+				BackgroundTexture = Texture.FromFile(System.IO.Path.Combine(GameEngine.PluginsPath, "rph.png"));
 			}
 
 			// Until the slide reaches 2 units while opening, only the last 15 log lines are drawn
@@ -199,7 +199,7 @@ namespace Rage
 				return;
 			}
 
-			float m = AnimationTime / animationDuration;
+			float m = AnimationTime / MaxConsoleHeight;
 			BuildTextureGraphics();
 			lock (RenderLock)
 			{
@@ -287,16 +287,16 @@ namespace Rage
 							: Color.FromArgb(transparency, ForegroundColor.R, ForegroundColor.G, ForegroundColor.B);
 						textColor = WithFullAlpha(m, textColor);
 
-						bool isSlideIn = IsClosing && Math.Abs(AnimationTime - animationDuration) > 0.05f;
+						bool isSlideIn = IsClosing && Math.Abs(AnimationTime - MaxConsoleHeight) > 0.05f;
 						bool isSlideOut = !isSlideIn && !IsClosing && Math.Abs(AnimationTime - LastAnimationProgress) > 0.05f;
 
 						if (isSlideIn)
 						{
-							location.X = MathHelper.Lerp(-(stringSize.X + (100 * i)), location.X, AnimationTime / animationDuration);
+							location.X = MathHelper.Lerp(-(stringSize.X + (100 * i)), location.X, AnimationTime / MaxConsoleHeight);
 						}
 						else if (isSlideOut)
 						{
-							location.X = MathHelper.Lerp(-(stringSize.X + (100 * i)), location.X, AnimationTime / animationDuration);
+							location.X = MathHelper.Lerp(-(stringSize.X + (100 * i)), location.X, AnimationTime / MaxConsoleHeight);
 						}
 
 						DrawText(msg, FontName, FontSize, location, textColor);
@@ -383,7 +383,7 @@ namespace Rage
 			// Drawn in reverse, each entry is placed 16 pixels above the one before it, so the
 			// first eligible plugin ends up lowest. The version label lands just above the last
 			// entry.
-			PluginHost[] loadedPlugins = GameEngine.PluginHosts.Where(BondedHorseFilter.DelegateTargets.IsEligible).ToArray();
+			PluginHost[] loadedPlugins = GameEngine.Plugins.Where(BondedHorseFilter.DelegateTargets.IsEligible).ToArray();
 			int c = loadedPlugins.Length;
 			if (c > 0)
 			{
@@ -417,7 +417,7 @@ namespace Rage
 			Vector2 siffe = MeasureTextVector(BuildLabel, _commandFontName, 22);
 			Vector2 b = new Vector2(width - (siffe.X + FontSize / 2), height - (siffe.Y + FontSize / 2));
 			// The build label slides up from the bottom edge in step with the open animation.
-			b.Y = MathHelper.Lerp(height, b.Y, AnimationTime / animationDuration);
+			b.Y = MathHelper.Lerp(height, b.Y, AnimationTime / MaxConsoleHeight);
 
 			DrawText(BuildLabel, _commandFontName, 22, b + new Vector2(-1, 0), astisk);
 			DrawText(BuildLabel, _headerFooterFontName, 22, b + new Vector2(1, 0), astisk);

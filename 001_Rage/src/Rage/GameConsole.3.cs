@@ -10,7 +10,7 @@ namespace Rage
     {
         private void ProcessKeyPress(Keys key, KeyboardState state)
         {
-            InputFrame frame = GameEngine.CurrentInputFrame;
+            InputManager frame = GameEngine.Input;
             switch (key)
             {
                 case Keys.Up:
@@ -393,14 +393,14 @@ namespace Rage
             }
 
             InputBuffer.Clear();
-            WriteLine(line);
+            Print(line);
 
             // While the update fiber is still running, a notice is printed that the command will
             // wait.
             if (updateFiber?.IsAlive ?? false)
             {
                 string rq = "Waiting for " + (Enumerable.FirstOrDefault(completionCandidates) ?? "a remote command") + "...\n";
-                WriteLine(rq);
+                Print(rq);
             }
 
             EnqueueCommandLine(line);
@@ -429,27 +429,27 @@ namespace Rage
             InitializationFile ini = GameEngine.GetSettingsFile();
             // The next History key name is the number of keys already in that section, so entries
             // are numbered 0, 1, 2 and so on in order of submission.
-            int historyKeyCount = ini.GetKeyNames("History").Length;
+            int historyKeyCount = ini.GetKeyNames("GameConsole.History").Length;
             string keyName = historyKeyCount.ToString();
-            if (ini.DoesKeyExist("HistoryReindexed", keyName))
+            if (ini.DoesKeyExist("GameConsole.History", keyName))
             {
-                ini.DeleteSection("History");
+                ini.DeleteSection("GameConsole.History");
                 int i = -1;
                 // The whole in-memory list is written out again under sequential indexes starting
                 // at 0.
                 foreach (string historyItem in PendingMessages)
                 {
                     i++;
-                    ini.Write("HistoryReindexed", i.ToString(), historyItem);
+                    ini.Write("GameConsole.History", i.ToString(), historyItem);
                 }
             }
             else
             {
                 if (removedOldest)
                 {
-                    ini.DeleteKey("RemovedOldestHistoryItem", keyName);
+                    ini.DeleteKey("GameConsole.History", keyName);
                 }
-                ini.Write("History", keyName, line);
+                ini.Write("GameConsole.History", keyName, line);
             }
         }
 
@@ -550,7 +550,7 @@ namespace Rage
             }
         }
 
-        private void InsertKeyText(Keys key, InputFrame frame)
+        private void InsertKeyText(Keys key, InputManager frame)
         {
             string keystr = frame.GetKeyText(key, frame.CurrentKeyboardState);
             if (IsAutoCompleteEnabled)
@@ -599,11 +599,11 @@ namespace Rage
             }
         }
 
-        private void PollKeyboard(InputFrame frame)
+        private void PollKeyboard(InputManager frame)
         {
             if (frame == null)
             {
-                frame = GameEngine.CurrentInputFrame;
+                frame = GameEngine.Input;
             }
             byte[] keystates = frame.CurrentKeyboardState.KeyStates;
 
@@ -837,7 +837,7 @@ namespace Rage
 
                             if (command2.Owner != null)
                             {
-                                AutoCompleter = command2.Owner.Proxy.GetAutoCompleterForConsoleCommandParameter(param);
+                                AutoCompleter = command2.Owner.Plugin.GetAutoCompleterForConsoleCommandParameter(param);
                             }
                             else
                             {

@@ -117,15 +117,15 @@ namespace Rage
 			IsClosing = true;
 			if (RenderingUsesForms)
 			{
-				PrepareForm();
+				StartDisplay();
 				FormExtensions.InvokeSafely(consoleForm, () =>
 				{
 					consoleForm.Show();
 				});
 			}
 
-			ConsoleInitializer.Initialize();
-			GameEngine.StartOverlay("console_overlay", "open", "default", 0f, yMVeuA_SY8PFGN_GrudgCyo);
+			ConsoleInitializer.EnsureInitialized();
+			GameEngine.StartOverlay("console_overlay", "open", "default", 0f, MaxConsoleHeight);
 			IsClosing = true;
 			NativeFunctions.SetPrimaryFlag(true);
 			NativeFunctions.SetGlobalScalar(0.01f);
@@ -230,7 +230,7 @@ namespace Rage
 			commandQueue.Enqueue(command);
 		}
 
-		private void EnqueueCommandLine(string line)
+		internal void EnqueueCommandLine(string line)
 		{
 			foreach (string[] command in ParseCommands(line))
 			{
@@ -246,9 +246,9 @@ namespace Rage
 		private void ClampScroll()
 		{
 			float lineHeight = FontSize * 1.1f;
-			int visibleLines = (int)(Math.Floor(yMVeuA_SY8PFGN_GrudgCyo / lineHeight) - 1d);
+			int visibleLines = (int)(Math.Floor(MaxConsoleHeight / lineHeight) - 1d);
 			// Keeps the last page of output in view. For example, with FontSize 20 a line is 22
-			// high; if yMVeuA_SY8PFGN_GrudgCyo is 440, 19 lines are visible. With 100 lines this
+			// high; if MaxConsoleHeight is 440, 19 lines are visible. With 100 lines this
 			// gives 81. With 5 lines or none it gives 0.
 			ScrollIndex = Math.Max(0, Math.Min(outputLines.Count - visibleLines, outputLines.Count - 1));
 		}
@@ -275,7 +275,7 @@ namespace Rage
 					// Both sides are made absolute and stripped of surrounding backslashes, then
 					// compared ignoring case. Messages after this point print the full path.
 					path = Path.GetFullPath(path).Trim('\\');
-					foreach (PluginHost host in GameEngine.Domains)
+					foreach (PluginHost host in GameEngine.Plugins)
 					{
 						if (Path.GetFullPath(host.AssemblyPath).Trim('\\').Equals(path, StringComparison.InvariantCultureIgnoreCase))
 						{
@@ -290,7 +290,7 @@ namespace Rage
 				PluginHost plugin = GameEngine.LoadPlugin(path);
 				if (loadedCount > 0 && !allowDuplicate && plugin.Plugin.PluginAttribute.PrefersSingleInstance)
 				{
-					plugin.Discard();
+					plugin.UnloadDomain();
 					Print("The plugin " + path + " is already loaded.");
 					Print("This plugin prefers a single instance.");
 				}
@@ -488,12 +488,12 @@ namespace Rage
 
 		private void NormalizeToScreen(ref Vector2 point)
 		{
-			if (Canvas.IsScaled)
+			if (Canvas.UseVirtualResolution)
 			{
 				// Positions are given against a 1920x1080 reference. For example, X 960 on a 2560
 				// wide canvas becomes 1280.
-				point.X = Canvas.Resolution.Width * (point.X / 1920f);
-				point.Y = Canvas.Resolution.Height * (point.Y / 1080f);
+				point.X = Canvas.ScreenSize.Width * (point.X / 1920f);
+				point.Y = Canvas.ScreenSize.Height * (point.Y / 1080f);
 			}
 		}
 
@@ -507,20 +507,20 @@ namespace Rage
 
 		private void ScaleHeight(ref float height)
 		{
-			if (Canvas.IsScaled)
+			if (Canvas.UseVirtualResolution)
 			{
-				height = Canvas.Resolution.Height * (height / 1080f);
+				height = Canvas.ScreenSize.Height * (height / 1080f);
 			}
 		}
 
 		private void ScaleRectangle(ref RectangleF rectangle)
 		{
-			if (Canvas.IsScaled)
+			if (Canvas.UseVirtualResolution)
 			{
-				rectangle.X = Canvas.Resolution.Width * (rectangle.X / 1920f);
-				rectangle.Y = Canvas.Resolution.Height * (rectangle.Y / 1080f);
-				rectangle.Width = Canvas.Resolution.Width * (rectangle.Width / 1920f);
-				rectangle.Height = Canvas.Resolution.Height * (rectangle.Height / 1080f);
+				rectangle.X = Canvas.ScreenSize.Width * (rectangle.X / 1920f);
+				rectangle.Y = Canvas.ScreenSize.Height * (rectangle.Y / 1080f);
+				rectangle.Width = Canvas.ScreenSize.Width * (rectangle.Width / 1920f);
+				rectangle.Height = Canvas.ScreenSize.Height * (rectangle.Height / 1080f);
 			}
 		}
 
@@ -636,13 +636,13 @@ namespace Rage
 				PluginHost domainPlugin = null;
 				// Domains is locked while it is searched so the plugin list cannot change during
 				// the scan.
-				lock (GameEngine.Domains)
+				lock (GameEngine.Plugins)
 				{
-					foreach (PluginHost d in GameEngine.Domains.Where(e => e.IsLoaded))
+					foreach (PluginHost d in GameEngine.Plugins.Where(e => e.IsLoaded))
 					{
 						if (d.Plugin.PluginAttribute is PluginSettingsAttribute attribute)
 						{
-							if (attribute.FriendlyName.Equals("Developer Mode", StringComparison.InvariantCultureIgnoreCase))
+							if (attribute.Name.Equals("Developer Mode", StringComparison.InvariantCultureIgnoreCase))
 							{
 								domainPlugin = d;
 								break;
@@ -652,7 +652,7 @@ namespace Rage
 				}
 
 				IntPtr developerMode = IntPtr.Zero;
-				developerMode = (*GameEngine.ScriptHandleMapping).InGameHelper;
+				developerMode = GameEngine.State.InGameHelper;
 				// The flags are set only when the helper instance exists.
 				if (developerMode != IntPtr.Zero)
 				{

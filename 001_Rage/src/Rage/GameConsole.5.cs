@@ -42,7 +42,7 @@ namespace Rage
             }
             Game.Console.Print(ClassReferences.XN6ABpJa2A5PyAb0s_fCEPA("5c890e74-5482-466a-8059-2f70817973b7"));
             string str = new string(' ', 8);
-            foreach (PluginHost command2 in GameEngine.GetPlugins())
+            foreach (PluginHost command2 in GameEngine.Plugins)
             {
                 // Plugins that are unloading or unloaded are skipped. Their commands are copied
                 // with ToArray before printing and indented 8 spaces under the plugin name.
@@ -88,7 +88,7 @@ namespace Rage
                     }
                     // Kept in memory and in the settings, so the alias outlasts the session.
                     this.Aliases.Add(alias, commandLine);
-                    GameEngine.GetSettings().Write<string>(ClassReferences.XN6ABpJa2A5PyAb0s_fCEPA("fe1ffc49-2ed9-4d4e-86c9-0345e95374b0"), alias, commandLine);
+                    GameEngine.GetSettingsFile().Write<string>(ClassReferences.XN6ABpJa2A5PyAb0s_fCEPA("fe1ffc49-2ed9-4d4e-86c9-0345e95374b0"), alias, commandLine);
                 }
             }
         }
@@ -107,7 +107,7 @@ namespace Rage
                 this.Print(ClassReferences.XN6ABpJa2A5PyAb0s_fCEPA("78af942c-968e-416f-9f46-e73c060b334a") + alias + ClassReferences.XN6ABpJa2A5PyAb0s_fCEPA("6fdb0ce0-3a9f-49d6-aae5-0172195238f4") + this.Aliases[alias]);
                 this.Aliases.Remove(alias);
                 // The settings key is deleted as well, so the alias does not return.
-                GameEngine.GetSettings().DeleteKey(ClassReferences.XN6ABpJa2A5PyAb0s_fCEPA("9bfe3028-f4f9-4fe1-b47c-9a0c7c0faa20"), alias);
+                GameEngine.GetSettingsFile().DeleteKey(ClassReferences.XN6ABpJa2A5PyAb0s_fCEPA("9bfe3028-f4f9-4fe1-b47c-9a0c7c0faa20"), alias);
             }
         }
 
@@ -116,7 +116,7 @@ namespace Rage
         {
             if (confirm)
             {
-                GameEngine.ExitGame();
+                GameEngine.Shutdown();
             }
         }
 
@@ -142,8 +142,8 @@ namespace Rage
         {
             UpdateCheckState downloadManager = GameEngine.UpdateChecker;
             // Both fields are reset together so the next check runs now.
-            downloadManager.ForceCheck = true;
-            downloadManager.LastCheckTime = (ulong) 0L;
+            downloadManager.NotifyPending = true;
+            downloadManager.NextCheckTime = (ulong) 0L;
         }
 
         [ConsoleCommand("Gives the player the specified weapon.", true)]
@@ -315,7 +315,7 @@ namespace Rage
             fileName = fileName.Trim().Trim(new char[] { '/', '"' });
             if (!Path.IsPathRooted(fileName))
             {
-                fileName = Path.Combine(GameEngine.PluginsDirectory, fileName);
+                fileName = Path.Combine(GameEngine.PluginsPath, fileName);
             }
             // Both sides are upper-cased so the path match ignores case. The stored path gets the
             // same slash and quote trim but is not resolved further.
@@ -407,7 +407,7 @@ namespace Rage
             // their message only.
             if (File.Exists(fileName))
             {
-                Logger.LogMessageManaged(ClassReferences.XN6ABpJa2A5PyAb0s_fCEPA("6aae2dd1-77ed-4eb4-973a-6bdae49b8e9e") + fileName);
+                Logger.Log(ClassReferences.XN6ABpJa2A5PyAb0s_fCEPA("6aae2dd1-77ed-4eb4-973a-6bdae49b8e9e") + fileName);
                 try
                 {
                     this.LoadPlugin(fileName, reloadWhenModified, force);
@@ -422,7 +422,7 @@ namespace Rage
         [ConsoleCommand("Sets the logging verbosity.", false)]
         private void Command_SetLoggingVerbosity(LoggingVerbosity verbosity)
         {
-            Logger.VerbosityLevel = verbosity;
+            Logger.Verbosity = verbosity;
         }
 
         [ConsoleCommand("Heal's the player and gives them full armor.", false)]
@@ -461,7 +461,7 @@ namespace Rage
             }
             uint horsePedIsOn = TempApi.GetHorsePedIsOn(TempApi.GetPlayerPed());
             // The handle is checked as a ped before it is wrapped as one.
-            if (Entity.IsEntity(typeof(Ped), horsePedIsOn))
+            if (Entity.IsHandleValid(typeof(Ped), horsePedIsOn))
             {
                 Ped pedByHandle = World.GetEntityByHandle<Ped>(horsePedIsOn);
                 if (pedByHandle)
@@ -499,19 +499,19 @@ namespace Rage
         [ConsoleCommand("Lists all the native game scripts currently running.", false)]
         private unsafe void Command_ListNativeScripts()
         {
-            NativeScriptContext* handlesPtr = GameEngine.ScriptRuntime.Threads;
+            NativeScriptContext* handlesPtr = GameEngine.State.ScriptTable;
             if (handlesPtr != null)
             {
-                int num = GameEngine.ConsoleThread.Handle->ThreadId;
+                int num = GameEngine.rgBurFKiLCn1ktO6E5KRS6c.NativePointer->ThreadId;
                 // Walks the raw thread table. An entry is listed only if it is non-null, has a
                 // script address and a thread id, has State equal to ResultCode.Warning, and is
                 // not the console's own thread.
                 for (int i = 0; i < handlesPtr->Count; i++)
                 {
                     NativeHandle* handlePtr = (NativeHandle*) ((void*) handlesPtr->Entries[i]);
-                    if ((handlePtr != null) && (handlePtr->ScriptAddress != 0) && (handlePtr->ThreadId != 0) && (handlePtr->State == ResultCode.Warning) && (handlePtr->ThreadId != num))
+                    if ((handlePtr != null) && (handlePtr->ScriptHash != 0) && (handlePtr->ThreadId != 0) && (handlePtr->State == ResultCode.Warning) && (handlePtr->ThreadId != num))
                     {
-                        string str = handlePtr->GetName();
+                        string str = handlePtr->GetScriptName();
                         this.Print(str);
                     }
                 }
@@ -534,7 +534,7 @@ namespace Rage
         private void Command_Get([ConsoleCommandParameter(AutoCompleterType = typeof(ConsoleCommandAutoCompleterMembers))] string code)
         {
             // The initializer runs before preprocessing and wrapping. Plain Execute skips it.
-            ConsoleInitializer.Initialize();
+            ConsoleInitializer.EnsureInitialized();
             code = GameEngine.PreprocessCode(code);
             // GetRandomFileName without its extension gives a random 8-character token, so each
             // call builds a distinct name.
@@ -728,7 +728,7 @@ namespace Rage
                     position = result.HitPosition + (result.HitNormal * ((dimensions.Z / 2f) + 0.2f));
                     // When no surface rotation is computed, the heading-based rotation is kept for
                     // the box trace.
-                    Quaternion? nullable2 = this.ComputeSurfaceRotation(position, from, result.HitPosition, result.HitNormal);
+                    Quaternion? nullable2 = ComputeSurfaceRotation(position, from, result.HitPosition, result.HitNormal);
                     if (nullable2.HasValue)
                     {
                         from = nullable2.Value;

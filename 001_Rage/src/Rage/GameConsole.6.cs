@@ -306,7 +306,7 @@ namespace Rage
                 this.Owner.HideForm();
             }
 
-            internal void OnKeyDown(object sender, KeyEventArgs e)
+            internal void OnKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
             {
                 if (e.KeyCode == this.Owner.Variable_ConsoleKey)
                 {

@@ -193,7 +193,7 @@ namespace Rage
 					else if (allowPlane)
 					{
 						// With no hit, the ray meets a level plane at height 100.
-						Vector3? intersection = MathHelper.GetLineIntersectionPointOnPlane(origin, origin + (direction * 1000000), new Vector3(0f, 0f, 100f), Vector3.WorldUp);
+						Vector3? intersection = IntersectRayPlane(origin, origin + (direction * 1000000), new Vector3(0f, 0f, 100f), Vector3.WorldUp);
 
 						if (intersection.HasValue)
 						{

@@ -170,7 +170,7 @@ namespace Rage {
 				this.CursorColor = System.Drawing.Color.FromArgb(255, 255, 255, 255);
 				this.SelectionColor = System.Drawing.Color.FromArgb(100, 50, 150, 255);
 
-				FontName = dgr.ConsoleFont;
+				FontName = _commandFontName;
 				this.FontSize = 16f;
 				this.ListLeftMargin = 10f;
 				this.consoleKey = System.Windows.Forms.Keys.Oemtilde;
@@ -221,7 +221,7 @@ namespace Rage {
 
 		internal void Shutdown() {
 			this.IsDisposed = true;
-			GameEngine.Renderer?.Release();
+			ControlState.OverlayRoot?.Dispose();
 			StopDisplay();
 		}
 
@@ -297,7 +297,7 @@ namespace Rage {
 			NativeWindow.WindowRect rect;
 			// The overlay is sized to the game's main window, measured once when the form is
 			// created.
-			NativeWindow.GetWindowRect(GameEngine.MainWindow.GetHandle(), out rect);
+			NativeWindow.GetWindowRect(GameEngine.State.FindWindow(), out rect);
 
 			this.consoleForm.Width = rect.Right - rect.Left;
 			this.consoleForm.Height = rect.Bottom - rect.Top;
@@ -305,7 +305,7 @@ namespace Rage {
 			// Focus is handed back to the game window at once, so the overlay never keeps keyboard
 			// focus.
 			this.consoleForm.GotFocus += (e, f) => {
-				NativeWindow.SetForegroundWindow(GameEngine.MainWindow.GetHandle());
+				NativeWindow.SetForegroundWindow(GameEngine.State.FindWindow());
 			};
 
 			this.consoleForm.FormClosing += handlers.OnFormClosing;

@@ -69,7 +69,7 @@ public struct HitResult
                     uint handle = entityHandle;
                     // Zero is treated as "no entity" and is rejected before the pool validity
                     // check.
-                    if (handle != 0 && Entity.IsValidHandle(typeof(Entity), (PoolHandle)handle))
+                    if (handle != 0 && Entity.IsHandleValid(typeof(Entity), (PoolHandle)handle))
                     {
                         // The branches are tested in order and only the first match is used. A
                         // handle matching none of them yields null.

@@ -20,12 +20,12 @@ namespace Rage
 			get
 			{
 				HandleValidator.ThrowIfInvalid((IHandleable)this);
-				return NativeFunctions.GetEntityAttributeValue(base.Handle, 7u);
+				return NativeFunctions.Native11873989174166293984(base.Handle, 7);
 			}
 			set
 			{
 				HandleValidator.ThrowIfInvalid((IHandleable)this);
-				NativeFunctions.SetEntityAttributeValue(base.Handle, 7u, value);
+				NativeFunctions.Native6746724304467514597(base.Handle, 7, value);
 			}
 		}
 
@@ -140,7 +140,7 @@ namespace Rage
 		/// <summary>
 		/// Only the exact value 1 means female. Any other value in this field counts as male.
 		/// </summary>
-		public override bool IsMale => !(NativeFunctions.GetEntityFloat(base.Handle, 41611) == 1f);
+		public override bool IsMale => !(NativeFunctions.Native18238349163695201208(base.Handle, 41611) == 1f);
 
 		public Horse()
 		{
@@ -174,7 +174,7 @@ namespace Rage
 		{
 			HandleValidator.ThrowIfInvalid((IHandleable)this);
 			NativeFunctions.MovePointer(base.Handle, 0L);
-			NativeFunctions.SetEntityFloat(base.Handle, 41611, male ? 0f : 1f);
+			NativeFunctions.Native6220503693384038607(base.Handle, 41611, male ? 0f : 1f);
 			NativeFunctions.InvokeBoolFromUintStringInt(base.Handle, (NativeString)"APPLY_PED_BLOOD_BY_ZONE", male ? 1 : 2);
 		}
 
@@ -244,12 +244,12 @@ namespace Rage
 			int count = components.Length;
 			// These six components are cleared first, so a smaller preset does not leave pieces of
 			// the previous saddle behind.
-			NativeFunctions.CallEntityUintLongs(base.Handle, 3131565592u, 0L, 0L);
-			NativeFunctions.CallEntityUintLongs(base.Handle, 399422490u, 0L, 0L);
-			NativeFunctions.CallEntityUintLongs(base.Handle, 3664621002u, 0L, 0L);
-			NativeFunctions.CallEntityUintLongs(base.Handle, 2152012837u, 0L, 0L);
-			NativeFunctions.CallEntityUintLongs(base.Handle, 88372018u, 0L, 0L);
-			NativeFunctions.CallEntityUintLongs(base.Handle, 4021492001u, 0L, 0L);
+			NativeFunctions.Native16096742804081549252(base.Handle, 3131565592u, 0L, 0L);
+			NativeFunctions.Native16096742804081549252(base.Handle, 399422490u, 0L, 0L);
+			NativeFunctions.Native16096742804081549252(base.Handle, 3664621002u, 0L, 0L);
+			NativeFunctions.Native16096742804081549252(base.Handle, 2152012837u, 0L, 0L);
+			NativeFunctions.Native16096742804081549252(base.Handle, 88372018u, 0L, 0L);
+			NativeFunctions.Native16096742804081549252(base.Handle, 4021492001u, 0L, 0L);
 			// Only the last component gets true. For example, with 2 components the flags are
 			// false, then true.
 			for (int i = 0; i < count; i++)
@@ -344,7 +344,7 @@ namespace Rage
 			HandleValidator.ThrowIfInvalid((IHandleable)vehicle);
 			NativeFunctions.SetEntityInt(base.Handle, 1522539835);
 			NativeFunctions.CallEntityFourIntsBool(base.Handle, 0, 1, 1, 1, false);
-			return NativeFunctions.InvokeBoolFromEntities(base.Handle, vehicle.Handle, index);
+			return NativeFunctions.Native3561462591086608656(base.Handle, vehicle.Handle, index);
 		}
 	}
 }

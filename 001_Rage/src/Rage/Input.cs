@@ -159,7 +159,7 @@ public static class Input
                 return false;
             }
 
-            if (ControlState.IsAnyMenuOpen)
+            if (ControlState.KeyboardBlocked)
             {
                 return true;
             }
@@ -357,7 +357,7 @@ public static class Input
             // Only the button bytes are zeroed; position data stays as read. Menus that are merely
             // visible also blank buttons here, unless AlwaysReceiveInput is set.
             MouseState state = _inputLibrary.CurrentMouseState;
-            if (IsInputIgnoredThisTick || (!AlwaysReceiveInput && ControlState.IsMenuVisible))
+            if (IsInputIgnoredThisTick || (!AlwaysReceiveInput && ControlState.MouseBlocked))
             {
                 // The button array of the returned state is cleared in place.
                 for (int i = 0; i < state.KeyStates.Length; ++i)
@@ -381,7 +381,7 @@ public static class Input
             // This applies the same blanking rule as MouseState, judged by this tick's ignore
             // state rather than last tick's.
             MouseState state = _inputLibrary.PreviousMouseState;
-            if (IsInputIgnoredThisTick || (!AlwaysReceiveInput && ControlState.IsMenuVisible))
+            if (IsInputIgnoredThisTick || (!AlwaysReceiveInput && ControlState.MouseBlocked))
             {
                 for (int i = 0; i < state.KeyStates.Length; ++i)
                 {
@@ -455,7 +455,7 @@ public static class Input
     /// </summary>
     public static Nullable<Key> GetKeyDown(params Key[] keys)
     {
-        return _inputLibrary.FirstKeyDown(keys);
+        return _inputLibrary.FirstPressedKey(keys);
     }
 
     /// <summary>

@@ -249,7 +249,7 @@ namespace Rage
         /// </summary>
         /// <param name="modelName">The name of the model.</param>
         public Model(string modelName)
-            : this(GameEngine.Current.ComputeHash(modelName))
+            : this(GameEngine.State.GetHashKey(modelName))
         {
             // The name is recorded only if it hashes to a known loadable model, so later Name
             // lookups can return it instead of the fallback.
@@ -308,7 +308,7 @@ namespace Rage
         {
             get
             {
-                return NativeFunctions.IsModelInCdImage(hash);
+                return NativeFunctions.IsHandleActive4(hash);
             }
         }
         
@@ -442,7 +442,7 @@ namespace Rage
                 using(new AssetScope(this))
                 {
                     Vector3 rearBottomLeft, frontTopRight;
-                    NativeFunctions.GetModelDimensions(Hash, &rearBottomLeft, &frontTopRight);
+                    NativeFunctions.ReadHandleExtents(Hash, &rearBottomLeft, &frontTopRight);
                     // The size is the far corner minus the near corner, so corners (-1,-2,0) and
                     // (1,2,1.5) give (2,4,1.5).
                     Vector3 dimensions = frontTopRight - rearBottomLeft;
@@ -463,7 +463,7 @@ namespace Rage
         {
             // Unlike the string constructor, this conversion does not record the name, so Name may
             // show the fallback text for the result.
-            return new Model(GameEngine.Current.ComputeHash(modelName));
+            return new Model(GameEngine.State.GetHashKey(modelName));
         }
 
         /// <summary>
@@ -500,7 +500,7 @@ namespace Rage
             using(new AssetScope(this))
             {
                 Vector3 rear, front;
-                NativeFunctions.GetModelDimensions(Hash, &rear, &front);
+                NativeFunctions.ReadHandleExtents(Hash, &rear, &front);
                 rearBottomLeft = rear;
                 frontTopRight = front;
             }
@@ -711,7 +711,7 @@ namespace Rage
 
         private static void CollectModelInfos()
         {
-            var modelInfos = GameEngine.Current.GetAllModelInfos();
+            var modelInfos = GameEngine.State.GetAllModelInfos();
             int vehCount = 0;
             int pedCount = 0;
             int propCount = 0;
@@ -809,14 +809,14 @@ namespace Rage
             }
 
             string resource = Module.lx<string>(2564594349u);
-            var hasher = GameEngine.Current;
+            var hasher = GameEngine.State;
             // A missing resource gives a null stream, which the StreamReader constructor rejects
             // with an exception.
             using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resource))
             using (StreamReader reader = new StreamReader(stream))
             foreach (string line in reader.ReadToEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
             {
-                if (IsLoadableModel(hasher.ComputeHash(line)))
+                if (IsLoadableModel(hasher.GetHashKey(line)))
                 {
                     AddName(line);
                 }
@@ -831,12 +831,12 @@ namespace Rage
             }
 
             string resource = Module.lw<string>(444947321u);
-            var hasher = GameEngine.Current;
+            var hasher = GameEngine.State;
             using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resource))
             using (StreamReader reader = new StreamReader(stream))
             foreach (string line in reader.ReadToEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
             {
-                if (IsLoadableModel(hasher.ComputeHash(line)))
+                if (IsLoadableModel(hasher.GetHashKey(line)))
                 {
                     AddName(line);
                 }
@@ -851,12 +851,12 @@ namespace Rage
             }
 
             string resource = Module.lz<string>(542042353u);
-            var hasher = GameEngine.Current;
+            var hasher = GameEngine.State;
             using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resource))
             using (StreamReader reader = new StreamReader(stream))
             foreach (string line in reader.ReadToEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
             {
-                if (IsLoadableModel(hasher.ComputeHash(line)))
+                if (IsLoadableModel(hasher.GetHashKey(line)))
                 {
                     AddName(line);
                 }
@@ -886,7 +886,7 @@ namespace Rage
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         internal static string[] SearchModelNames(string filter)
         {
-            var valptr = GameEngine.Current.ModelEntries;
+            var valptr = GameEngine.State.ModelEntries;
             List<string> strings = new List<string>();
             for (int q = 0; q < 4110; q++)
             {
@@ -971,7 +971,7 @@ namespace Rage
         /// </summary>
         internal static SlotState* FindModelInfo(uint hash)
         {
-            var engine = GameEngine.Current;
+            var engine = GameEngine.State;
             uint index = 0;
             return engine.FindModelInfo(hash, out index);
         }

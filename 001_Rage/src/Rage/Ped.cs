@@ -39,7 +39,7 @@ namespace Rage
 				HandleValidator.EnsureValid(this);
 
 				// The getter casts whatever the game returns, without a range check.
-				return (CarcassQuality)NativeCalls.GetIntFromEntity( Handle );
+				return (CarcassQuality)NativeFunctions.GetIntFromEntity( Handle );
 			}
 
 			set
@@ -51,7 +51,7 @@ namespace Rage
 				if( (Int32)value < 0 || (Int32)value > 2 )
 					throw new ArgumentException( "CarcassQuality value is out of range", "value" );
 
-				NativeCalls.SetEntityIntValue( Handle, (Int32)value );
+				NativeFunctions.SetEntityIntValue( Handle, (Int32)value );
 			}
 		}
 
@@ -67,7 +67,7 @@ namespace Rage
 			{ 
 				HandleValidator.EnsureValid(this);
 
-				return NativeCalls.CheckEntityHandle( Handle );
+				return NativeFunctions.CheckEntityHandle( Handle );
 			}
 		}
 
@@ -83,7 +83,7 @@ namespace Rage
 				// Null clears the text by passing IntPtr.Zero. Any other value is first turned
 				// into a native string pointer by the game.
 				IntPtr stringPtr = value == null ? IntPtr.Zero : Game.CallNative<IntPtr>( 18055593637008912569ul, 10, "CELL_29", value );
-				NativeCalls.SetEntityText( Handle, stringPtr );
+				NativeFunctions.SetEntityText( Handle, stringPtr );
 			}
 		}
 
@@ -100,13 +100,13 @@ namespace Rage
 				HandleValidator.EnsureValid(this);
 
 				// Flag 301 is stored inverted, so both the getter and the setter negate it.
-				return !NativeCalls.TestTargetPair( Handle, 301, true );
+				return !NativeFunctions.TestTargetPair( Handle, 301, true );
 			}
 			set
 			{
 				HandleValidator.EnsureValid(this);
 
-				NativeCalls.ConfigureTargetPair( Handle, 301, !value );
+				NativeFunctions.ConfigureTargetPair( Handle, 301, !value );
 			}
 		}
 
@@ -117,13 +117,13 @@ namespace Rage
 				HandleValidator.EnsureValid(this);
 
 				// Uses the same inverted pattern as CanBeInteractionLockedOnto, with flag 11.
-				return !NativeCalls.TestTargetPair( Handle, 11, true );
+				return !NativeFunctions.TestTargetPair( Handle, 11, true );
 			}
 			set
 			{
 				HandleValidator.EnsureValid(this);
 
-				NativeCalls.ConfigureTargetPair( Handle, 11, !value );
+				NativeFunctions.ConfigureTargetPair( Handle, 11, !value );
 			}
 		}
 
@@ -150,7 +150,7 @@ namespace Rage
 					IntPtr mountedHorsePtr = _this->Buffer;
 
 					if( mountedHorsePtr != IntPtr.Zero )
-						mountedHorseGuy = PluginHost2.GetModule<NativeTable>().EntityFunctions.GetHandleFromPointer.Invoke( (NativeStateLayout*)mountedHorsePtr );
+						mountedHorseGuy = GameEngine.GetInstance<NativeTable>().EntityFunctions.GetHandleFromPointer.Invoke( (NativeStateLayout*)mountedHorsePtr );
 				}
 
 				// A handle is wrapped only when the pool accepts it as a Horse; otherwise null is
@@ -174,7 +174,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid(this);
 
-				return NativeCalls.IsEntityFlagged( Handle );
+				return NativeFunctions.IsEntityFlagged( Handle );
 			}
 		}
 
@@ -190,7 +190,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid(this);
 
-				return NativeCalls.IsEntityActive( Handle );
+				return NativeFunctions.IsEntityActive( Handle );
 			}
 		}
 
@@ -206,7 +206,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid(this);
 
-				UInt32 ped = NativeCalls.GetUintFromEntity( Handle );
+				UInt32 ped = NativeFunctions.GetUintFromEntity( Handle );
 
 				if( !Entity.IsHandleValid( typeof( Ped ), (PoolHandle)ped ) )
 					return null;
@@ -224,7 +224,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid(this);
 
-				UInt32 type = NativeCalls.GetUintFromHandle( Handle );
+				UInt32 type = NativeFunctions.GetUintFromHandle( Handle );
 
 				// Zero is checked before the switch and maps to None. Any value not listed maps to
 				// Unknown rather than throwing.
@@ -268,7 +268,7 @@ namespace Rage
 
 				// Core index 0. StaminaCore and DeadEyeCore use indexes 1 and 2 on the same
 				// natives.
-				return NativeCalls.QueryIntFromEntity(Handle, 0);
+				return NativeFunctions.QueryIntFromEntity(Handle, 0);
 			}
 			set
 			{
@@ -276,7 +276,7 @@ namespace Rage
 
 				// Out-of-range values are clamped, not rejected: 150 becomes 100 and -5 becomes 0.
 				value = MathHelper.Clamp(value, 0, 100);
-				NativeCalls.CallEntityTwoInts(Handle, 0, value);
+				NativeFunctions.CallEntityTwoInts(Handle, 0, value);
 			}
 		}
 
@@ -289,14 +289,14 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid(this);
 
-				return NativeCalls.QueryIntFromEntity(Handle, 1);
+				return NativeFunctions.QueryIntFromEntity(Handle, 1);
 			}
 			set
 			{
 				HandleValidator.EnsureValid(this);
 
 				value = MathHelper.Clamp(value, 0, 100);
-				NativeCalls.CallEntityTwoInts(Handle, 1, value);
+				NativeFunctions.CallEntityTwoInts(Handle, 1, value);
 			}
 		}
 
@@ -309,14 +309,14 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid(this);
 
-				return NativeCalls.QueryIntFromEntity(Handle, 2);
+				return NativeFunctions.QueryIntFromEntity(Handle, 2);
 			}
 			set
 			{
 				HandleValidator.EnsureValid(this);
 
 				value = MathHelper.Clamp(value, 0, 100);
-				NativeCalls.CallEntityTwoInts(Handle, 2, value);
+				NativeFunctions.CallEntityTwoInts(Handle, 2, value);
 			}
 		}
 
@@ -332,7 +332,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid(this);
 
-				UInt32 ped = NativeCalls.GetUintFromUint( Handle );
+				UInt32 ped = NativeFunctions.GetUintFromUint( Handle );
 
 				if( Entity.IsHandleValid( typeof( Horse ), (PoolHandle)ped ) )
 					return (Horse)EntityPool.GetPed( ped );
@@ -350,7 +350,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid(this);
 
-				NativeCalls.SetPedScale(Handle, value);
+				NativeFunctions.Native2714822186310681912(Handle, value);
 			}
 		}
 
@@ -548,7 +548,7 @@ namespace Rage
 		{
 			Byte* _this = (Byte*)GetNativePointer();
 
-			IntPtr ptr = *PluginHost2.GetModule<NativeTable>().ModelInfoTable;
+			IntPtr ptr = *GameEngine.GetInstance<NativeTable>().ModelInfoTable;
 
 			// Masking with 0x1FFFF keeps 17 bits and ignores any upper bits in the stored value,
 			// e.g. 0x00020005 gives index 5.
@@ -677,7 +677,7 @@ namespace Rage
 			{
 				// The heading goes straight into the creation call, so no separate Heading
 				// assignment follows.
-				UInt32 ped = NativeCalls.GetUintWithExtents(
+				UInt32 ped = NativeFunctions.GetUintWithExtents(
 					model.Hash,
 					position.X, position.Y, position.Z,
 					heading,
@@ -744,13 +744,13 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid(this);
 
-				return NativeCalls.GetPedBoneCoords( Handle, false );
+				return NativeFunctions.GetPedBoneCoords( Handle, false );
 			}
 			set
 			{
 				HandleValidator.EnsureValid(this);
 
-				NativeCalls.ApplyVectorFlagsShort(Handle, value.X, value.Y, value.Z, false, false, false);
+				NativeFunctions.ApplyVectorFlagsShort(Handle, value.X, value.Y, value.Z, false, false, false);
 			}
 		}
 
@@ -763,7 +763,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetUintFloat( Handle, value );
+				NativeFunctions.SetUintFloat( Handle, value );
 			}
 		}
 
@@ -776,7 +776,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintEnabled( Handle );
+				return NativeFunctions.IsUintEnabled( Handle );
 			}
 		}
 
@@ -789,13 +789,13 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid(this);
 
-				return (RelationshipGroup)NativeCalls.GetHandleAttribute( Handle );
+				return (RelationshipGroup)NativeFunctions.GetHandleAttribute( Handle );
 			}
 			set
 			{
 				HandleValidator.EnsureValid(this);
 
-				NativeCalls.AttachHandle( Handle, value.Hash );
+				NativeFunctions.AttachHandle( Handle, value.Hash );
 			}
 		}
 
@@ -814,10 +814,10 @@ namespace Rage
 
 				// Returns null unless the native check on "RAND_N_M_1" returns true. Otherwise the
 				// stored number is negated on read.
-				if( !NativeCalls.InvokeBoolFromUintStringAlt( Handle, (NativeString)"RAND_N_M_1" ) )
+				if( !NativeFunctions.InvokeBoolFromUintStringAlt( Handle, (NativeString)"RAND_N_M_1" ) )
 					return null;
 				else
-					return -NativeCalls.InvokeIntFromUintString( Handle, (NativeString)"hornor" );
+					return -NativeFunctions.InvokeIntFromUintString( Handle, (NativeString)"hornor" );
 			}
 			set
 			{
@@ -825,11 +825,11 @@ namespace Rage
 
 				// Both entries are cleared first, so setting null leaves no override. A value is
 				// then stored negated, e.g. 5 is written as -5.
-				NativeCalls.InvokeBoolFromUintStringSecond( Handle, (NativeString)"RAND_N_M_1" );
-				NativeCalls.InvokeBoolFromUintStringSecond( Handle, (NativeString)"RAND_N_M_2" );
+				NativeFunctions.InvokeBoolFromUintStringSecond( Handle, (NativeString)"RAND_N_M_1" );
+				NativeFunctions.InvokeBoolFromUintStringSecond( Handle, (NativeString)"RAND_N_M_2" );
 
 				if( value.HasValue )
-					NativeCalls.InvokeBoolFromUintStringInt( Handle, (NativeString)"RAND_N_M_2", -value.Value );
+					NativeFunctions.InvokeBoolFromUintStringInt( Handle, (NativeString)"RAND_N_M_2", -value.Value );
 			}
 		}
 
@@ -845,13 +845,13 @@ namespace Rage
 			{ 
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.GetIntFromLong2( Handle );
+				return NativeFunctions.GetIntFromLong2( Handle );
 			}
 			set
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetLongPair( Handle, value );
+				NativeFunctions.SetLongPair( Handle, value );
 			}
 		}
 
@@ -868,11 +868,11 @@ namespace Rage
 				// Null is handed to the native. An empty or whitespace-only string throws
 				// ArgumentException; ResetVoice sends the empty string itself.
 				if( value == null )
-					NativeCalls.ApplyUintString( Handle, null );
+					NativeFunctions.ApplyUintString( Handle, null );
 				else if( String.IsNullOrWhiteSpace( value ) )
 					throw new ArgumentException( "Cannot use an empty or null string when setting Voice", "value" );
 
-				NativeCalls.ApplyUintString( Handle, (NativeString)value );
+				NativeFunctions.ApplyUintString( Handle, (NativeString)value );
 			}
 		}
 
@@ -888,7 +888,7 @@ namespace Rage
 			{ 
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsPedReloading( Handle );
+				return NativeFunctions.IsUintMarked( Handle );
 			}
 		}
 
@@ -901,7 +901,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.TestHandleFlags( Handle, 0 );
+				return NativeFunctions.TestHandleFlags( Handle, 0 );
 			}
 		}
 
@@ -914,7 +914,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintLocked( Handle );
+				return NativeFunctions.IsUintLocked( Handle );
 			}
 		}
 
@@ -927,7 +927,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetUintFlag( Handle, value );
+				NativeFunctions.SetUintFlag( Handle, value );
 			}
 		}
 
@@ -940,7 +940,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetHandleSpeed( Handle, value );
+				NativeFunctions.SetHandleSpeed( Handle, value );
 			}
 		}
 
@@ -953,7 +953,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetHandleHeading( Handle, value );
+				NativeFunctions.SetHandleHeading( Handle, value );
 			}
 		}
 
@@ -969,7 +969,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.QueryBoolByUint( Handle );
+				return NativeFunctions.QueryBoolByUint( Handle );
 			}
 		}
 
@@ -991,10 +991,10 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetHandleLocked( Handle, value );
+				NativeFunctions.SetHandleLocked( Handle, value );
 				// Two separate flags are written with the same value. Both take it as given,
 				// unlike the inverted use of flags 301 and 11.
-				NativeCalls.ConfigureTargetPair( Handle, 178, value );
+				NativeFunctions.ConfigureTargetPair( Handle, 178, value );
 			}
 		}
 
@@ -1007,7 +1007,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetPointerEnabled( Handle, value );
+				NativeFunctions.SetPointerEnabled( Handle, value );
 			}
 		}
 
@@ -1053,7 +1053,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				UInt32 guy = NativeCalls.GetUintWithBool( this.Handle, false );
+				UInt32 guy = NativeFunctions.GetUintWithBool( this.Handle, false );
 
 				if( Entity.IsHandleValid( typeof( Vehicle ), (PoolHandle)guy ) )
 					return EntityPool.GetVehicle( guy );
@@ -1082,7 +1082,7 @@ namespace Rage
 					IntPtr lv = _this->Context;
 
 					if( lv != IntPtr.Zero )
-						lastVehicleGuy = PluginHost2.GetModule<NativeTable>().EntityFunctions.GetHandleFromPointer.Invoke( (NativeStateLayout*)lv );
+						lastVehicleGuy = GameEngine.GetInstance<NativeTable>().EntityFunctions.GetHandleFromPointer.Invoke( (NativeStateLayout*)lv );
 				}
 
 				if( Entity.IsHandleValid( typeof( Vehicle ), (PoolHandle)lastVehicleGuy ) )
@@ -1108,13 +1108,13 @@ namespace Rage
 			{ 
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.QueryFloatByLong( Handle );
+				return NativeFunctions.QueryFloatByLong( Handle );
 			}
 			set
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.ApplyLongFloat( Handle, value );
+				NativeFunctions.ApplyLongFloat( Handle, value );
 			}
 		}
 
@@ -1128,10 +1128,10 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				UInt32 pedGroup = NativeCalls.GetHandleHash2( Handle );
+				UInt32 pedGroup = NativeFunctions.GetHandleHash2( Handle );
 
 				// The group handle is checked before it is wrapped. Otherwise null is returned.
-				if( NativeCalls.IsPointerValid( pedGroup ) )
+				if( NativeFunctions.IsPointerValid( pedGroup ) )
 					return EntityPool.GetPedGroup( pedGroup );
 
 				return null;
@@ -1147,7 +1147,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsHandleActive2( Handle );
+				return NativeFunctions.IsHandleActive2( Handle );
 			}
 		}
 
@@ -1160,13 +1160,13 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.GetIntFromUint( Handle );
+				return NativeFunctions.GetIntFromUint( Handle );
 			}
 			set
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetUintIntTwo( Handle, value );
+				NativeFunctions.SetUintIntTwo( Handle, value );
 			}
 		}
 
@@ -1179,7 +1179,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintLoaded( Handle );
+				return NativeFunctions.IsUintLoaded( Handle );
 			}
 		}
 
@@ -1192,7 +1192,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintSpawned( Handle );
+				return NativeFunctions.IsUintSpawned( Handle );
 			}
 		}
 
@@ -1205,7 +1205,7 @@ namespace Rage
 			{ 
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintControlled( Handle );
+				return NativeFunctions.IsUintControlled( Handle );
 			}
 		}
 
@@ -1218,7 +1218,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsHandleDead( Handle );
+				return NativeFunctions.IsHandleDead( Handle );
 			}
 		}
 
@@ -1235,7 +1235,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsHandleSpawned( Handle );
+				return NativeFunctions.IsHandleSpawned( Handle );
 			}
 		}
 
@@ -1275,7 +1275,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetHandleScale2( Handle, value );
+				NativeFunctions.SetHandleScale2( Handle, value );
 			}
 		}
 
@@ -1292,7 +1292,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetHandleAlpha( Handle, value );
+				NativeFunctions.SetHandleAlpha( Handle, value );
 			}
 		}
 
@@ -1308,7 +1308,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsHandleVisible( Handle );
+				return NativeFunctions.IsHandleVisible( Handle );
 			}
 		}
 
@@ -1324,7 +1324,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsHandleFrozen( Handle );
+				return NativeFunctions.IsHandleFrozen( Handle );
 			}
 		}
 
@@ -1337,7 +1337,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				UInt32 jacker = NativeCalls.GetHandleOwner( Handle );
+				UInt32 jacker = NativeFunctions.GetHandleOwner( Handle );
 
 				if( Entity.IsHandleValid( typeof( Ped ), (PoolHandle)jacker ) )
 					return EntityPool.GetPed( jacker );
@@ -1358,7 +1358,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				UInt32 target = NativeCalls.GetHandleType( Handle );
+				UInt32 target = NativeFunctions.GetHandleType( Handle );
 
 				if( Entity.IsHandleValid( typeof( Ped ), (PoolHandle)target ) )
 					return EntityPool.GetPed( target );
@@ -1376,7 +1376,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.HasHandleFlag( Handle );
+				return NativeFunctions.HasHandleFlag( Handle );
 			}
 		}
 
@@ -1392,7 +1392,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.TryEnableHandle( Handle, true );
+				return NativeFunctions.TryEnableHandle( Handle, true );
 			}
 		}
 
@@ -1405,7 +1405,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsHandleLocked2( Handle );
+				return NativeFunctions.IsHandleLocked2( Handle );
 			}
 		}
 
@@ -1420,8 +1420,8 @@ namespace Rage
 
 				// Only a ped in cover or aiming from cover can face right. Outside both states
 				// this returns false, so it is not simply the negation of IsInCoverFacingLeft.
-				if( NativeCalls.TryEnableHandle( Handle, true ) || NativeCalls.IsHandleActive2( Handle ) )
-					return !NativeCalls.IsHandleLocked2( Handle );
+				if( NativeFunctions.TryEnableHandle( Handle, true ) || NativeFunctions.IsHandleActive2( Handle ) )
+					return !NativeFunctions.IsHandleLocked2( Handle );
 
 				return false;
 			}
@@ -1439,7 +1439,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsHandleInvincible( Handle );
+				return NativeFunctions.IsHandleInvincible( Handle );
 			}
 		}
 
@@ -1456,16 +1456,16 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsHandleValid2( Handle );
+				return NativeFunctions.IsHandleValid2( Handle );
 			}
 			set
 			{
 				HandleValidator.EnsureValid( this );
 
 				if( value )
-					NativeCalls.TestHandleWithArgs( Handle, -1, -1, 0, false, false, false );
+					NativeFunctions.TestHandleWithArgs( Handle, -1, -1, 0, false, false, false );
 				else
-					NativeCalls.TestHandleWithArgs( this.Handle, 1, 1, 1, true, true, false );
+					NativeFunctions.TestHandleWithArgs( this.Handle, 1, 1, 1, true, true, false );
 			}
 		}
 
@@ -1478,7 +1478,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsTargetAlive( Handle );
+				return NativeFunctions.IsTargetAlive( Handle );
 			}
 		}
 
@@ -1491,7 +1491,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsTargetValid( Handle );
+				return NativeFunctions.IsTargetValid( Handle );
 			}
 		}
 
@@ -1538,7 +1538,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.ComparePointers( Handle, 0 );
+				return NativeFunctions.ComparePointers( Handle, 0 );
 			}
 		}
 
@@ -1551,7 +1551,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsLongControlled( Handle );
+				return NativeFunctions.IsLongControlled( Handle );
 			}
 		}
 
@@ -1567,7 +1567,7 @@ namespace Rage
 			{ 
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsResourceLoaded( Handle );
+				return NativeFunctions.IsResourceLoaded( Handle );
 			}
 		}
 
@@ -1580,7 +1580,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsPointerNull( Handle );
+				return NativeFunctions.IsPointerNull( Handle );
 			}
 		}
 
@@ -1596,7 +1596,7 @@ namespace Rage
 
 				// Adds 1 to the native seat number, matching the shift in WarpIntoVehicle, so a
 				// native -1 is reported as 0.
-				return NativeCalls.GetHandleIntValue( Handle ) + 1;
+				return NativeFunctions.GetHandleIntValue( Handle ) + 1;
 			}
 		}
 
@@ -1610,7 +1610,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				UInt32 vehicle = NativeCalls.GetHandleSlot( Handle );
+				UInt32 vehicle = NativeFunctions.GetHandleSlot( Handle );
 
 				if( Entity.IsHandleValid( typeof( Vehicle ), (PoolHandle)vehicle ) )
 					return EntityPool.GetVehicle( vehicle );
@@ -1628,13 +1628,13 @@ namespace Rage
 			{ 
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsPointerEmpty( Handle );
+				return NativeFunctions.IsPointerEmpty( Handle );
 			}
 			set
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetTargetFlag( Handle, value );
+				NativeFunctions.SetTargetFlag( Handle, value );
 			}
 		}
 
@@ -1650,7 +1650,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				UInt32 ped = NativeCalls.GetMeleeTargetForPed( Handle );
+				UInt32 ped = NativeFunctions.GetTargetHash( Handle );
 
 				if( Entity.IsHandleValid( typeof( Ped ), (PoolHandle)ped ) )
 					return EntityPool.GetPed( ped );
@@ -1668,7 +1668,7 @@ namespace Rage
 			{ 
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.QueryBoolByLong( Handle );
+				return NativeFunctions.QueryBoolByLong( Handle );
 			}
 		}
 
@@ -1681,7 +1681,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.QueryBoolByLongA( Handle );
+				return NativeFunctions.QueryBoolByLongA( Handle );
 			}
 		}
 
@@ -1697,10 +1697,10 @@ namespace Rage
 				// Walking is reported either directly by the first query, or when the ped is
 				// neither still, running nor sprinting. A ped the first query misses can therefore
 				// still count as walking.
-				if( NativeCalls.QueryBoolByLongB( Handle ) )
+				if( NativeFunctions.QueryBoolByLongB( Handle ) )
 					return true;
 
-				if( !NativeCalls.QueryBoolByLongA( Handle ) && !NativeCalls.QueryBoolByLongC( Handle ) && !NativeCalls.QueryBoolByLongD( Handle ) )
+				if( !NativeFunctions.QueryBoolByLongA( Handle ) && !NativeFunctions.QueryBoolByLongC( Handle ) && !NativeFunctions.QueryBoolByLongD( Handle ) )
 					return true;
 
 				return false;
@@ -1716,7 +1716,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.QueryBoolByLongC( Handle );
+				return NativeFunctions.QueryBoolByLongC( Handle );
 			}
 		}
 
@@ -1729,7 +1729,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.QueryBoolByLongD( Handle );
+				return NativeFunctions.QueryBoolByLongD( Handle );
 			}
 		}
 
@@ -1745,7 +1745,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.QueryBoolByLongE( Handle );
+				return NativeFunctions.QueryBoolByLongE( Handle );
 			}
 		}
 
@@ -1761,7 +1761,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.QueryBoolByLongF( Handle );
+				return NativeFunctions.QueryBoolByLongF( Handle );
 			}
 		}
 
@@ -1777,7 +1777,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsEntityFrozen( Handle );
+				return NativeFunctions.IsEntityFrozen( Handle );
 			}
 		}
 
@@ -1793,7 +1793,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintReady( Handle );
+				return NativeFunctions.IsUintReady( Handle );
 			}
 		}
 
@@ -1824,7 +1824,7 @@ namespace Rage
 			{ 
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintHidden( Handle );
+				return NativeFunctions.IsUintHidden( Handle );
 			}
 		}
 
@@ -1850,7 +1850,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintOpen( Handle );
+				return NativeFunctions.IsUintOpen( Handle );
 			}
 		}
 
@@ -1863,7 +1863,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintSelected( Handle );
+				return NativeFunctions.IsUintSelected( Handle );
 			}
 		}
 
@@ -1876,7 +1876,7 @@ namespace Rage
 			{ 
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintDamaged( Handle );
+				return NativeFunctions.IsUintDamaged( Handle );
 			}
 		}
 
@@ -1889,7 +1889,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintPaused( Handle );
+				return NativeFunctions.IsUintPaused( Handle );
 			}
 		}
 
@@ -1902,7 +1902,7 @@ namespace Rage
 			{ 
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintCollidable( Handle );
+				return NativeFunctions.IsUintCollidable( Handle );
 			}
 		}
 
@@ -1915,7 +1915,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsPedGettingIntoAVehicle( Handle );
+				return NativeFunctions.IsPointerActive( Handle );
 			}
 		}
 
@@ -1928,7 +1928,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsHandleValid3( Handle );
+				return NativeFunctions.IsHandleValid3( Handle );
 			}
 		}
 
@@ -1942,7 +1942,7 @@ namespace Rage
 
 				var ped = 0u;
 
-				ped = NativeCalls.GetMeleeTargetForPed( Handle );
+				ped = NativeFunctions.GetTargetHash( Handle );
 
 				if( !Entity.IsHandleValid( typeof( Ped ), (PoolHandle)ped ) )
 					return null;
@@ -1985,7 +1985,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintValid( Handle );
+				return NativeFunctions.IsUintValid( Handle );
 			}
 		}
 
@@ -1998,7 +1998,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsLongValid( Handle );
+				return NativeFunctions.IsLongValid( Handle );
 			}
 		}
 
@@ -2011,7 +2011,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintVisible( Handle );
+				return NativeFunctions.IsUintVisible( Handle );
 			}
 		}
 
@@ -2024,7 +2024,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetOnlyDamagedByPlayer( Handle, value );
+				NativeFunctions.SetIdentifierSwitch( Handle, value );
 			}
 		}
 
@@ -2037,7 +2037,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintDead( Handle );
+				return NativeFunctions.IsUintDead( Handle );
 			}
 		}
 
@@ -2063,7 +2063,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintBlocked( Handle );
+				return NativeFunctions.IsUintBlocked( Handle );
 			}
 		}
 
@@ -2076,7 +2076,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsPointerLocked( Handle );
+				return NativeFunctions.IsPointerLocked( Handle );
 			}
 			set
 			{
@@ -2084,7 +2084,7 @@ namespace Rage
 
 				// The value is passed inverted on write, while the getter returns its native
 				// result unchanged.
-				NativeCalls.SetHandleFlag( Handle, !value );
+				NativeFunctions.SetHandleFlag( Handle, !value );
 			}
 		}
 
@@ -2100,7 +2100,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetLongBool( Handle, value );
+				NativeFunctions.SetLongBool( Handle, value );
 			}
 		}
 
@@ -2113,7 +2113,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetTargetVisible( Handle, value );
+				NativeFunctions.SetTargetVisible( Handle, value );
 			}
 		}
 
@@ -2126,7 +2126,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetTargetEnabled( Handle, value );
+				NativeFunctions.SetTargetEnabled( Handle, value );
 			}
 		}
 
@@ -2139,7 +2139,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetTargetLocked( Handle, value );
+				NativeFunctions.SetTargetLocked( Handle, value );
 			}
 		}
 
@@ -2152,7 +2152,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetTargetActive( Handle, value );
+				NativeFunctions.SetTargetActive( Handle, value );
 			}
 		}
 
@@ -2165,7 +2165,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetTargetSilent( Handle, value );
+				NativeFunctions.SetTargetSilent( Handle, value );
 			}
 		}
 
@@ -2178,7 +2178,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetTargetFrozen( Handle, value );
+				NativeFunctions.SetTargetFrozen( Handle, value );
 			}
 		}
 
@@ -2191,7 +2191,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.QueryBoolByLongH( Handle );
+				return NativeFunctions.QueryBoolByLongH( Handle );
 			}
 		}
 
@@ -2208,7 +2208,7 @@ namespace Rage
 				HandleValidator.EnsureValid( this );
 
 				// The value is passed to the native inverted.
-				NativeCalls.ApplyLongBoolB( Handle, !value );
+				NativeFunctions.ApplyLongBoolB( Handle, !value );
 			}
 		}
 
@@ -2222,7 +2222,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetPointerPair( Handle, (UInt32)value );
+				NativeFunctions.SetPointerPair( Handle, (UInt32)value );
 			}
 		}
 
@@ -2235,7 +2235,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				NativeCalls.SetEntityVisible( Handle, value );
+				NativeFunctions.SetEntityVisible( Handle, value );
 			}
 		}
 
@@ -2269,7 +2269,7 @@ namespace Rage
 
 				// When the native reports no damage bone, None is returned and the unset local is
 				// never read.
-				if( !NativeCalls.GetPointerCheck( Handle, &bone ) )
+				if( !NativeFunctions.GetPointerCheck( Handle, &bone ) )
 					return PedBoneId.None;
 
 				// Only the low 16 bits are kept, matching the UInt16 bone ids used elsewhere; -1
@@ -2287,7 +2287,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsPedCarryingSomething( Handle );
+				return NativeFunctions.Native12182780296507596207( Handle );
 			}
 		}
 
@@ -2301,10 +2301,10 @@ namespace Rage
 				HandleValidator.EnsureValid( this );
 
 				// Nothing carried yields null before the carried handle is read.
-				if( !NativeCalls.IsPedCarryingSomething( Handle ) )
+				if( !NativeFunctions.Native12182780296507596207( Handle ) )
 					return null;
 
-				UInt32 ped = NativeCalls.GetCarriedEntity( Handle );
+				UInt32 ped = NativeFunctions.Native15566354743653312918( Handle );
 
 				// Only a ped handle is wrapped. Any other carried entity yields null.
 				if( Entity.IsHandleValid( typeof( Ped ), (PoolHandle)ped ) )
@@ -2323,7 +2323,7 @@ namespace Rage
 			{
 				HandleValidator.EnsureValid( this );
 
-				return NativeCalls.IsUintSet( Handle );
+				return NativeFunctions.IsUintSet( Handle );
 			}
 		}
 
@@ -2336,7 +2336,7 @@ namespace Rage
 
 			HandleValidator.EnsureValid( vehicle );
 
-			return NativeCalls.CompareUints( Handle, vehicle.Handle );
+			return NativeFunctions.CompareUints( Handle, vehicle.Handle );
 		}
 
 		internal void StartInteraction(String animGroup, Single moveBlendRatio, Single primaryTaskWeight, PedInteractionFlags flags)
@@ -2353,7 +2353,7 @@ namespace Rage
 			Game.CallNative( 16829201689704604937ul, this );
 			// A null animGroup is sent as an empty string, and the animGroup != null argument
 			// tells the native that no group was given.
-			NativeCalls.StartPedInteraction( Handle, (NativeString)( animGroup ?? String.Empty ), moveBlendRatio, primaryTaskWeight, (UInt32)NativeFlagExtensions.ToPedInteractionNativeFlags( flags, true ), 0, 0, 0, animGroup != null, -1 );
+			NativeFunctions.StartPedInteraction( Handle, (NativeString)( animGroup ?? String.Empty ), moveBlendRatio, primaryTaskWeight, (UInt32)NativeFlagExtensions.ToPedInteractionNativeFlags( flags, true ), 0, 0, 0, animGroup != null, -1 );
 		}
 
 		public void LimitMoveBlendRatioThisFrame(Single minimum, Single maximum)
@@ -2366,8 +2366,8 @@ namespace Rage
 			minimum = MathHelper.Clamp( minimum, 0, 3 );
 			maximum = MathHelper.Clamp( maximum, 0, 3 );
 
-			NativeCalls.SetTargetRange( Handle, minimum );
-			NativeCalls.SetTargetScale( Handle, maximum );
+			NativeFunctions.SetTargetRange( Handle, minimum );
+			NativeFunctions.SetTargetScale( Handle, maximum );
 		}
 
 		public void LimitMoveBlendRatioThisFrame(Single value)
@@ -2377,8 +2377,8 @@ namespace Rage
 			// One value sets both limits, which pins the ratio to that value.
 			value = MathHelper.Clamp( value, 0, 3 );
 
-			NativeCalls.SetTargetRange( Handle, value );
-			NativeCalls.SetTargetScale( Handle, value );
+			NativeFunctions.SetTargetRange( Handle, value );
+			NativeFunctions.SetTargetScale( Handle, value );
 		}
 
 		public void LimitMinimumMoveBlendRatioThisFrame(Single minimum)
@@ -2386,7 +2386,7 @@ namespace Rage
 			HandleValidator.EnsureValid( this );
 
 			minimum = MathHelper.Clamp( minimum, 0, 3 );
-			NativeCalls.SetTargetRange( Handle, minimum );
+			NativeFunctions.SetTargetRange( Handle, minimum );
 		}
 
 		public void LimitMaximumMoveBlendRatioThisFrame(Single maximum)
@@ -2394,7 +2394,7 @@ namespace Rage
 			HandleValidator.EnsureValid( this );
 
 			maximum = MathHelper.Clamp( maximum, 0, 3 );
-			NativeCalls.SetTargetScale( Handle, maximum );
+			NativeFunctions.SetTargetScale( Handle, maximum );
 		}
 
 		/// <summary>
@@ -2434,16 +2434,16 @@ namespace Rage
 				UInt32 weaponHandle = Game.CallNative<UInt32>( 6642429862492593972ul, (UInt32)weaponHash );
 				// Ammo is read before the weapon is given, so the comparison below uses the count
 				// the ped had on entry.
-				var ammoBefore = NativeCalls.InvokeIntFromUints( pedHandle, weaponHandle );
+				var ammoBefore = NativeFunctions.InvokeIntFromUints( pedHandle, weaponHandle );
 				Game.CallNative<Boolean>( 6790264665805897092ul, pedHandle, (UInt32)weaponHash, 0, true, 0, 0, 0, 1, 0.5f, 1.0f, 1248274121u, 0 );
-				NativeCalls.InvokeBoolFromUintsInt( pedHandle, (UInt32)weaponHash, 1000 );
+				NativeFunctions.InvokeBoolFromUintsInt( pedHandle, (UInt32)weaponHash, 1000 );
 				// Ammo is set only when the count on entry was below ammoCount. With 10 on entry
 				// and 30 requested it is set to 30; with 50 on entry the call is skipped.
 				if( ammoBefore < ammoCount )
-					NativeCalls.InvokeVoidUintsInt( pedHandle, weaponHandle, ammoCount );
+					NativeFunctions.InvokeVoidUintsInt( pedHandle, weaponHandle, ammoCount );
 
 				if( equipped )
-					NativeCalls.SetEntityPairFlag( pedHandle, (UInt32)weaponHash, false );
+					NativeFunctions.SetEntityPairFlag( pedHandle, (UInt32)weaponHash, false );
 			}
 			finally
 			{
@@ -2493,7 +2493,7 @@ namespace Rage
 		{
 			HandleValidator.EnsureValid( this );
 
-			NativeCalls.MovePointer( Handle, 0 );
+			NativeFunctions.MovePointer( Handle, 0 );
 		}
 
 		/// <summary>
@@ -2503,7 +2503,7 @@ namespace Rage
 		{
 			HandleValidator.EnsureValid( this );
 
-			NativeCalls.ClearLong( Handle );
+			NativeFunctions.ClearLong( Handle );
 		}
 
 		/// <summary>
@@ -2513,7 +2513,7 @@ namespace Rage
 		{
 			HandleValidator.EnsureValid( this );
 
-			NativeCalls.ResetLong( Handle );
+			NativeFunctions.ResetLong( Handle );
 		}
 
 		/// <summary>
@@ -2523,7 +2523,7 @@ namespace Rage
 		{
 			HandleValidator.EnsureValid( this );
 
-			NativeCalls.ClearHandleState( Handle );
+			NativeFunctions.ClearHandleState( Handle );
 		}
 
 		/// <summary>
@@ -2544,7 +2544,7 @@ namespace Rage
 		/// </summary>
 		public Boolean IsInAnyVehicle(Boolean atGetIn)
 		{
-			return NativeCalls.CheckLongFlag( Handle, atGetIn );
+			return NativeFunctions.CheckLongFlag( Handle, atGetIn );
 		}
 
 		/// <summary>
@@ -2556,7 +2556,7 @@ namespace Rage
 
 			HandleValidator.EnsureValid( vehicle );
 
-			return NativeCalls.CompareLongs( Handle, vehicle.Handle, atGetIn );
+			return NativeFunctions.CompareLongs( Handle, vehicle.Handle, atGetIn );
 		}
 
 		/// <summary>
@@ -2566,7 +2566,7 @@ namespace Rage
 		{
 			HandleValidator.EnsureValid( this );
 
-			NativeCalls.FreePointer( this.Handle );
+			NativeFunctions.FreePointer( this.Handle );
 		}
 
 		/// <summary>
@@ -2576,7 +2576,7 @@ namespace Rage
 		{
 			HandleValidator.EnsureValid( this );
 
-			NativeCalls.ApplyUintString( Handle, (NativeString)String.Empty );
+			NativeFunctions.ApplyUintString( Handle, (NativeString)String.Empty );
 		}
 
 		/// <summary>
@@ -2588,8 +2588,8 @@ namespace Rage
 
 			// Two calls are made. The second one is also what PlayAmbientSpeech uses to stop
 			// speech before playing a new line.
-			NativeCalls.ApplyUintB( Handle );
-			NativeCalls.ApplyUintC( Handle );
+			NativeFunctions.ApplyUintB( Handle );
+			NativeFunctions.ApplyUintC( Handle );
 		}
 
 		/// <summary>
@@ -2607,7 +2607,7 @@ namespace Rage
 
 			// Any speech already playing is stopped before the new line is requested. StopSpeech
 			// makes the same call as its second step.
-			NativeCalls.ApplyUintC( handle );
+			NativeFunctions.ApplyUintC( handle );
 
 			// The buffer struct lives on this stack frame and its address is handed to the native,
 			// so it is valid only for the duration of that call.
@@ -2627,7 +2627,7 @@ namespace Rage
 				// The current Game.GameTime is sent in the Stride field together with the speech
 				// name.
 				info.Stride = Game.GameTime;
-				NativeCalls.QueryBoolUintNint( handle, (IntPtr)( &info ) );
+				NativeFunctions.QueryBoolUintNint( handle, (IntPtr)( &info ) );
 			}
 			catch( AccessViolationException )
 			{
@@ -2658,7 +2658,7 @@ namespace Rage
 			HandleValidator.EnsureValid( this );
 
 			// The bone id goes through UInt16 first, so the value sent is always 0..65535.
-			Int32 index = NativeCalls.GetHandleCount( Handle, (Int32)(UInt16)boneId );
+			Int32 index = NativeFunctions.GetHandleCount( Handle, (Int32)(UInt16)boneId );
 
 			// A negative index means the model has no such bone, which is reported as an
 			// ArgumentException.
@@ -2704,7 +2704,7 @@ namespace Rage
 		{
 			HandleValidator.EnsureValid( this );
 
-			NativeCalls.ReleaseTarget( Handle );
+			NativeFunctions.ReleaseTarget( Handle );
 		}
 
 		/// <summary>
@@ -2714,7 +2714,7 @@ namespace Rage
 		{
 			HandleValidator.EnsureValid( this );
 
-			NativeCalls.SetUintIntFlag( Handle, player.Index, value );
+			NativeFunctions.SetUintIntFlag( Handle, player.Index, value );
 		}
 
 		/// <summary>
@@ -2727,7 +2727,7 @@ namespace Rage
 		{
 			HandleValidator.EnsureValid( this );
 
-			NativeCalls.SetHandleValue( Handle, height );
+			NativeFunctions.SetHandleValue( Handle, height );
 		}
 
 		/// <summary>
@@ -2794,7 +2794,7 @@ namespace Rage
 
 			// Native seat numbers are one below this API's numbers. Seat 0 is sent as -1, and -1
 			// (next to the vehicle) is sent as -2.
-			NativeCalls.SetUintUintInt( Handle, vehicle.Handle, seatIndex - 1 );
+			NativeFunctions.SetUintUintInt( Handle, vehicle.Handle, seatIndex - 1 );
 		}
 
 		/// <summary>
@@ -2817,7 +2817,7 @@ namespace Rage
 			// The same shift as WarpIntoVehicle applies. Seat 0 is sent as -1, and -1 (on the
 			// back) is sent as -2.
 			Int32 v12 = seatIndex - 1;
-			NativeCalls.CallEntityIntBool( Handle, horse.Handle, v12, false );
+			NativeFunctions.CallEntityIntBool( Handle, horse.Handle, v12, false );
 		}
 
 		/// <summary>
@@ -2828,7 +2828,7 @@ namespace Rage
 			HandleValidator.EnsureValid( this );
 
 			// The clone is created with this ped's current heading.
-			UInt32 ped = NativeCalls.GetUintWithFloat( this.Handle, Heading, false, true );
+			UInt32 ped = NativeFunctions.GetUintWithFloat( this.Handle, Heading, false, true );
 
 			// An invalid handle from the clone call yields null rather than an exception.
 			if( Entity.IsHandleValid( typeof( Ped ), (PoolHandle)ped ) )
@@ -2875,11 +2875,11 @@ namespace Rage
 		{
 			// The entries written here are the ones HonorOverride uses. "RAND_N_M_2" and
 			// "PED_DECOR" are cleared first, and "RAND_N_M_1" is then written as 0.
-			NativeCalls.SetEntityBool( Handle, true );
-			NativeCalls.SetPedFlags( Handle, true, true );
-			NativeCalls.InvokeBoolFromUintStringSecond( Handle, (NativeString)"RAND_N_M_2" );
-			NativeCalls.InvokeBoolFromUintStringSecond( Handle, (NativeString)"PED_DECOR" );
-			NativeCalls.InvokeBoolFromUintStringInt( Handle, (NativeString)"RAND_N_M_1", 0 );
+			NativeFunctions.SetEntityBool( Handle, true );
+			NativeFunctions.SetPedFlags( Handle, true, true );
+			NativeFunctions.InvokeBoolFromUintStringSecond( Handle, (NativeString)"RAND_N_M_2" );
+			NativeFunctions.InvokeBoolFromUintStringSecond( Handle, (NativeString)"PED_DECOR" );
+			NativeFunctions.InvokeBoolFromUintStringInt( Handle, (NativeString)"RAND_N_M_1", 0 );
 		}
 
 		// Regular privates static.
@@ -2894,7 +2894,7 @@ namespace Rage
 			{
 				// The heading is always 0 here. Ped(Vector3, Single) applies its own heading
 				// afterwards.
-				returning = NativeCalls.GetUintWithExtents(
+				returning = NativeFunctions.GetUintWithExtents(
 					randomAmbientPed.Hash,
 					position.X, position.Y, position.Z,
 					0,

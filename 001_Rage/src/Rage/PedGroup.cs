@@ -26,13 +26,13 @@ namespace Rage
 			// The handle is checked before the group is registered in EntityPool, so a handle that
 			// fails the check is never added.
 			Handle = HandlePool.GetNullPoolHandle();
-			if (!NativeCalls.IsPointerValid((uint)Handle))
+			if (!NativeFunctions.IsPointerValid((uint)Handle))
 				throw new Exception("Failed to create PedGroup");
        EntityPool.Add(this);
-			NativeCalls.SetHandleLimit((uint)Handle, 9999999F);
+			NativeFunctions.SetHandleLimit((uint)Handle, 9999999F);
 			// ledped is not checked for null. A null leader throws here, after the group is
 			// already in EntityPool.
-			NativeCalls.LinkHandles((uint)ledped.Handle, (uint)Handle);
+			NativeFunctions.LinkHandles((uint)ledped.Handle, (uint)Handle);
 		}
 
 		/// <summary>
@@ -59,7 +59,7 @@ namespace Rage
 				if (Deleted)
                     return false;
 
-				bool valid = NativeCalls.IsPointerValid((uint)Handle);
+				bool valid = NativeFunctions.IsPointerValid((uint)Handle);
         
 				// An invalid pointer marks the group deleted, so later checks stop at the flag.
 				if (!valid)
@@ -79,7 +79,7 @@ namespace Rage
         HandleValidator.EnsureValid((IHandleable)this);
         bool hasleader;
         int membercount;
-        NativeCalls.FillHandleInfo((uint)Handle, &hasleader, &membercount);
+        NativeFunctions.FillHandleInfo((uint)Handle, &hasleader, &membercount);
 
         // A leader plus 3 followers gives 4. An empty group gives 0.
         return (hasleader ? 1 : 0) + membercount;
@@ -94,7 +94,7 @@ namespace Rage
         HandleValidator.EnsureValid((IHandleable)this);
 			  List<Ped> peds = new List<Ped>();
         Ped leader = null; 
-        uint leadpedhandle = NativeCalls.GetHandleCount((uint)Handle);
+        uint leadpedhandle = NativeFunctions.GetHandleCount((uint)Handle);
         if (Entity.IsHandleValid(typeof(Ped), (PoolHandle)leadpedhandle)) {
                 leader = EntityPool.GetPed(leadpedhandle);
 
@@ -112,7 +112,7 @@ namespace Rage
         // 8 peds.
         for (int i = 0; i < 7; i++) {
           Ped member = null;
-          uint memberhandle = NativeCalls.GetHandleOffset((uint)Handle, i);
+          uint memberhandle = NativeFunctions.GetHandleOffset((uint)Handle, i);
           if (Entity.IsHandleValid(typeof(Ped), (PoolHandle)memberhandle)) {
                 member = EntityPool.GetPed(memberhandle);
 
@@ -134,7 +134,7 @@ namespace Rage
       get {
         HandleValidator.EnsureValid((IHandleable)this);
 
-        uint leadpedhandle = NativeCalls.GetHandleCount((uint)Handle);
+        uint leadpedhandle = NativeFunctions.GetHandleCount((uint)Handle);
         if (Entity.IsHandleValid(typeof(Ped), (PoolHandle)leadpedhandle)) {
                 return EntityPool.GetPed(leadpedhandle);
 
@@ -161,7 +161,7 @@ namespace Rage
 
         // With no members at all, the ped is simply linked as leader.
         if (Count < 1) {
-          NativeCalls.LinkHandles((uint)value.Handle, (uint)Handle);
+          NativeFunctions.LinkHandles((uint)value.Handle, (uint)Handle);
           
           return;
         }
@@ -178,12 +178,12 @@ namespace Rage
           RemoveMember(member);
         }
 
-        NativeCalls.LinkHandles((uint)value.Handle, (uint)Handle);
+        NativeFunctions.LinkHandles((uint)value.Handle, (uint)Handle);
         
         // The members are re-added with the same call AddMember uses for followers when a leader
         // exists.
         foreach (Ped member in members) { 
-          NativeCalls.UnlinkHandles((uint)member.Handle, (uint)Handle);
+          NativeFunctions.UnlinkHandles((uint)member.Handle, (uint)Handle);
         }
       }
     }
@@ -207,9 +207,9 @@ namespace Rage
       // The first ped added to a leaderless group becomes its leader. Later peds join as
       // followers.
       if (Leader == null)
-        NativeCalls.LinkHandles((uint)ped.Handle, (uint)Handle);
+        NativeFunctions.LinkHandles((uint)ped.Handle, (uint)Handle);
       else
-        NativeCalls.UnlinkHandles((uint)ped.Handle, (uint)Handle);
+        NativeFunctions.UnlinkHandles((uint)ped.Handle, (uint)Handle);
 
     }
 
@@ -225,7 +225,7 @@ namespace Rage
       }
       
       // Only the ped's handle is passed. The group is not named in the call.
-      NativeCalls.ReleaseHandle2((uint)ped.Handle);
+      NativeFunctions.ReleaseHandle2((uint)ped.Handle);
     }
 
 
@@ -236,7 +236,7 @@ namespace Rage
       // Deleting an already deleted group throws, because the flag makes it invalid.
       HandleValidator.EnsureValid((IHandleable)this);
 
-      NativeCalls.DeleteHandle((uint)Handle);
+      NativeFunctions.DeleteHandle((uint)Handle);
       MarkDeleted();
     }
 
@@ -249,7 +249,7 @@ namespace Rage
       HandleValidator.EnsureValid((IHandleable)this);
       HandleValidator.EnsureValid((IHandleable)ped);
 
-      return NativeCalls.AreHandlesEqual((uint)ped.Handle, (uint)Handle);
+      return NativeFunctions.AreHandlesEqual((uint)ped.Handle, (uint)Handle);
     }
 
     public static bool operator ==(PedGroup left, PedGroup right) {

@@ -26,8 +26,8 @@ namespace Rage
             // Write-only; the current value cannot be read back.
             set
             {
-                ConsoleInitializer.crw(ped);
-                NativeFunctions.beh((uint)ped.Handle, value);
+                HandleValidator.Validate(ped);
+                NativeFunctions.Native4455517B28441E60((uint)ped.Handle, value);
             }
         }
 
@@ -38,8 +38,8 @@ namespace Rage
         {
             set
             {
-                ConsoleInitializer.crw(ped);
-                NativeFunctions.ZgbGd92BwXowcpU17U7NpaxQZ1sRGc9qEdwVARXKGet9((uint)ped.Handle, value);
+                HandleValidator.Validate(ped);
+                NativeFunctions.NativeE361C5C71C431A4F((uint)ped.Handle, value);
             }
         }
 
@@ -50,8 +50,8 @@ namespace Rage
         {
             set
             {
-                ConsoleInitializer.crw(ped);
-                NativeFunctions.bef((uint)ped.Handle, value);
+                HandleValidator.Validate(ped);
+                NativeFunctions.Native8E06A6FE76C9EFF4((uint)ped.Handle, value);
             }
         }
 
@@ -62,8 +62,8 @@ namespace Rage
         {
             set
             {
-                ConsoleInitializer.crw(ped);
-                NativeFunctions.mLOiUUHYX2uHKTHqdA3UoPDONXbb_qP3G2I0yN2TPOXk((uint)ped.Handle, value);
+                HandleValidator.Validate(ped);
+                NativeFunctions.Native77A5B103C87F476E((uint)ped.Handle, value);
             }
         }
 
@@ -74,8 +74,8 @@ namespace Rage
         {
             set
             {
-                ConsoleInitializer.crw(ped);
-                NativeFunctions.WuMpPoqXmMDF5KUEGQeqg7DaCYBiEE2dYOMRBWzaxhxA((uint)ped.Handle, value);
+                HandleValidator.Validate(ped);
+                NativeFunctions.NativeF35425A4204367EC((uint)ped.Handle, value);
             }
         }
 
@@ -86,8 +86,8 @@ namespace Rage
         {
             set
             {
-                ConsoleInitializer.crw(ped);
-                NativeFunctions.beg((uint)ped.Handle, value);
+                HandleValidator.Validate(ped);
+                NativeFunctions.Native38FE1EC73743793C((uint)ped.Handle, value);
             }
         }
     }

@@ -35,7 +35,7 @@ namespace Rage
 
 				// The native follow-up runs only when the returned handle names an existing prop,
 				// so it is skipped when creation failed.
-				if (EntityExists(typeof(Prop), (PoolHandle)handle))
+				if (IsHandleValid(typeof(Prop), (PoolHandle)handle))
 					NativeFunctions.InvokeVoidFromUintAlt(handle);
 				
 				// Even when creation fails, the handle is stored and the prop is added to the
@@ -57,11 +57,11 @@ namespace Rage
 		{
 			// Only this overload validates the model before creating the prop. The overload
 			// without a heading skips this check.
-			ConsoleInitializer.ThrowIfInvalidModel(prop, typeof(Prop), false);
+			HandleValidator.EnsureModelValid(prop, typeof(Prop), false);
 			using (new AssetScope(prop))
 			{
 				uint handle = CreatePropHandle(prop.Hash, position.X, position.Y, position.Z, true, true, true);
-				if (EntityExists(typeof(Prop), (PoolHandle)handle))
+				if (IsHandleValid(typeof(Prop), (PoolHandle)handle))
 					NativeFunctions.InvokeVoidFromUintAlt(handle);
 				Handle = (PoolHandle)handle;
 				EntityPool.Add(this);

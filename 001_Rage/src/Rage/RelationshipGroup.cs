@@ -59,7 +59,7 @@ namespace Rage
 			// registered, so NameFromHash can find it later.
 			if (!DoesRelationshipGroupExist(name))
 			{
-				NativeCalls.ResolveNameHash((NativeString)name, &hash);
+				NativeFunctions.ResolveNameHash((NativeString)name, &hash);
 				RegisterName(name);
 			} else hash = Game.GetHashKey(name);
 			this._hash = hash;
@@ -144,9 +144,9 @@ namespace Rage
 		{
 			// Applies the relationship from group1 toward group2 only. bothWays repeats the call
 			// with the groups swapped.
-			NativeCalls.ApplyHandleOffsets((Int32)relationship, group1.Hash, group2.Hash);
+			NativeFunctions.ApplyHandleOffsets((Int32)relationship, group1.Hash, group2.Hash);
 			if (bothWays)
-				NativeCalls.ApplyHandleOffsets((Int32)relationship, group2.Hash, group1.Hash);
+				NativeFunctions.ApplyHandleOffsets((Int32)relationship, group2.Hash, group1.Hash);
 		}
 
 
@@ -178,11 +178,11 @@ namespace Rage
 		public static Boolean DoesRelationshipGroupExist(UInt32 hash)
 		{
 			// A group exists when the native lookup returns a non-null pointer.
-			return PluginHost2.GetComponent<NativeTable>().Functions.GetRelationshipGroupPointer.Invoke(hash) != IntPtr.Zero;
+			return GameEngine.GetInstance<NativeTable>().Functions.GetRelationshipGroupPointer.Invoke(hash) != IntPtr.Zero;
 		}
 		internal static void LoadDefaultNames()
 		{
-      if (!PluginHost2.IsHostSession)
+      if (!GameEngine.IsHostSession)
 				throw new InvalidOperationException("Relationship group names can only be loaded in the host session.");
 			// Replaces the whole cache, which discards any names registered earlier.
 			_cacheVerse = new Dictionary<UInt32, String>
@@ -224,8 +224,8 @@ namespace Rage
 		internal static Boolean IsKnown(UInt32 group)
 		{
 			// Outside the host session the local cache is never read.
-			if (!PluginHost2.IsHostSession)
-				return RemotePlugin.Instance.Plugin.IsRelationshipGroupNameKnown(group);
+			if (!GameEngine.IsHostSession)
+				return RemotePlugin.Instance.Plugin.IsRelationshipGroup(group);
 			return _cacheVerse.ContainsKey(group);
 		}
 
@@ -234,8 +234,8 @@ namespace Rage
 		{
 			if (group == null) throw new ArgumentNullException("group can't be null");
 
-      if (!PluginHost2.IsHostSession) {
-      RemotePlugin.Instance.Plugin.RegisterRelationshipGroupName(group);
+      if (!GameEngine.IsHostSession) {
+      RemotePlugin.Instance.Plugin.RegisterRelationshipGroup(group);
 				return;
 			}
 
@@ -256,7 +256,7 @@ namespace Rage
 			if (group == 0)
 				return "NONE";
 
-			if (!PluginHost2.IsHostSession)
+			if (!GameEngine.IsHostSession)
        return RemotePlugin.Instance.Plugin.GetRelationshipGroupName(group);
 			// An unknown hash returns null instead of throwing.
 			if (!_cacheVerse.ContainsKey(group)) return null;
@@ -267,7 +267,7 @@ namespace Rage
 		private static void Initialize()
 		{
 			_player = new RelationshipGroup("PLAYER");
-			if (PluginHost2.IsHostSession)
+			if (GameEngine.IsHostSession)
 				LoadDefaultNames();
 			_initialized = true;
 		}

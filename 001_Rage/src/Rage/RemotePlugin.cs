@@ -428,7 +428,7 @@ namespace Rage
                 // The flag is set before AddStaticConsoleCommands runs, so the scan happens at
                 // most once even if it throws. In a host session the flag is set without adding
                 // any commands.
-                if (PluginHost2.IsHostSession)
+                if (GameEngine.IsHostSession)
                 {
                     this.staticConsoleCommandsAdded = true;
                 }
@@ -458,13 +458,13 @@ namespace Rage
 
             // Input state is updated before the pause check, so it still advances while the pause
             // menu blocks the fibers.
-            if (!PluginHost2.IsHostSession)
+            if (!GameEngine.IsHostSession)
             {
                 ControlState.OnUpdateTick(deltaTime);
             }
 
             // This prevents script updates when paused
-            if (!this.pluginAttribute.ShouldTickInPauseMenu && PluginHost2.FrontendState.IsPauseMenuActive) return;
+            if (!this.pluginAttribute.ShouldTickInPauseMenu && GameEngine.State.IsPauseMenuOpen) return;
 
 
             // Lock order is Fibers, then gameFibersToDeregister, then gameFibersToRegister. Any
@@ -540,7 +540,7 @@ namespace Rage
                                 // The thread is suspended only long enough to capture its stack
                                 // trace, then resumed, so the hung fiber's state is unchanged.
                                 fiber.UnderlyingThread.Suspend();
-                                System.Diagnostics.StackTrace stackTrace = new System.Diagnostics.StackTrace(fiber.UnderlyingThread, true);
+                                string stackTrace; try { stackTrace = new System.Diagnostics.StackTrace(fiber.UnderlyingThread, true).ToString(); } catch (NotImplementedException) { stackTrace = "(This runtime cannot trace another thread's stack.)"; }
                                 fiber.UnderlyingThread.Resume();
 
                                 Logger.Write(ResourceFlags.Flag1, LoggingVerbosity.Trivial, stackTrace.ToString(), true, null);
@@ -560,7 +560,7 @@ namespace Rage
                                     firstFiberThisTick = false;
                                     this.Plugin.MarkFaulted();
 
-                                    PluginHost2.DisplayMessage("~b~~h~" + this.pluginAttribute.Name + "~h~~s~~n~Detected 'End' key press, the hanging plugin is being unloaded.", "Hang Detection", false);
+                                    this.Plugin.LogMessage("~b~~h~" + this.pluginAttribute.Name + "~h~~s~~n~Detected 'End' key press, the hanging plugin is being unloaded.", "Hang Detection", false);
 
                                     break;
                                 }
@@ -656,6 +656,41 @@ namespace Rage
                 }
 
                 this.renderGameFiber.SecondaryYieldWaiter.Set();
+            }
+        }
+
+        private void HandleEventFiber()
+        {
+            this.eventGameFiber.SecondaryYieldWaiter.Set();
+
+            // Like the render fiber: each pass waits on Primary, raises the spawn events queued since the last
+            // pass and sets Secondary to hand control back.
+            while (this.IsUserFiberRunning)
+            {
+                this.eventGameFiber.PrimaryYieldWaiter.WaitOne();
+
+                while (this.spawnedPedsForNextTick.Count > 0)
+                {
+                    Ped ped = World.GetEntityByHandle<Ped>(World.GetHandleFromPointer(this.spawnedPedsForNextTick.Dequeue()));
+                    if (ped)
+                        this.pedSpawnedEvent?.Invoke(null, new PedEventArgs(ped));
+                }
+
+                while (this.spawnedVehiclesForNextTick.Count > 0)
+                {
+                    Vehicle vehicle = World.GetEntityByHandle<Vehicle>(World.GetHandleFromPointer(this.spawnedVehiclesForNextTick.Dequeue()));
+                    if (vehicle)
+                        this.vehicleSpawnedEvent?.Invoke(null, new VehicleEventArgs(vehicle));
+                }
+
+                while (this.spawnedPropsForNextTick.Count > 0)
+                {
+                    Prop prop = World.GetEntityByHandle<Prop>(World.GetHandleFromPointer(this.spawnedPropsForNextTick.Dequeue()));
+                    if (prop)
+                        this.propSpawnedEvent?.Invoke(null, new PropEventArgs(prop));
+                }
+
+                this.eventGameFiber.SecondaryYieldWaiter.Set();
             }
         }
 
@@ -797,15 +832,15 @@ namespace Rage
 
                 // Example: with a required version of 1.5 and a host at 1.4, loading fails unless
                 // WarningOnly is set, in which case only a warning is shown.
-                if (PluginHost2.ApiVersion < requiredVersion)
+                if (GameEngine.CurrentVersion < requiredVersion)
                 {
                     if (!minimumApiVersion.WarningOnly)
                     {
-                        PluginHost2.DisplayMessage("Plugin " + myPluginAttribute.Name + " requires API version " + major.ToString() + "." + minor.ToString() + " or newer.", "Incompatible Plugin", false);
+                        this.Plugin.LogMessage("Plugin " + myPluginAttribute.Name + " requires API version " + major.ToString() + "." + minor.ToString() + " or newer.", "Incompatible Plugin", false);
                         throw new ArgumentException("RPH: ERROR Plugin " + assemblyFileNameAndAssemblyName + " requires a newer API version.", "assemblyName");
                     }
 
-                    PluginHost2.DisplayMessage("Plugin " + myPluginAttribute.Name + " was made for API version " + major.ToString() + "." + requiredVersion.ToString() + " and may not work correctly.", "Plugin Warning", true);
+                    this.Plugin.LogMessage("Plugin " + myPluginAttribute.Name + " was made for API version " + major.ToString() + "." + requiredVersion.ToString() + " and may not work correctly.", "Plugin Warning", true);
                 }
             }
 
@@ -1056,14 +1091,14 @@ namespace Rage
                     try
                     {
                         PluginHost2.LogException(this.Plugin, e);
-                        PluginHost2.ReportException(e, "OnRawRender()", this);
+                        GameEngine.jzGf_bTgXdLKjGH85IENDHk(e, "OnRawRender()", this);
                         this.Plugin.MarkFaulted();
                     }
                     catch (Exception) { }
                 }
             }
 
-            if (!PluginHost2.IsHostSession)
+            if (!GameEngine.IsHostSession)
             {
                 ControlState.OnRenderTick(deltaTime);
             }
@@ -1085,7 +1120,7 @@ namespace Rage
         }
         public ConsoleCommandAutoCompleter GetAutoCompleterForConsoleCommandParameter(ConsoleParameter parameter)
         {
-            return Game.Console.GetAutoCompleterForConsoleCommandParameter(parameter);
+            return Game.Console.FindAutoCompleter(parameter);
         }
 
         /// <summary>

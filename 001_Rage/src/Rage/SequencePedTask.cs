@@ -2,7 +2,7 @@ namespace Rage
 {
 	public sealed class SequencePedTask : PedTask
 	{
-		internal SequencePedTask(Ped e, NativeTaskBuffer f) : base(e, f, null)
+		internal SequencePedTask(Ped e, TaskInvoker.NativeTaskBuffer f) : base(e, f, null)
 		{
 		}
 
@@ -16,7 +16,7 @@ namespace Rage
 			{
 				// Validate the task before reading native state; progress is looked up by the
 				// ped's handle.
-				ConsoleInitializer.Validate(this);
+				HandleValidator.Validate(this);
 				return NativeFunctions.GetSequenceProgress((uint)Ped.Handle);
 			}
 		}

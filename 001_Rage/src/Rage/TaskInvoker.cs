@@ -41,12 +41,12 @@ namespace Rage
         {
             get
             {
-                ConsoleInitializer.crw((IValidatable)this);
+                HandleValidator.Validate((IValidatable)this);
                 unsafe
                 {
                     // A null descriptor means the ped has no current task, which is reported as
                     // NoTask rather than read through.
-                    FrameBlock* taskDesc = Ped.btb();
+                    FrameBlock* taskDesc = Ped.GetBlockAt256();
                     if (taskDesc == null)
                     {
                         return TaskStatus.NoTask;
@@ -94,7 +94,7 @@ namespace Rage
         /// </summary>
         public void Clear()
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             // Inside a task sequence GetHandle returns 0, so clearing is refused there with an
             // exception.
             uint handle = GetHandle();
@@ -102,21 +102,21 @@ namespace Rage
             {
                 throw new InvalidOperationException(Module.ma<string>(334246572u));
             }
-            NativeFunctions.bet(handle);
+            NativeFunctions.ClearPedTasks(handle);
         }
         /// <summary>
         /// This instantly clears any (non-script?) tasks.
         /// </summary>
         public void ClearImmediately()
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             // Same rule as Clear: this cannot be used while building a task sequence.
             uint handle = GetHandle();
             if (handle == 0u)
             {
                 throw new InvalidOperationException(Module.lw<string>(3825258475u));
             }
-            NativeFunctions.bfe(handle);
+            NativeFunctions.ClearPedTasksImmediately(handle);
         }
         /// <summary>
         /// Clears a secondary task. This method will cancel only secondary ped tasks, such as those on
@@ -124,14 +124,14 @@ namespace Rage
         /// </summary>
         public void ClearSecondary()
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             // Same rule as Clear: this cannot be used while building a task sequence.
             uint handle = GetHandle();
             if (handle == 0u)
             {
                 throw new InvalidOperationException(Module.ly<string>(2401211529u));
             }
-            NativeFunctions.beu(handle);
+            NativeFunctions.ClearPedSecondaryTask(handle);
         }
         /// <summary>
         /// This allows you to make specific native library calls.
@@ -154,7 +154,7 @@ namespace Rage
         /// <returns></returns>
         public Rage.PedTask Native(ulong hash, params Rage.Native.NativeArgument[] arguments)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             // One slot is added at the front for the ped handle, and the caller's arguments are
             // shifted right by one. For example, two arguments become a three-element array with
             // the handle at index 0.
@@ -188,11 +188,11 @@ namespace Rage
         /// <returns>The returned <see cref="PedTask"/> is always invalid. There are no natives for checking the status of this task.</returns>
         public Rage.PedTask WalkAway(Rage.Entity entity)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)entity);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)entity);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.JLFex_2Jjjr9vbyOHuLYUgg(GetHandle(), (uint)entity.Handle);
+                NativeFunctions.Native336919805261535481(GetHandle(), (uint)entity.Handle);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -203,11 +203,11 @@ namespace Rage
         /// <returns></returns>
         public Rage.PedTask Lasso(Rage.Ped ped)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)ped);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)ped);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.ykW8lSKLIzgz9sqni1jaiZw(GetHandle(), (uint)ped.Handle);
+                NativeFunctions.Native14345912236464369827(GetHandle(), (uint)ped.Handle);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -218,11 +218,11 @@ namespace Rage
         /// <returns>The returned <see cref="PedTask"/> is always invalid. There are no natives for checking the status of this task.</returns>
         public Rage.PedTask Loot(Rage.Entity entity)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)entity);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)entity);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.zMI6C_vv9yiJOeizBkKs2Zw(GetHandle(), (uint)entity.Handle);
+                NativeFunctions.Native5258762047106721928(GetHandle(), (uint)entity.Handle);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -273,11 +273,11 @@ namespace Rage
                 // task used below.
                 return StartPose(PedTypeHash.UnconciousHogtiableCarriableHuman);
             }
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // The fall-down path passes 0 and true as fixed arguments.
-                NativeFunctions.fNgxfzQ8VFUQ__JbkaRyR4k(GetHandle(), 0f, true);
+                NativeFunctions.Native17943510727269112360(GetHandle(), 0f, true);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -339,10 +339,10 @@ namespace Rage
                 // path uses a separate native.
                 return StartPose(PedTypeHash.InjuredCarriableHuman);
             }
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.z_ZjSOKiPL5t0fuhThZG48M(GetHandle());
+                NativeFunctions.Native7709476332973011599(GetHandle());
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -376,12 +376,12 @@ namespace Rage
         /// <returns></returns>
         internal Rage.PedTask StartPose(PedTypeHash p_state)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // The trailing arguments are fixed at zero, so this overload never supplies a
                 // carrier.
-                NativeFunctions.bro(GetHandle(), (uint)p_state, 0u, 0L, 0L);
+                NativeFunctions.Native17344760030617716725(GetHandle(), (uint)p_state, 0u, 0L, 0L);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -393,11 +393,11 @@ namespace Rage
         /// <returns></returns>
         internal Rage.PedTask StartPose(PedTypeHash p_state, Rage.Ped carrier)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // A null or non-existing carrier is passed as handle 0 rather than rejected.
-                NativeFunctions.bro(GetHandle(), (uint)p_state, (uint)((bool)(Entity)carrier ? (int)carrier.Handle.Value : 0), 0L, 0L);
+                NativeFunctions.Native17344760030617716725(GetHandle(), (uint)p_state, (uint)((bool)(Entity)carrier ? (int)carrier.Handle.Value : 0), 0L, 0L);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -411,11 +411,11 @@ namespace Rage
         /// </returns>
         public Rage.PedTask Hogtie(Rage.Ped ped)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)ped);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)ped);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.VW5jwGWldyojGL5fHENkx3hFzmIUYZXUbDTe9BB9uxPQ(GetHandle(), (uint)ped.Handle);
+                NativeFunctions.Native2847008326909406234(GetHandle(), (uint)ped.Handle);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -431,11 +431,11 @@ namespace Rage
         /// </returns>
         public Rage.PedTask CutFreeHogtied(Rage.Ped ped)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)ped);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)ped);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.fMSyMT6voHnhrktTnR8SpjmczDoDbg1aY_AkvUj1FTTr(GetHandle(), (uint)ped.Handle);
+                NativeFunctions.Native9354376991671286495(GetHandle(), (uint)ped.Handle);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -506,14 +506,14 @@ namespace Rage
         /// </returns>
         public Rage.PedTask MountHorse(Rage.Horse horse, int timeout, int seatIndex, float moveBlendRatio)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)horse);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)horse);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // The native's seat numbering is one lower than this API's, so seat 0 becomes -1
                 // and seat 1 becomes 0.
                 int num = seatIndex - 1;
-                NativeFunctions.sBVRdMgxGwIg7GUGIKHGZrA(GetHandle(), (uint)horse.Handle, timeout, num, moveBlendRatio, 1L, 0L, 0L);
+                NativeFunctions.Native10582059692999856518(GetHandle(), (uint)horse.Handle, timeout, num, moveBlendRatio, 1L, 0L, 0L);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -534,22 +534,22 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask DismountHorse(DismountHorseFlags flags)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // Flags are translated to the native flag layout before the call, so the enum
                 // values are not passed as-is.
-                NativeFunctions.brr(GetHandle(), (uint)NativeFlagExtensions.ToDismountHorseNativeFlags(flags, true), 0L, 0L, 0L, 0L);
+                NativeFunctions.Native5253780184047534650(GetHandle(), (uint)NativeFlagExtensions.ToDismountHorseNativeFlags(flags, true), 0L, 0L, 0L, 0L);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
         internal Rage.PedTask AttachToHorse(Rage.Horse horse)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)horse);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)horse);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.AJ7mMI0wUxeZzjegX5dUi00(GetHandle(), (uint)horse.Handle);
+                NativeFunctions.Native11131291155137814685(GetHandle(), (uint)horse.Handle);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -562,7 +562,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask HitchHorse(Rage.Vector3 position, HitchingPostType type)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             uint value;
             // Only Post and Tree are accepted. Any other value throws before the world is
             // searched.
@@ -580,10 +580,10 @@ namespace Rage
             }
             // The search around the position uses a radius of 100. Its result goes straight to the
             // hitch native without a zero check.
-            uint p_object_hash = NativeFunctions.brn(position.X, position.Y, position.Z, value, 100f, false, false);
+            uint p_object_hash = NativeFunctions.Native17668701676958175632(position.X, position.Y, position.Z, value, 100f, false, false);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.S9kHWiGtIPW2sqdNDOkFYB4(GetHandle(), p_object_hash, false);
+                NativeFunctions.Native10389994879622561768(GetHandle(), p_object_hash, false);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -595,11 +595,11 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask PickUpEntity(Rage.Entity entity)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)entity);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)entity);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.q1225Zm_vPBqpewFnid_knHsz10DkZePXOmzUJf4oSTB(GetHandle(), (uint)entity.Handle);
+                NativeFunctions.Native5777768106456599546(GetHandle(), (uint)entity.Handle);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -613,12 +613,12 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask PlaceCarriedEntity(Rage.Entity carriedEntity, Rage.Horse horse, float moveBlendRatio)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)carriedEntity);
-            ConsoleInitializer.crw((IHandleable)horse);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)carriedEntity);
+            HandleValidator.Validate((IHandleable)horse);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.brq(GetHandle(), (uint)carriedEntity.Handle, (uint)horse.Handle, moveBlendRatio);
+                NativeFunctions.Native7871597005959418567(GetHandle(), (uint)carriedEntity.Handle, (uint)horse.Handle, moveBlendRatio);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -632,13 +632,13 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask PlaceCarriedEntity(Rage.Entity carriedEntity, Rage.Vector3 position, float moveBlendRatio)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)carriedEntity);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)carriedEntity);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // The last argument selects the action: 0 places, 8 drops and 4 throws. The
                 // overloads below differ only in this value and the position.
-                NativeFunctions.brp(GetHandle(), (uint)carriedEntity.Handle, position.X, position.Y, position.Z, moveBlendRatio, 0);
+                NativeFunctions.Native14407213385496493629(GetHandle(), (uint)carriedEntity.Handle, position.X, position.Y, position.Z, moveBlendRatio, 0);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -652,11 +652,11 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask DropCarriedEntity(Rage.Entity carriedEntity, Rage.Vector3 position, float moveBlendRatio)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)carriedEntity);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)carriedEntity);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.brp(GetHandle(), (uint)carriedEntity.Handle, position.X, position.Y, position.Z, moveBlendRatio, 8);
+                NativeFunctions.Native14407213385496493629(GetHandle(), (uint)carriedEntity.Handle, position.X, position.Y, position.Z, moveBlendRatio, 8);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -668,12 +668,12 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask DropCarriedEntity(Rage.Entity carriedEntity)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)carriedEntity);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)carriedEntity);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // The position and move blend ratio are all zero for the drop-at-feet overload.
-                NativeFunctions.brp(GetHandle(), (uint)carriedEntity.Handle, 0f, 0f, 0f, 0f, 8);
+                NativeFunctions.Native14407213385496493629(GetHandle(), (uint)carriedEntity.Handle, 0f, 0f, 0f, 0f, 8);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -687,11 +687,11 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask ThrowCarriedEntity(Rage.Entity carriedEntity, Rage.Vector3 position, float moveBlendRatio)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)carriedEntity);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)carriedEntity);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.brp(GetHandle(), (uint)carriedEntity.Handle, position.X, position.Y, position.Z, moveBlendRatio, 4);
+                NativeFunctions.Native14407213385496493629(GetHandle(), (uint)carriedEntity.Handle, position.X, position.Y, position.Z, moveBlendRatio, 4);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -703,12 +703,12 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask ThrowCarriedEntity(Rage.Entity carriedEntity)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)carriedEntity);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)carriedEntity);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // The position and move blend ratio are all zero for the throw-at-feet overload.
-                NativeFunctions.brp(GetHandle(), (uint)carriedEntity.Handle, 0f, 0f, 0f, 0f, 4);
+                NativeFunctions.Native14407213385496493629(GetHandle(), (uint)carriedEntity.Handle, 0f, 0f, 0f, 0f, 4);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -721,12 +721,12 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask Jump(Rage.Vector3 position, Rage.Entity entityToFace)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             // entityToFace may be null. It is validated only when supplied, and is then passed as
             // handle 0.
             if (entityToFace != null)
             {
-                ConsoleInitializer.crw((IHandleable)entityToFace);
+                HandleValidator.Validate((IHandleable)entityToFace);
             }
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
@@ -741,7 +741,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask Jump()
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 NativeFunctions.InvokeVoidLongBool(GetHandle(), false);
@@ -756,7 +756,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask Pause(int duration)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 NativeFunctions.InvokeVoidLongPairSecond(GetHandle(), duration);
@@ -771,7 +771,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask StandStill(int duration)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 NativeFunctions.InvokeVoidLongPairThird(GetHandle(), duration);
@@ -799,13 +799,13 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask WarpIntoVehicle(Rage.Vehicle vehicle, int seatIndex)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)vehicle);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)vehicle);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // The seat index is shifted down by one before reaching the native, as in
                 // EnterVehicle.
-                NativeFunctions.bfc(GetHandle(), (uint)vehicle.Handle, seatIndex - 1);
+                NativeFunctions.Native9A7D091411C5F684(GetHandle(), (uint)vehicle.Handle, seatIndex - 1);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -828,11 +828,11 @@ namespace Rage
         /// </returns>
         public Rage.PedTask LeaveVehicle(LeaveVehicleFlags flags)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // Passes 0 in place of a vehicle, so the ped leaves whatever vehicle it is in.
-                NativeFunctions.ben(GetHandle(), 0L, (uint)NativeFlagExtensions.ToLeaveVehicleNativeFlags(flags, true));
+                NativeFunctions.Native504D54DF3F6F2247(GetHandle(), 0L, (uint)NativeFlagExtensions.ToLeaveVehicleNativeFlags(flags, true));
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -845,8 +845,8 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask LeaveVehicle(Rage.Vehicle vehicle, LeaveVehicleFlags flags)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)vehicle);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)vehicle);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 NativeFunctions.InvokeVoidUintTripleOptional(GetHandle(), (uint)vehicle.Handle, (uint)NativeFlagExtensions.ToLeaveVehicleNativeFlags(flags, true), 0L);
@@ -1026,13 +1026,13 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public unsafe Rage.PedTask EnterVehicle(Rage.Vehicle vehicle, int timeout, int seatIndex, float moveBlendRatio, EnterVehicleFlags flags)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)vehicle);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)vehicle);
             // Seat -1 skips the check. Any other seat the vehicle lacks is reported through
             // ScriptErrors, which is not shown to stop execution.
             if (seatIndex != -1 && !vehicle.HasSeat(seatIndex))
             {
-                ScriptErrors.ceo(Module.lx<string>(674865443u));
+                ScriptErrors.ThrowArgumentException(Module.lx<string>(674865443u));
             }
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
@@ -1052,7 +1052,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask DriveToPosition(Rage.Vector3 position, float speed, VehicleDrivingFlags flags)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             // CurrentVehicle may be null when the ped is on foot. The overload below validates it
             // as a handleable.
             Vehicle currentVehicle = Ped.CurrentVehicle;
@@ -1070,7 +1070,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask DriveToPosition(Rage.Vector3 position, float speed, VehicleDrivingFlags flags, float acceptedDistance)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             Vehicle currentVehicle = Ped.CurrentVehicle;
             return DriveToPosition(currentVehicle, position, speed, flags, acceptedDistance);
         }
@@ -1086,8 +1086,8 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask DriveToPosition(Rage.Vehicle vehicle, Rage.Vector3 position, float speed, VehicleDrivingFlags flags, float acceptedDistance)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)vehicle);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)vehicle);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // This uses Ped.Handle directly instead of GetHandle, so it does not take the 0
@@ -1106,7 +1106,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask DriveToNavmesh(Rage.Vector3 position, float speed, VehicleDrivingFlags flags)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             Vehicle currentVehicle = Ped.CurrentVehicle;
             return DriveToNavmesh(currentVehicle, position, speed, flags, 5f);
         }
@@ -1121,7 +1121,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask DriveToNavmesh(Rage.Vector3 position, float speed, VehicleDrivingFlags flags, float acceptedDistance)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             Vehicle currentVehicle = Ped.CurrentVehicle;
             return DriveToNavmesh(currentVehicle, position, speed, flags, acceptedDistance);
         }
@@ -1137,8 +1137,8 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask DriveToNavmesh(Rage.Vehicle vehicle, Rage.Vector3 position, float speed, VehicleDrivingFlags flags, float acceptedDistance)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)vehicle);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)vehicle);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // As with DriveToPosition, this uses Ped.Handle directly rather than GetHandle.
@@ -1165,10 +1165,10 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask CruiseWithVehicle(float speed, VehicleDrivingFlags flags)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             Vehicle currentVehicle = Ped.CurrentVehicle;
             // The current vehicle is validated before delegating, so being on foot fails here.
-            ConsoleInitializer.crw((IHandleable)currentVehicle);
+            HandleValidator.Validate((IHandleable)currentVehicle);
             return CruiseWithVehicle(currentVehicle, speed, flags);
         }
         /// <summary>
@@ -1181,8 +1181,8 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask CruiseWithVehicle(Rage.Vehicle vehicle, float speed, VehicleDrivingFlags flags)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)vehicle);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)vehicle);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 NativeFunctions.InvokeVoidUintPairFloatUint(GetHandle(), (uint)vehicle.Handle, speed, (uint)flags);
@@ -1205,11 +1205,11 @@ namespace Rage
         }
         public Rage.PedTask GoToOffsetFromEntity(Rage.Entity entity, int timeOut, float positionOffset, float angularOffset, float moveBlendRatio)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)entity);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)entity);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.bev(GetHandle(), (uint)entity.Handle, timeOut, positionOffset, angularOffset, moveBlendRatio, 1L);
+                NativeFunctions.NativeE39B4FF4FDEBDE27(GetHandle(), (uint)entity.Handle, timeOut, positionOffset, angularOffset, moveBlendRatio, 1L);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1224,12 +1224,12 @@ namespace Rage
         /// <returns></returns>
         public Rage.PedTask GoToOffsetFromEntity(Rage.Entity entity, int timeOut, Rage.Vector3 offset, float moveBlendRatio, float acceptedDistance)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)entity);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)entity);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // Only X and Y of the offset are passed; Z is ignored.
-                NativeFunctions.bew(GetHandle(), (uint)entity.Handle, timeOut, acceptedDistance, offset.X, offset.Y, moveBlendRatio, 1L);
+                NativeFunctions.Native338E7EF52B6095A9(GetHandle(), (uint)entity.Handle, timeOut, acceptedDistance, offset.X, offset.Y, moveBlendRatio, 1L);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1240,8 +1240,8 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask GoToWhileAiming(Rage.Entity entity, float distanceThreshold, float aimingStartDistance)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)entity);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)entity);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 NativeFunctions.ApplyUintUintFloatFloat(GetHandle(), (uint)entity.Handle, distanceThreshold, aimingStartDistance);
@@ -1261,9 +1261,9 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask GoToWhileAiming(Rage.Entity entity, Rage.Entity entityToAimAt, float distanceThreshold, float moveBlendRatio, bool fireWeapon, FiringPattern firingPattern)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)entity);
-            ConsoleInitializer.crw((IHandleable)entityToAimAt);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)entity);
+            HandleValidator.Validate((IHandleable)entityToAimAt);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 NativeFunctions.ApplyMixedSetD(GetHandle(), (uint)entity.Handle, (uint)entityToAimAt.Handle, moveBlendRatio, fireWeapon, distanceThreshold, 1f, false, false, (uint)firingPattern);
@@ -1283,14 +1283,14 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public unsafe Rage.PedTask GoToWhileAiming(Rage.Entity entity, Rage.Vector3 positionToAimAt, float distanceThreshold, float moveBlendRatio, bool fireWeapon, FiringPattern firingPattern)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)entity);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)entity);
             // The scope stays open for the whole method, so the patch is in place while the byte
             // buffer is written and the native is called. Its hash identifies the returned
             // PedTask.
             using (NamedNativeScope scope = new NamedNativeScope(Module.lz<string>(84033570u)))
             {
-                GameContext context = GameEngine.NS_OuF8LwvKBlG92CJ_k6B0<GameContext>();
+                GameContext context = GameEngine.GetInstance<GameContext>();
                 nint codeAddress = context.diz;
                 nint dataAddress = context.dja;
                 // The offsets array gives, in order, the slots for the aim position, data address,
@@ -1353,8 +1353,8 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask GoToWhileAiming(Rage.Vector3 position, Rage.Entity entityToAimAt, float distanceThreshold, float moveBlendRatio, bool fireWeapon, FiringPattern firingPattern)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)entityToAimAt);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)entityToAimAt);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // 4, true, 0, false and 20000 are fixed arguments of the native. The caller
@@ -1370,7 +1370,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask GoToWhileAiming(Rage.Vector3 position, Rage.Vector3 positionToAimAt, float distanceThreshold, float moveBlendRatio, bool fireWeapon, FiringPattern firingPattern)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 NativeFunctions.ApplyLargeMixedSetA(GetHandle(), position.X, position.Y, position.Z, positionToAimAt.X, positionToAimAt.Y, positionToAimAt.Z, moveBlendRatio, fireWeapon, distanceThreshold, 4f, true, 0L, false, (uint)firingPattern);
@@ -1386,12 +1386,12 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask AimWeaponAt(Rage.Entity target, int duration)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)target);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)target);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // Passes a fixed false and true after the duration. -1 aims indefinitely.
-                NativeFunctions.beo(GetHandle(), (uint)target.Handle, duration, false, true);
+                NativeFunctions.Native9B53BB6E8943AF53(GetHandle(), (uint)target.Handle, duration, false, true);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1404,10 +1404,10 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask AimWeaponAt(Rage.Vector3 target, int duration)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.beq(GetHandle(), target.X, target.Y, target.Z, duration, false, false, 0L);
+                NativeFunctions.Native6671F3EEC681BDA1(GetHandle(), target.X, target.Y, target.Z, duration, false, false, 0L);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1418,7 +1418,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask ReloadWeapon()
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 NativeFunctions.ApplyLongBool(GetHandle(), true);
@@ -1445,10 +1445,10 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask AchieveHeading(float heading, int timeout)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.chIajtAnWHkHsYArIijZQa7So4xaYMuBp4331XC8CdQe(GetHandle(), heading, timeout);
+                NativeFunctions.Native93B5ACB8F3B89F3D(GetHandle(), heading, timeout);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1460,7 +1460,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask FightAgainstClosestHatedTarget(float radius)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 NativeFunctions.ApplyLongFloatLong(GetHandle(), radius, 0L);
@@ -1476,7 +1476,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask FightAgainstClosestHatedTarget(float radius, int timeout)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 NativeFunctions.ApplyLongFloatLongLong(GetHandle(), radius, timeout, 0L);
@@ -1491,8 +1491,8 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask FightAgainst(Rage.Ped target)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)target);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)target);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // The trailing 0 and 16 are fixed arguments.
@@ -1509,8 +1509,8 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask FightAgainst(Rage.Ped target, int timeout)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)target);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)target);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 NativeFunctions.ApplyLongQuadrant(GetHandle(), (uint)target.Handle, timeout, 0L);
@@ -1524,7 +1524,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask ShuffleToAdjacentSeat()
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             // Passes the current vehicle, which the overload validates, so this fails when the ped
             // is on foot.
             return ShuffleToAdjacentSeat(Ped.CurrentVehicle);
@@ -1537,11 +1537,11 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask ShuffleToAdjacentSeat(Rage.Vehicle vehicle)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)vehicle);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)vehicle);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.bes(GetHandle(), (uint)vehicle.Handle);
+                NativeFunctions.Native7AA80209BDA643EB(GetHandle(), (uint)vehicle.Handle);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1552,10 +1552,10 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask Climb()
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.fC_79UbGJpeyAjtTHcvcA7Y(GetHandle(), true);
+                NativeFunctions.Native89D9FCC2435112F1(GetHandle(), true);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1581,7 +1581,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         internal Rage.PedTask StartPatrol(Rage.PatrolGraph patrolGraph, long p1, bool overrideCurrentWaypoint, bool overrideCurrentBehavior)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // Must run before the call, because the native looks the graph up by name.
@@ -1592,7 +1592,7 @@ namespace Rage
         }
         internal Rage.PedTask RunWaypointRoute(Vector3[] waypoints, float speed)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             // At most 8 waypoints are accepted. Longer routes throw before any native route state
             // is touched.
             if (waypoints.Length > 8)
@@ -1601,16 +1601,16 @@ namespace Rage
             }
             // Starts a fresh route. Each waypoint below is appended in array order, and an empty
             // array produces an empty route.
-            NativeFunctions.beb();
+            NativeFunctions.Native841142A1376E9006();
             Vector3[] array = waypoints;
             foreach (Vector3 waypoint in array)
             {
-                NativeFunctions.QgwpT1NL51AqEhAEQg4YnRY(waypoint.X, waypoint.Y, waypoint.Z);
+                NativeFunctions.Native1E7889778264843A(waypoint.X, waypoint.Y, waypoint.Z);
             }
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // 0.5, 5 and 40000 are fixed route arguments; only speed comes from the caller.
-                NativeFunctions.t9FG326qWOMmVcfoMefxiZRiDX8_tUPcRHSualCbUHrZ(GetHandle(), speed, 0L, 0.5f, 5f, 40000f);
+                NativeFunctions.Native595583281858626E(GetHandle(), speed, 0L, 0.5f, 5f, 40000f);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1624,11 +1624,11 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask FireWeaponAt(Rage.Entity target, int duration, FiringPattern firingPattern)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)target);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)target);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.bfd(GetHandle(), (uint)target.Handle, duration, (uint)firingPattern);
+                NativeFunctions.Native08DA95E8298AE772(GetHandle(), (uint)target.Handle, duration, (uint)firingPattern);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1642,10 +1642,10 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask FireWeaponAt(Rage.Vector3 target, int duration, FiringPattern firingPattern)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.ber(GetHandle(), target.X, target.Y, target.Z, duration, (uint)firingPattern, 0L);
+                NativeFunctions.Native46A6CC01E0826106(GetHandle(), target.X, target.Y, target.Z, duration, (uint)firingPattern, 0L);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1702,12 +1702,12 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask FollowNavigationMeshToPosition(Rage.Vector3 targetPosition, float targetHeading, float moveBlendRatio, float distanceThreshold, int timeout)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // The argument order differs from this method's: timeout comes before the
                 // threshold, and the heading is last.
-                NativeFunctions.jMDRFKbLmTgNwSoHesm1Q7p0ZHorzxviRksQ52JCcbQv(GetHandle(), targetPosition.X, targetPosition.Y, targetPosition.Z, moveBlendRatio, timeout, distanceThreshold, 0L, targetHeading);
+                NativeFunctions.TaskFollowNavMeshToCoord(GetHandle(), targetPosition.X, targetPosition.Y, targetPosition.Z, moveBlendRatio, timeout, distanceThreshold, 0L, targetHeading);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1732,8 +1732,8 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask TakeCoverFrom(Rage.Ped ped, int duration, bool shootAtTarget)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)ped);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)ped);
             // Player peds are rejected for all cover tasks, both from a ped and at a position.
             if (Ped.IsPlayer)
             {
@@ -1766,7 +1766,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask TakeCoverFrom(Rage.Vector3 position, int duration, bool shootAtTarget)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             if (Ped.IsPlayer)
             {
                 throw new ArgumentException(Module.lx<string>(492563076u));
@@ -1784,7 +1784,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask TakeCoverAt(Rage.Vector3 position, Rage.Vector3 target, int duration, bool shootAtTarget)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             if (Ped.IsPlayer)
             {
                 throw new ArgumentException(Module.ma<string>(2715181749u));
@@ -1804,7 +1804,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask PutHandsUp(int duration, Rage.Ped lookAtTarget)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 ulong handle = GetHandle();
@@ -1818,7 +1818,7 @@ namespace Rage
         }
         internal PedTask SurrenderTask()
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             // Player peds are rejected for this task, as for the cover tasks.
             if (Ped.IsPlayer)
             {
@@ -1838,7 +1838,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask Cower(int duration)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 NativeFunctions.InvokeVoidUintIntOptionals(GetHandle(), duration, 0u, 0L);
@@ -1854,7 +1854,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask Cower(int duration, Rage.Ped target)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // A null or non-existing target is passed as 0, matching the one-argument
@@ -1886,13 +1886,13 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask FollowToOffsetFromEntity(Rage.Entity target, Rage.Vector3 offset, float moveBlendRatio, int timeout)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)target);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)target);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // 0.1 and the five true values are fixed arguments. A timeout of -1 follows
                 // forever.
-                NativeFunctions.bea(GetHandle(), (uint)target.Handle, offset.X, offset.Y, offset.Z, moveBlendRatio, timeout, 0.1f, true, true, true, true, true);
+                NativeFunctions.Native304AE42E357B8C7E(GetHandle(), (uint)target.Handle, offset.X, offset.Y, offset.Z, moveBlendRatio, timeout, 0.1f, true, true, true, true, true);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1908,10 +1908,10 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask GoStraightToPosition(Rage.Vector3 targetPosition, float moveBlendRatio, float targetHeading, float distanceToSlideAt, int timeout)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.r11sYOeSQJSKFlDgOOyWuJiAPF2f2jpeeiA5cKd1fxf4(GetHandle(), targetPosition.X, targetPosition.Y, targetPosition.Z, moveBlendRatio, timeout, targetHeading, distanceToSlideAt, 0L);
+                NativeFunctions.TaskGoStraightToCoord(GetHandle(), targetPosition.X, targetPosition.Y, targetPosition.Z, moveBlendRatio, timeout, targetHeading, distanceToSlideAt, 0L);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1934,10 +1934,10 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask Face(Rage.Vector3 position, int duration)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.bex(GetHandle(), position.X, position.Y, position.Z, duration);
+                NativeFunctions.TaskTurnPedToFaceCoord(GetHandle(), position.X, position.Y, position.Z, duration);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1960,12 +1960,12 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask Face(Rage.Entity entity, int duration)
         {
-            ConsoleInitializer.crw((IValidatable)this);
-            ConsoleInitializer.crw((IHandleable)entity);
+            HandleValidator.Validate((IValidatable)this);
+            HandleValidator.Validate((IHandleable)entity);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // The three -1 values are fixed arguments. A duration of -1 faces indefinitely.
-                NativeFunctions.bep(GetHandle(), (uint)entity.Handle, duration, -1f, -1f, -1f);
+                NativeFunctions.Native5AD23D40115353AC(GetHandle(), (uint)entity.Handle, duration, -1f, -1f, -1f);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -1986,7 +1986,7 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask Wander(float? heading)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             // With no heading, 0 is passed.
             float unk = 0f;
             if (heading.HasValue)
@@ -2003,7 +2003,7 @@ namespace Rage
             }
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
-                NativeFunctions.W9igNyQj0hWMR9XajtTnyLjo2qrirthIH35ApPjj9AMm(GetHandle(), unk, 0);
+                NativeFunctions.TaskWanderStandard(GetHandle(), unk, 0);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -2017,11 +2017,11 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask Wander(Rage.Vector3 position, float radius, float pauseDuration)
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // Uses Ped.Handle directly rather than GetHandle.
-                NativeFunctions.bee((uint)Ped.Handle, position.X, position.Y, position.Z, radius, 0f, pauseDuration, 0f);
+                NativeFunctions.NativeE054346CA3A0F315((uint)Ped.Handle, position.X, position.Y, position.Z, radius, 0f, pauseDuration, 0f);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -2032,11 +2032,11 @@ namespace Rage
         /// natives for checking the status of this task.</returns>
         public Rage.PedTask ClimbLadder()
         {
-            ConsoleInitializer.crw((IValidatable)this);
+            HandleValidator.Validate((IValidatable)this);
             using (NativeTaskBuffer taskBuffer = new NativeTaskBuffer())
             {
                 // The remaining arguments are fixed at zero.
-                NativeFunctions.ohUIedx0uviJeBLBoeBnx_Q(GetHandle(), 0f, 0L, 0L);
+                NativeFunctions.NativeB6C987F9285A3814(GetHandle(), 0f, 0L, 0L);
                 return new PedTask(Ped, taskBuffer, taskSequence);
             }
         }
@@ -2084,7 +2084,7 @@ namespace Rage
 
             static NamedNativeScope()
             {
-                patchAddress = GameEngine.NS_OuF8LwvKBlG92CJ_k6B0<GameContext>().VA5MEBIKtF1QiVfp4wEndYSrWxYKhW4xo4xO5ey4zxgN;
+                patchAddress = GameEngine.GetInstance<GameContext>().VA5MEBIKtF1QiVfp4wEndYSrWxYKhW4xo4xO5ey4zxgN;
                 originalBytes = MemoryUtil.cll(SeededByteSource.pm(60524));
                 // Registers the same exit cleanup as NativeTaskBuffer, but with this class's own
                 // stub and original bytes.
@@ -2238,7 +2238,7 @@ namespace Rage
             {
                 // Reads the same patch address as NamedNativeScope. The two patches are mutually
                 // exclusive, and whichever releases first restores the original bytes.
-                patchAddress = GameEngine.NS_OuF8LwvKBlG92CJ_k6B0<GameContext>().VA5MEBIKtF1QiVfp4wEndYSrWxYKhW4xo4xO5ey4zxgN;
+                patchAddress = GameEngine.GetInstance<GameContext>().VA5MEBIKtF1QiVfp4wEndYSrWxYKhW4xo4xO5ey4zxgN;
                 originalBytes = MemoryUtil.cll(SeededByteSource.pm(60785));
                 // Cleanup runs on application exit so the game code is restored and the stub
                 // memory freed even if no finalizer runs.

@@ -141,7 +141,7 @@ namespace Rage
 				// -1 and its Status comes from the script task status query, not from sequence
 				// progress.
 				newSpt = new SequencePedTask(m_ped, 242628503u);
-				NativeFunctions.PerformSequence((uint)m_ped.Handle, m_handle);
+				NativeFunctions.TaskPerformSequence((uint)m_ped.Handle, m_handle);
 				uint seq = m_handle;
 				NativeFunctions.ClearSequenceTask(&seq);
 				// Clearing the native sequence and setting the sentinel makes every later Execute

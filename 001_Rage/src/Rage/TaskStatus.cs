@@ -10,6 +10,10 @@ namespace Rage
 		InProgress,
 		Interrupted,
 		NoTask,
-		None = 7
+		None = 7,
+		/// <summary>
+		/// A task given so recently that the game has not taken it up yet; PedTask counts it as None.
+		/// </summary>
+		Very_New
 	}
 }

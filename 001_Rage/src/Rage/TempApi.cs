@@ -305,25 +305,25 @@ namespace Rage
         /// <summary/>
         public static void DisplayHelp(string text, int duration)
         {
-            GameEngine.GetComponent<GameContext>().DisplayHelp(text, duration);
+            GameEngine.GetInstance<GameContext>().ShowHelpText(text, duration);
         }
 
         /// <summary/>
         public static void DisplaySubtitle(string text, int duration)
         {
-            GameEngine.GetComponent<GameContext>().DisplaySubtitle(text, duration);
+            GameEngine.GetInstance<GameContext>().ShowSubtitle(text, duration);
         }
 
         /// <summary/>
         public static void DisplayNotification(string text, int duration)
         {
-            GameEngine.GetComponent<GameContext>().DisplayNotification(text, duration);
+            GameEngine.GetInstance<GameContext>().ShowNotification(text, duration);
         }
 
         /// <summary/>
         internal static void ShowHelpMessage(string text, int duration)
         {
-            GameEngine.GetComponent<GameContext>().DisplayHelp(text, duration);
+            GameEngine.GetInstance<GameContext>().ShowHelpText(text, duration);
         }
 
         /// <summary/>
@@ -557,7 +557,7 @@ namespace Rage
         /// <summary/>
         public static void SetEntityMaxHealth(uint entityHandle, int health)
         {
-            NativeFunctions.SetEntityMaxHealth(entityHandle, health);
+            NativeFunctions.SetVehicleIntValue(entityHandle, health);
         }
 
         /// <summary/>
@@ -738,7 +738,7 @@ namespace Rage
             // Checks for a separate model asset named after the weapon, for example
             // "weapon_bow_model".
             var modelHash = Game.GetHashKey(assetName + "_model");
-            return NativeFunctions.IsModelValid(modelHash);
+            return NativeFunctions.IsHandleVisible2(modelHash);
         }
 
         /// <summary/>
@@ -938,7 +938,7 @@ namespace Rage
         /// <summary/>
         public unsafe static uint[] GetAllScriptAwareEntities()
         {
-            var gfi = GameEngine.GetComponent<GameContext>();
+            var gfi = GameEngine.GetInstance<GameContext>();
             var toolset = (EntityPoolStruct*)gfi.GetPool(OptionKind.OptionD);
             // When the pool is not available, an empty array is returned.
             if(toolset == null) return new uint[0];
@@ -965,7 +965,7 @@ namespace Rage
                             // Each handle lookup gets its own ScopeGuard inside the outer one.
                             using (new ScopeGuard())
                             {
-                                handle = gfi.EntityFunctions.GetHandle(handlingData);
+                                handle = World.GetHandleFromPointer(handlingData);
                             }
 
                             // A zero handle is not collected.
@@ -1006,7 +1006,7 @@ namespace Rage
         public unsafe static uint[] GetAllProps()
         {
             // When the pool is not available, an empty array is returned.
-            var toolset = (EntityPoolStruct*)GameEngine.PropContext.GetPool(OptionKind.OptionC);
+            var toolset = (EntityPoolStruct*)GameEngine.State.GetPool(OptionKind.OptionC);
             if (toolset == null) return new uint[0];
 
             var maxCount = toolset->Capacity;
@@ -1042,7 +1042,7 @@ namespace Rage
 
         public unsafe static uint[] GetAllVehicles()
         {
-            var toolset = (EntityPoolStruct*)GameEngine.GetComponent<InputSnapshot>().GetPool(OptionKind.OptionB);
+            var toolset = (EntityPoolStruct*)GameEngine.GetInstance<InputSnapshot>().GetPool(OptionKind.OptionB);
             // When the pool is not available, an empty array is returned.
             if (toolset == null) return new uint[0];
 
@@ -1081,7 +1081,7 @@ namespace Rage
 
         public unsafe static uint[] GetAllPeds()
         {
-            var gfi = GameEngine.GetComponent<GameContext>();
+            var gfi = GameEngine.GetInstance<GameContext>();
             var toolset = (EntityPoolStruct*)gfi.GetPool(OptionKind.OptionA);
             // When the pool is not available, an empty array is returned.
             if (toolset == null) return new uint[0];
@@ -1103,7 +1103,7 @@ namespace Rage
                             // Each handle lookup gets its own ScopeGuard inside the outer one.
                             using (new ScopeGuard())
                             {
-                                value = gfi.EntityFunctions.GetHandle(entityItem);
+                                value = World.GetHandleFromPointer(entityItem);
                             }
                             // A zero handle is not collected.
                             if (value != 0)

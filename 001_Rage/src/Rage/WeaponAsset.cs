@@ -29,9 +29,9 @@ namespace Rage
         /// Checked by hash against the engine each time it is read; nothing is cached in the
         /// struct.
         /// </summary>
-        public bool IsLoaded => NativeFunction.CallByHash<bool>(0x36E353271F0E90EC, hash);
+        public bool IsLoaded => Game.CallNative<bool>(0x36E353271F0E90EC, hash);
 
-        public bool IsValid => NativeFunctions.IsWeaponValid(hash);
+        public bool IsValid => NativeFunctions.IsHandleFlagged(hash);
 
         public static implicit operator WeaponAsset(string weaponName)
         {
@@ -90,7 +90,7 @@ namespace Rage
             
             // Load repeats the validity check, so an invalid asset has already thrown above.
             Load();
-            AssetLoader.WaitForLoad(this, "Asset load");
+            AssetLoader.WaitUntilLoaded(this, "Asset load");
         }
     }
 }

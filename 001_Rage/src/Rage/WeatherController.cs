@@ -61,9 +61,9 @@ namespace Rage
 
             foreach (KeyValuePair<WeatherTypeIndex, string> kv in supported_weather)
             {
-                // Add throws on a repeated hash; the reverse map relies on each name's hash being
-                // distinct among the keys that reach it.
-                supported_weather_hashed_to_index.Add(Game.GetHashKey(kv.Value), kv.Key);
+                // A name under several keys maps back to the first of them.
+                if (!supported_weather_hashed_to_index.ContainsKey(Game.GetHashKey(kv.Value)))
+                    supported_weather_hashed_to_index.Add(Game.GetHashKey(kv.Value), kv.Key);
             }
 
             // Shared zero-length array so callers never have to allocate one.

@@ -51,5 +51,11 @@ namespace Rage.Attributes
         /// </summary>
         public string Description { get { return this.description; } set { this.description = value; } }
         internal bool IsHidden { get { return this.isHidden; } set { this.isHidden = value; } }
+
+        /// <summary>
+        /// Gets whether the command runs in a fiber of its own: the flag the internal constructor takes, which the
+        /// built-in commands that yield, sleep or load models set.
+        /// </summary>
+        internal bool RunInFiber { get { return this.isHidden; } }
     }
 }

@@ -57,6 +57,12 @@ namespace Rage.Attributes
         internal bool IsHidden { get { return this.isHidden; } set { this.isHidden = value; } }
 
         /// <summary>
+        /// Gets whether the variable runs in a fiber of its own: the flag the internal constructor takes, which the
+        /// built-in variables that yield, sleep or load models set.
+        /// </summary>
+        internal bool RunInFiber { get { return this.isHidden; } }
+
+        /// <summary>
         /// Gets or sets whether the variable is transient.
         /// </summary>
         public bool IsTransient { get { return this.isTransient; } set { this.isTransient = value; } }

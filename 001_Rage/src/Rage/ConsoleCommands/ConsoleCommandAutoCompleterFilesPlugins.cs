@@ -19,6 +19,6 @@ public sealed class ConsoleCommandAutoCompleterFilesPlugins : ConsoleCommandAuto
 
 	protected override string[] GetFilePaths()
 	{
-		return Directory.GetFiles(GameEngine.dhm, Module.lx<string>(3788095941u), SearchOption.TopDirectoryOnly);
+		return Directory.GetFiles(GameEngine.PluginsPath, Module.lx<string>(3788095941u), SearchOption.TopDirectoryOnly);
 	}
 }

@@ -50,6 +50,11 @@ namespace Rage
         public float DistanceTo2D(Vector3 position) => Distance2D(this, position);
 
         /// <summary>
+        /// The distance to go from here to <paramref name="position"/> over the game's terrain, as the game works it out.
+        /// </summary>
+        public float TravelDistanceTo(Vector3 position) => NativeFunctions.ComputeDistance(X, Y, Z, position.X, position.Y, position.Z);
+
+        /// <summary>
         /// The part of this vector that lies along <paramref name="direction"/>.
         /// </summary>
         public Vector3 ProjectOnTo(Vector3 direction)

@@ -373,7 +373,7 @@ namespace Rage.Native
                     if (argType == typeof(Entity) || argType.IsSubclassOf(typeof(Entity)))
                     {
                         uint handle = *((uint*)(void*)nativeArg.NativeValue);
-                        if (Entity.IsValidHandle(argType, handle))
+                        if (Entity.IsHandleValid(argType, handle))
                         {
                             Entity ent = null;
                             if (argType == typeof(Ped))
@@ -467,10 +467,10 @@ namespace Rage.Native
                 object entity = null;
                 IntPtr infoPtr = IntPtr.Zero;
 
-                EntityPoolStruct* entityPool = (EntityPoolStruct*)GameEngine.PoolManager.GetPool(OptionKind.OptionD);
+                EntityPoolStruct* entityPool = (EntityPoolStruct*)GameEngine.State.GetPool(OptionKind.OptionD);
                 if (entityPool != null)
                 {
-                    FunctionTable* entityInfo = (FunctionTable*)entityPool->GetEntry(handle);
+                    FunctionTable* entityInfo = (FunctionTable*)entityPool->GetAddress(handle);
                     if (entityInfo != null)
                     {
                         infoPtr = (IntPtr)(void*)entityInfo->Callback;
@@ -508,7 +508,7 @@ namespace Rage.Native
             else if (returnType == typeof(Ped))
             {
                 uint handle = (uint)ret;
-                if (Entity.IsValidHandle(returnType, handle))
+                if (Entity.IsHandleValid(returnType, handle))
                 {
                     result = EntityPool.GetPed(handle);
                 }
@@ -520,7 +520,7 @@ namespace Rage.Native
             else if (returnType == typeof(Vehicle))
             {
                 uint handle = (uint)ret;
-                if (Entity.IsValidHandle(returnType, handle))
+                if (Entity.IsHandleValid(returnType, handle))
                 {
                     result = EntityPool.GetVehicle(handle);
                 }
@@ -532,7 +532,7 @@ namespace Rage.Native
             else if (returnType == typeof(Prop))
             {
                 uint handle = (uint)ret;
-                if (Entity.IsValidHandle(returnType, handle))
+                if (Entity.IsHandleValid(returnType, handle))
                 {
                     result = EntityPool.GetProp(handle);
                 }
@@ -544,7 +544,7 @@ namespace Rage.Native
             else if (returnType == typeof(Blip))
             {
                 uint handle = (uint)ret;
-                if (Entity.IsValidHandle(typeof(Blip), handle))
+                if (Entity.IsHandleValid(typeof(Blip), handle))
                 {
                     result = EntityPool.GetBlip(handle);
                 }
@@ -556,7 +556,7 @@ namespace Rage.Native
             else if (returnType == typeof(PedGroup))
             {
                 uint handle = (uint)ret;
-                if (Entity.IsValidHandle(returnType, handle))
+                if (Entity.IsHandleValid(returnType, handle))
                 {
                     result = EntityPool.GetPedGroup(handle);
                 }

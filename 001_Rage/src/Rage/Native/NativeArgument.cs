@@ -178,6 +178,16 @@ public partial class NativeArgument : IDisposable
         creationThreadId = Thread.CurrentThread.ManagedThreadId;
     }
 
+    /// <summary>
+    /// A float travels as its IEEE bits in the low four bytes of the word.
+    /// </summary>
+    public unsafe NativeArgument(float e)
+    {
+        argumentType = typeof(float);
+        NativeValue = (IntPtr)(long)(*(uint*)&e);
+        creationThreadId = Thread.CurrentThread.ManagedThreadId;
+    }
+
     public unsafe NativeArgument(float* e)
     {
         argumentType = typeof(float);

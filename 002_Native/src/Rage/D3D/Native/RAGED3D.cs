@@ -35,7 +35,7 @@ namespace Rage.D3D.Native
 		private D3DXCOLOR_MANAGED Color;
 	}
 
-	internal static class D3DHookManaged
+	internal static partial class D3DHookManaged
 	{
 		private static Action callPresentCallback;
 		private static Action callReleaseCallback;

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// A game object that NativeStateLayout.Texture points at. Only its address is used, so this struct
+/// claims just its first byte.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
+internal struct ModelPointer
+{
+    public byte Payload;
+}

@@ -1,5 +1,6 @@
 using Xunit;
 
+[Collection("Start")]
 public class StartTests
 {
     [Fact]

@@ -74,7 +74,7 @@ namespace Rage
                 // process in the normal case.
                 if (cachedBuildNumber == 0)
                 {
-                    Version version = new Version(FileVersionInfo.GetVersionInfo(Environment.GetCommandLineArgs()[0]).ProductVersion.Replace("v", string.Empty).Replace("-", string.Empty));
+                    Version version = new Version(FileVersionInfo.GetVersionInfo(GameEngine.GameExecutable).ProductVersion.Replace("v", string.Empty).Replace("-", string.Empty));
                     cachedBuildNumber = version.Build;
                 }
 
@@ -124,7 +124,7 @@ namespace Rage
         /// <summary>
         /// Gets the API's version number for the current game.
         /// </summary>
-        public static Version ProductVersion => new Version(FileVersionInfo.GetVersionInfo(Environment.GetCommandLineArgs()[0]).ProductVersion);
+        public static Version ProductVersion => new Version(FileVersionInfo.GetVersionInfo(GameEngine.GameExecutable).ProductVersion);
         /// <summary>
         /// Gets the position of the game window, relative to the user's screen.
         /// </summary>

@@ -108,17 +108,18 @@ namespace Rage.Native
         /// <param name="result">Any return value from the native function.</param>
         public override bool TryInvokeMember(InvokeMemberBinder binder, object[] args, out dynamic result)
         {
-            // Reads private fields of the C# runtime binder by name. If a runtime changes these
-            // internals, the fields come back null and later GetValue calls throw.
+            // Reads private fields of the C# runtime binder by name, under the names of the .NET
+            // Framework's binder or, failing those, Mono's. If a runtime changes these internals
+            // again, the fields come back null and later GetValue calls throw.
             if (!FuncSetup)
             {
                 FuncSetup = true;
                 BinderType = binder.GetType();
-                TypeArgs = BinderType.GetTypeInfo().GetField("_typeArguments", BindingFlags.NonPublic | BindingFlags.Instance);
+                TypeArgs = BinderType.GetTypeInfo().GetField("_typeArguments", BindingFlags.NonPublic | BindingFlags.Instance) ?? BinderType.GetField("<TypeArguments>k__BackingField", BindingFlags.NonPublic | BindingFlags.Instance);
                 ArgumentsField = BinderType.GetField("_argumentInfo", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                InfoFlags = BinderType.GetTypeInfo().GetField("_flags", BindingFlags.Instance | BindingFlags.NonPublic);
-                KeyTypeArguments = typeof(System.Runtime.CompilerServices.CallSiteBinder).GetTypeInfo().GetField("Key", BindingFlags.Instance | BindingFlags.NonPublic);
-                ArgsType = typeof(Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo).GetField("_flags", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                InfoFlags = BinderType.GetTypeInfo().GetField("_flags", BindingFlags.Instance | BindingFlags.NonPublic) ?? BinderType.GetField("<Flags>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
+                KeyTypeArguments = typeof(System.Runtime.CompilerServices.CallSiteBinder).GetTypeInfo().GetField("Key", BindingFlags.Instance | BindingFlags.NonPublic) ?? typeof(System.Runtime.CompilerServices.CallSiteBinder).GetField("Cache", BindingFlags.Instance | BindingFlags.NonPublic);
+                ArgsType = typeof(Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo).GetField("_flags", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) ?? typeof(Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo).GetField("<Flags>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
             }
             IList<Type> r = (IList<Type>)TypeArgs.GetValue(binder);
             return InvokeNative(binder, null, args, out result);
@@ -657,7 +658,7 @@ namespace Rage.Native
             }
 
             // The rest of the arguments
-            List<Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo> csharpArgumentInfo = (List<Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo>)fInfo.GetValue(binder);
+            IList<Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo> csharpArgumentInfo = (IList<Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo>)fInfo.GetValue(binder);
             // Entry 0 of the binder's argument info describes the receiver, so entry i belongs to
             // call argument i-1.
             for (int i = 1; i < csharpArgumentInfo.Count; i++)
@@ -688,7 +689,8 @@ namespace Rage.Native
             }
             object genericDictValue = ((Dictionary<Type, object>)KeyTypeArguments.GetValue(binder)).First().Value;
 
-            Delegate necessaryDelegate = (Delegate)((Array)System.Reflection.IntrospectionExtensions.GetTypeInfo(genericDictValue.GetType()).GetField("_targets", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(genericDictValue)).GetValue(0);
+            Type ruleCacheType = genericDictValue.GetType();
+            Delegate necessaryDelegate = (Delegate)((Array)(System.Reflection.IntrospectionExtensions.GetTypeInfo(ruleCacheType).GetField("_targets", BindingFlags.Instance | BindingFlags.NonPublic) ?? ruleCacheType.GetField("_rules", BindingFlags.Instance | BindingFlags.NonPublic)).GetValue(genericDictValue)).GetValue(0);
 
             ParameterInfo[] constU = necessaryDelegate.Method.GetParameters();
 

@@ -397,7 +397,9 @@ namespace Rage
 
             // While the update fiber is still running, a notice is printed that the command will
             // wait.
-            if (updateFiber?.IsAlive ?? false)
+            // Not updateFiber?.IsAlive: Mono runs a member called through ?. on the local proxy of another
+            // domain's fiber instead of in that domain.
+            if (updateFiber != null && updateFiber.IsAlive)
             {
                 string rq = "Waiting for " + (Enumerable.FirstOrDefault(completionCandidates) ?? "a remote command") + "...\n";
                 Print(rq);

@@ -70,7 +70,7 @@ namespace Rage
 		}
 
 		/// <summary>Whether every command queued so far has run to its end.</summary>
-		internal bool IsIdle => commandQueue.Count == 0 && !(updateFiber?.IsAlive ?? false);
+		internal bool IsIdle => commandQueue.Count == 0 && !(updateFiber != null && updateFiber.IsAlive);
 
 		/// <summary>
 		/// Runs the queued commands in order. A command that runs in a fiber holds back the ones queued after it
@@ -79,7 +79,12 @@ namespace Rage
 		/// </summary>
 		private void ExecuteQueuedCommands()
 		{
-			while (commandQueue.Count > 0 && !(updateFiber?.IsAlive ?? false))
+			// A finished command's fiber is let go at once: the plug-in domain it ran in may be unloaded later.
+			if (updateFiber != null && !updateFiber.IsAlive)
+			{
+				updateFiber = null;
+			}
+			while (commandQueue.Count > 0 && !(updateFiber != null && updateFiber.IsAlive))
 			{
 				string[] command = commandQueue.Dequeue();
 				if (command.Length < 1)

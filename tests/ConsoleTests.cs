@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Rage;
+using Xunit;
+
+[Collection("Start")]
+public class ConsoleTests
+{
+    public ConsoleTests() => _ = Start.Host;
+
+    /// <summary>Types a line into the console as the start does and returns what the console printed.</summary>
+    internal static List<string> Type(string line)
+    {
+        var output = new List<string>();
+        Action<string> capture = output.Add;
+        GameEngine.ConsoleOutput += capture;
+        try
+        {
+            Start.Host.TypeLine(line);
+            Start.Host.RunUntilIdle();
+            Close();
+        }
+        finally
+        {
+            GameEngine.ConsoleOutput -= capture;
+        }
+        return output;
+    }
+
+    /// <summary>Closes the console, as its key does, so the game runs on.</summary>
+    internal static void Close()
+    {
+        if (!Game.Console.IsOpen)
+            return;
+        NativeWindow.PressKey(System.Windows.Forms.Keys.Oemtilde);
+        Start.Host.Frame();
+        NativeWindow.ReleaseKey(System.Windows.Forms.Keys.Oemtilde);
+        Start.Host.Frame();
+    }
+
+    private static string Settings => File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Hook.ini"));
+
+    private static int Hours => StandInGame.Current.TimeOfDay / 3600;
+
+    [Fact]
+    public void TheConsoleKeyOpensAndClosesTheConsoleAndItPausesTheGameWhileOpen()
+    {
+        Start.Host.TypeLine("Command_Day");
+        Assert.True(Game.Console.IsOpen);
+        Assert.True(Game.IsPaused);
+
+        Close();
+
+        Assert.False(Game.Console.IsOpen);
+        Assert.False(Game.IsPaused);
+    }
+
+    [Fact]
+    public void ALineRunsEachOfItsCommandsAndAFailingOneDoesNotStopTheRest()
+    {
+        List<string> output = Type("Command_TeleportToPosition 1 two 3; Command_TeleportToPosition \"4\" 5 6; Command_Night");
+
+        Assert.Equal(new Vector3(4f, 5f, 0f), Game.LocalPlayer.Character.Position);
+        Assert.Equal(0, Hours);
+        Assert.Contains(output, l => l.Contains("two"));
+    }
+
+    [Fact]
+    public void TooFewArgumentsPrintTheirErrorAndTheConsoleGoesOn()
+    {
+        List<string> output = Type("Command_TeleportToPosition 1; Command_Day");
+
+        Assert.True(output.Count > 1);
+        Assert.Equal(12, Hours);
+    }
+
+    [Fact]
+    public void AnAliasIsSavedExpandedAndRemoved()
+    {
+        Type("Command_AddAlias noon \"Command_Night; Command_Day\"");
+        Assert.Contains("noon=Command_Night; Command_Day", Settings);
+        Type("Command_Night");
+
+        Type("noon");
+        Assert.Equal(12, Hours);
+
+        Type("Command_RemoveAlias noon");
+        Assert.Contains("Unknown command: noon", Type("noon"));
+    }
+
+    [Fact]
+    public void QuotedArgumentsKeepSemicolonsAndDoubledQuotes()
+    {
+        Type("Command_AddAlias quoted \"Command_Wait 1; Command_GetHashKey \"\"a;b\"\"\"");
+
+        Assert.Contains("quoted=Command_Wait 1; Command_GetHashKey \"a;b\"", Settings);
+        Type("Command_RemoveAlias quoted");
+    }
+
+    [Fact]
+    public void VariablesAreReadSetAndSaved()
+    {
+        Type("Variable_ConsoleScrollAmount 25");
+        Assert.Contains(Type("Variable_ConsoleScrollAmount"), l => l.StartsWith("25"));
+        Assert.Contains("Variable_ConsoleScrollAmount=25", Settings);
+
+        Type("Variable_AlwaysShowConsoleOutput true");
+        Assert.Contains("Variable_AlwaysShowConsoleOutput=True", Settings);
+        Type("Variable_AlwaysShowConsoleOutput false");
+    }
+
+    [Fact]
+    public void HistoryIsSavedAndReadBackAtTheNextStart()
+    {
+        Type("Command_Day");
+
+        var next = new GameConsole();
+
+        var history = (List<string>)typeof(GameConsole).GetField("PendingMessages", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(next);
+        Assert.Equal("Command_Day", history.Last());
+    }
+
+    [Fact]
+    public void HelpListsTheCommandsAndVariables()
+    {
+        List<string> output = Type("Command_Help");
+
+        Assert.Contains(output, l => l.Contains("Command_TeleportToPosition("));
+        Assert.Contains(output, l => l.Contains("Variable_TimeScale("));
+    }
+
+    [Fact]
+    public void TheBestCompletionIsAppliedToTheWordJustTyped()
+    {
+        Type("Command_Nigh ");
+        Assert.Equal(0, Hours);
+        Type("Command_SetWeather Rai ");
+        Assert.Equal(StandInNatives.Joaat("RAIN"), StandInGame.Current.Weather);
+    }
+
+    [Fact]
+    public void ArgumentsParseToPrimitivesEnumsModelsAndEntities()
+    {
+        Type("Command_SetPlayerModel PLAYER_THREE");
+        Assert.Equal(new Model("PLAYER_THREE"), Game.LocalPlayer.Model);
+
+        var wagon = new Vehicle("WAGON02X", new Vector3(0f, -80f, 0f), 0f);
+        Type("Command_Explode " + wagon.Handle.Value);
+        Assert.True(wagon.IsDead);
+    }
+
+    [Fact]
+    public void CodeArgumentsAreCompiledAndRun()
+    {
+        Assert.Contains(Type("Command_Execute \"Game.Console.Print(\"\"sum \"\" + (1 + 2));\""), l => l == "sum 3");
+    }
+
+    [Fact]
+    public void APluginsCommandRunsInItsOwnDomain()
+    {
+        PluginHost host = GameEngine.LoadPlugin(TestPlugins.Build(
+            "public static class Commands { [ConsoleCommand(\"Prints where it runs.\")] public static void WhereAmI() { Game.Console.Print(\"running in \" + AppDomain.CurrentDomain.FriendlyName); } }" +
+            "public static class EntryPoint { public static void Main() { while (true) GameFiber.Yield(); } }"));
+        System.Threading.Thread.Sleep(1100);
+        TestPlugins.RunUntil(() => false, 5);
+
+        List<string> output = Type("WhereAmI");
+
+        Assert.Contains(output, l => l.StartsWith("running in ") && !l.EndsWith(AppDomain.CurrentDomain.FriendlyName));
+        host.UnloadDomain();
+    }
+
+    [Fact]
+    public void APluginsSettingsFileIsReadWrittenAndDeleted()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "plugin-settings-" + Guid.NewGuid().ToString("N") + ".ini");
+        var ini = new InitializationFile(path);
+        ini.Create();
+
+        ini.Write("General", "Count", 3);
+        ini.Write("General", "Where", new Vector3(1f, 2f, 3f));
+        ini.Write("Other", "Name", "x");
+        Assert.Equal(3, ini.Read("general", "COUNT", 0));
+        Assert.Equal(new Vector3(1f, 2f, 3f), ini.Read("General", "Where", Vector3.Zero));
+        Assert.Equal(new[] { "General", "Other" }, ini.SectionNames);
+
+        ini.DeleteKey("General", "Count");
+        ini.DeleteSection("Other");
+        Assert.Equal(7, ini.Read("General", "Count", 7));
+        Assert.Equal(new[] { "General" }, ini.SectionNames);
+    }
+}

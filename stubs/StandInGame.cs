@@ -147,13 +147,16 @@ public sealed unsafe partial class StandInGame
 
     internal static IntPtr NativeTable => State->Natives;
 
-    /// <summary>Creates a script thread the game runs once a frame until it is terminated.</summary>
+    /// <summary>
+    /// Creates a script thread the game runs once a frame until it is terminated, running the named game script, or
+    /// none (null), as the thread the hook runs on.
+    /// </summary>
     public IntPtr CreateScriptThread(string name)
     {
         var thread = (ScriptThread*)Marshal.AllocHGlobal(sizeof(ScriptThread));
         *thread = new ScriptThread { ThreadId = nextThreadId++, State = ScriptThreadRunning };
-        thread->ScriptHash = StandInNatives.Joaat(name);
-        byte[] bytes = Encoding.ASCII.GetBytes(name);
+        thread->ScriptHash = name == null ? 0 : StandInNatives.Joaat(name);
+        byte[] bytes = Encoding.ASCII.GetBytes(name ?? "");
         for (int i = 0; i < bytes.Length && i < 63; i++)
             thread->Name[i] = bytes[i];
         thread->VTable = (IntPtr*)Marshal.AllocHGlobal(ScriptVTableSlots * sizeof(IntPtr));

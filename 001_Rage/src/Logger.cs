@@ -17,6 +17,8 @@ internal static class Logger
 
     private static readonly object syncRoot = new object();
     private static StreamWriter file;
+    // Once the process exits, the file is written out and closed: lines logged after that, by finalizers, are dropped
+    private static bool fileClosed;
     private static LoggingVerbosity verbosity = LoggingVerbosity.Trivial;
     private static ResourceFlags categories = (ResourceFlags)ulong.MaxValue;
     // A plugin's AppDomain takes the host's settings the first time it needs them, unless it was given its own
@@ -99,13 +101,16 @@ internal static class Logger
         string line = "[" + DateTime.Now.ToString("HH:mm:ss.fff", CultureInfo.InvariantCulture) + "] " + message;
         lock (syncRoot)
         {
-            if (file == null)
+            if (file == null && !fileClosed)
+            {
                 file = new StreamWriter(new FileStream(Path.Combine(Environment.CurrentDirectory, FileName), FileMode.Create, FileAccess.Write, FileShare.ReadWrite), new UTF8Encoding(false));
+                AppDomain.CurrentDomain.ProcessExit += CloseFile;
+            }
 
-            file.WriteLine(line);
+            file?.WriteLine(line);
             // While the scheduler runs, it writes the file out on its own
             if (!Scheduler.IsRunning)
-                file.Flush();
+                file?.Flush();
 
             if (writeLine)
             {
@@ -126,6 +131,16 @@ internal static class Logger
         lock (syncRoot)
         {
             file?.Flush();
+        }
+    }
+
+    private static void CloseFile(object sender, EventArgs e)
+    {
+        lock (syncRoot)
+        {
+            fileClosed = true;
+            file.Dispose();
+            file = null;
         }
     }
 

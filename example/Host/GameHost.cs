@@ -27,7 +27,7 @@ public sealed class GameHost
     public GameHost()
     {
         Game = new StandInGame(FrameTime);
-        GameEngine.Start(Game.CreateScriptThread("hook"));
+        GameEngine.Start(Game.CreateScriptThread(null));
     }
 
     public StandInGame Game { get; }

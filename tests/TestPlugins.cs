@@ -16,7 +16,7 @@ public static class TestPlugins
         Directory.CreateDirectory(directory);
         string path = Path.Combine(directory, "TestPlugin" + ++count + "_" + Guid.NewGuid().ToString("N") + ".dll");
         var parameters = new CompilerParameters { OutputAssembly = path };
-        parameters.ReferencedAssemblies.AddRange(new[] { typeof(GameEngine).Assembly.Location, "System.dll", "System.Core.dll" });
+        parameters.ReferencedAssemblies.AddRange(new[] { typeof(GameEngine).Assembly.Location, "System.dll", "System.Core.dll", "System.Drawing.dll" });
         CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromSource(parameters,
             "using System; using Rage; using Rage.Attributes;\n" + attribute + "\n" + body);
         if (results.Errors.HasErrors)
@@ -24,14 +24,19 @@ public static class TestPlugins
         return path;
     }
 
-    /// <summary>Runs frames until the condition holds, at most the given number.</summary>
-    public static bool RunUntil(Func<bool> condition, int maxFrames = 300)
+    /// <summary>
+    /// Runs frames until the condition holds, at most the given number; in real time, at the game's pace, for what
+    /// waits on the world outside (the network).
+    /// </summary>
+    public static bool RunUntil(Func<bool> condition, int maxFrames = 300, bool realTime = false)
     {
         for (int i = 0; i < maxFrames; i++)
         {
             if (condition())
                 return true;
             Start.Host.Frame();
+            if (realTime)
+                System.Threading.Thread.Sleep((int)GameHost.FrameTime);
         }
         return condition();
     }

@@ -49,12 +49,11 @@ namespace Rage
         }
 
         /// <summary>
-        /// Loads a texture from a stream holding an image file. A missing stream (a resource that is not
-        /// there) gives a blank 32x32 texture.
+        /// Loads a texture from a stream holding an image file.
         /// </summary>
         public static Texture FromStream(Stream stream)
         {
-            return new Texture(stream == null ? new Bitmap(32, 32) : new Bitmap(stream));
+            return new Texture(new Bitmap(stream));
         }
 
         /// <summary>

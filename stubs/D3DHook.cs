@@ -400,7 +400,10 @@ namespace Rage.D3D.Native
             *wrapper = null;
         }
 
-        /// <summary>Writes a recorded frame as a PNG of the game's window.</summary>
+        /// <summary>
+        /// Writes a recorded frame as a PNG of the game's window: what the game's scripts drew in its last frame, under
+        /// the frame's primitives.
+        /// </summary>
         public static void SavePng(Frame frame, string path)
         {
             using (Bitmap bitmap = new Bitmap(NativeWindow.ScreenWidth, NativeWindow.ScreenHeight, PixelFormat.Format32bppArgb))
@@ -408,6 +411,7 @@ namespace Rage.D3D.Native
             {
                 graphics.Clear(Color.FromArgb(255, 40, 48, 40));
                 graphics.SmoothingMode = SmoothingMode.AntiAlias;
+                StandInGame.Current?.PaintHud(graphics, NativeWindow.ScreenWidth, NativeWindow.ScreenHeight);
                 foreach (Primitive item in frame.Items)
                 {
                     Paint(graphics, item);

@@ -3,6 +3,7 @@
 // would draw them over that frame; the stand-in records them instead, frame by frame, for the host program and
 // the tests to read. State in the host AppDomain.
 using System.Collections.Generic;
+using System.Drawing;
 
 public sealed partial class StandInGame
 {
@@ -56,6 +57,25 @@ public sealed partial class StandInGame
 
     /// <summary>The cursor sprite last asked for.</summary>
     public int MouseCursorStyle => cursorStyle;
+
+    /// <summary>Paints the last frame's rectangles and texts, as the game draws them under the hook's overlay.</summary>
+    internal void PaintHud(Graphics graphics, int width, int height)
+    {
+        foreach (DrawnRectangle r in DrawnRectangles)
+        {
+            using (var brush = new SolidBrush(Color.FromArgb(r.A, r.R, r.G, r.B)))
+                graphics.FillRectangle(brush, (r.X - r.Width / 2f) * width, (r.Y - r.Height / 2f) * height, r.Width * width, r.Height * height);
+        }
+        foreach (DrawnText t in DrawnTexts)
+        {
+            using (var brush = new SolidBrush(Color.FromArgb(t.A, t.R, t.G, t.B)))
+            using (var font = new Font(FontFamily.GenericSansSerif, 24f * t.ScaleY, GraphicsUnit.Pixel))
+            {
+                float x = t.X * width - (t.Centred ? graphics.MeasureString(t.Text, font).Width / 2f : 0f);
+                graphics.DrawString(t.Text, font, brush, x, t.Y * height);
+            }
+        }
+    }
 
     private static DrawnText DefaultTextStyle() => new DrawnText { ScaleX = 1f, ScaleY = 1f, R = 255, G = 255, B = 255, A = 255 };
 

@@ -2,7 +2,8 @@
 // in degrees, field of view, clipping distances, motion blur, whether active, attached to an entity at an offset,
 // pointed at an entity, shaking) and the gameplay camera, which follows the local player's ped from 4 units
 // behind and 1.5 above, looking at it. While scripts render their cameras (RENDER_SCRIPT_CAMS), the scripted
-// camera made active last renders; otherwise the gameplay camera does. State in the host AppDomain.
+// camera made active last renders; otherwise the gameplay camera does; what is on screen is what it sees. State in
+// the host AppDomain.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -252,4 +253,35 @@ public sealed partial class StandInGame
 
     [Native(0x65019750A0324133)]
     private void GetGameplayCamFov(NativeCall call) => call.Return(GameplayFieldOfView);
+
+    /// <summary>
+    /// Where a point of the world shows on screen through the camera that renders, 0 to 1 from the top left, its
+    /// field of view spanning the screen's height (-1 for a point behind it); whether the point is on screen.
+    /// </summary>
+    private bool ToScreen(Vec point, out float x, out float y)
+    {
+        Vec position, rotation;
+        float fieldOfView = GameplayFieldOfView;
+        int rendering = RenderingCamera;
+        if (rendering < 0)
+        {
+            GameplayCamera(out position, out rotation);
+        }
+        else
+        {
+            CameraState camera = cameras[rendering];
+            position = CameraPosition(camera);
+            rotation = CameraRotation(camera);
+            fieldOfView = camera.FieldOfView;
+        }
+        Quat orientation = Quat.FromRotation(rotation.X, rotation.Y, rotation.Z);
+        Vec way = point - position;
+        float depth = Vec.Dot(way, orientation.Forward), tangent = (float)Math.Tan(fieldOfView * Math.PI / 360.0);
+        x = y = -1f;
+        if (depth <= 0f)
+            return false;
+        x = 0.5f + Vec.Dot(way, orientation.Right) / (depth * tangent * NativeWindow.ScreenWidth / NativeWindow.ScreenHeight) * 0.5f;
+        y = 0.5f - Vec.Dot(way, orientation.Up) / (depth * tangent) * 0.5f;
+        return x >= 0f && x <= 1f && y >= 0f && y <= 1f;
+    }
 }

@@ -1,19 +1,24 @@
 // Stand-in for the game's natives on its world (StandInGame.World.cs): entities and their position,
 // orientation, velocity, health and persistence; peds, horses and their riders, vehicles and their seats, the
-// player; models; the ground and the shape tests; weapons and weapon assets. A handle the world does not know
-// answers as the game answers for a handle it does not know: nothing happens, and a getter gives 0.
+// player; models; the ground and the shape tests; weapons, ammo and weapon assets; what a ped says; a ped's
+// attribute ranks (a horse's bonding level is attribute 7); whether an entity is on screen (the rendering camera's
+// view: nothing in the world hides one entity from it). A handle the world does not know answers as the game
+// answers for a handle it does not know: nothing happens, and a getter gives 0.
 using System;
 using System.Linq;
 
 public sealed partial class StandInGame
 {
     private static readonly uint Unarmed = StandInNatives.Joaat("WEAPON_UNARMED");
-    private static readonly uint[] WeaponHashes = new[]
+
+    /// <summary>The game's weapons: the ammo type each fires (0 for none) and the rounds its clip holds.</summary>
+    private static readonly System.Collections.Generic.Dictionary<uint, (uint Ammo, int Clip)> Weapons = new[]
     {
-        "WEAPON_UNARMED", "WEAPON_LASSO", "WEAPON_MELEE_KNIFE", "WEAPON_REVOLVER_CATTLEMAN", "WEAPON_PISTOL_VOLCANIC",
-        "WEAPON_REPEATER_CARBINE", "WEAPON_RIFLE_VARMINT", "WEAPON_RIFLE_BOLTACTION", "WEAPON_SHOTGUN_PUMP", "WEAPON_BOW",
-        "WEAPON_THROWN_DYNAMITE",
-    }.Select(StandInNatives.Joaat).ToArray();
+        ("WEAPON_UNARMED", "", 0), ("WEAPON_LASSO", "", 0), ("WEAPON_MELEE_KNIFE", "", 0), ("WEAPON_REVOLVER_CATTLEMAN", "AMMO_REVOLVER", 6),
+        ("WEAPON_PISTOL_VOLCANIC", "AMMO_PISTOL", 8), ("WEAPON_REPEATER_CARBINE", "AMMO_REPEATER", 7), ("WEAPON_RIFLE_VARMINT", "AMMO_22", 10),
+        ("WEAPON_RIFLE_BOLTACTION", "AMMO_RIFLE", 5), ("WEAPON_SHOTGUN_PUMP", "AMMO_SHOTGUN", 5), ("WEAPON_BOW", "AMMO_ARROW", 1),
+        ("WEAPON_THROWN_DYNAMITE", "AMMO_DYNAMITE", 1),
+    }.ToDictionary(w => StandInNatives.Joaat(w.Item1), w => (w.Item2.Length == 0 ? 0u : StandInNatives.Joaat(w.Item2), w.Item3));
 
     private readonly System.Collections.Generic.HashSet<uint> weaponAssets = new System.Collections.Generic.HashSet<uint>();
 
@@ -481,7 +486,7 @@ public sealed partial class StandInGame
     private void GiveDelayedWeaponToPed(NativeCall call)
     {
         WorldEntity ped = Ped(call, 0);
-        if (ped == null || !WeaponHashes.Contains(call.UInt(1)))
+        if (ped == null || !Weapons.ContainsKey(call.UInt(1)))
             return;
         ped.Weapons.Add(call.UInt(1));
         if (call.Bool(3))
@@ -507,12 +512,12 @@ public sealed partial class StandInGame
     }
 
     [Native(0x937C71165CF334B3)]
-    private void IsWeaponValid(NativeCall call) => call.Return(WeaponHashes.Contains(call.UInt(0)));
+    private void IsWeaponValid(NativeCall call) => call.Return(Weapons.ContainsKey(call.UInt(0)));
 
     [Native(0x5443438F033E29C3)]
     private void RequestWeaponAsset(NativeCall call)
     {
-        if (WeaponHashes.Contains(call.UInt(0)))
+        if (Weapons.ContainsKey(call.UInt(0)))
             weaponAssets.Add(call.UInt(0));
     }
 
@@ -521,4 +526,127 @@ public sealed partial class StandInGame
 
     [Native(0xAA08EF13F341C8FC)]
     private void RemoveWeaponAsset(NativeCall call) => weaponAssets.Remove(call.UInt(0));
+
+    /// <summary>The ammo type a weapon fires: 0 for one that fires none, or that the game does not know.</summary>
+    [Native(0x5C2EA6C44F515F34)]
+    private void GetAmmoTypeForWeapon(NativeCall call) => call.Return(Weapons.TryGetValue(call.UInt(0), out var weapon) ? weapon.Ammo : 0);
+
+    private static int AmmoOf(WorldEntity ped, uint ammoType) => ped.Ammo.TryGetValue(ammoType, out int rounds) ? rounds : 0;
+
+    /// <summary>Gives a ped a weapon and rounds of its ammo, in its hand when argument 3 is set; the weapon, or 0.</summary>
+    [Native(0x5E3BDDBCB83F3D84)]
+    private void GiveWeaponToPed(NativeCall call)
+    {
+        WorldEntity ped = Ped(call, 0);
+        uint weapon = call.UInt(1);
+        if (ped == null || !Weapons.TryGetValue(weapon, out var kind))
+        {
+            call.Return(0);
+            return;
+        }
+        ped.Weapons.Add(weapon);
+        if (kind.Ammo != 0)
+            ped.Ammo[kind.Ammo] = Math.Max(0, AmmoOf(ped, kind.Ammo) + call.Int(2));
+        if (call.Bool(3))
+            ped.CurrentWeapon = weapon;
+        call.Return(weapon);
+    }
+
+    [Native(0x39D22031557946C1)]
+    private void GetPedAmmoByType(NativeCall call) => call.Return(Ped(call, 0) is WorldEntity ped ? AmmoOf(ped, call.UInt(1)) : 0);
+
+    [Native(0x5FD1E1F011E76D7E)]
+    private void SetPedAmmoByType(NativeCall call)
+    {
+        WorldEntity ped = Ped(call, 0);
+        if (ped != null && call.UInt(1) != 0)
+            ped.Ammo[call.UInt(1)] = Math.Max(0, call.Int(2));
+    }
+
+    /// <summary>Fills the clip of a weapon the ped has, up to what the clip holds; whether it could.</summary>
+    [Native(0xDCD2A934D65CB497)]
+    private void SetAmmoInClip(NativeCall call)
+    {
+        WorldEntity ped = Ped(call, 0);
+        bool fills = ped != null && ped.Weapons.Contains(call.UInt(1)) && Weapons[call.UInt(1)].Clip > 0;
+        if (fills)
+            ped.Clips[call.UInt(1)] = Math.Max(0, Math.Min(call.Int(2), Weapons[call.UInt(1)].Clip));
+        call.Return(fills);
+    }
+
+    /// <summary>The weapons a ped has.</summary>
+    public uint[] WeaponsOf(uint ped) => Find(ped)?.Weapons.ToArray() ?? new uint[0];
+
+    /// <summary>The weapon in a ped's hand.</summary>
+    public uint CurrentWeaponOf(uint ped) => Find(ped)?.CurrentWeapon ?? 0;
+
+    /// <summary>A ped's rounds of an ammo type.</summary>
+    public int AmmoOf(uint ped, uint ammoType) => Find(ped) is WorldEntity entity ? AmmoOf(entity, ammoType) : 0;
+
+    /// <summary>The rounds in the clip of a ped's weapon.</summary>
+    public int ClipOf(uint ped, uint weapon) => Find(ped) is WorldEntity entity && entity.Clips.TryGetValue(weapon, out int rounds) ? rounds : 0;
+
+    [Native(0x7A73D05A607734C7)]
+    private void StopCurrentPlayingSpeech(NativeCall call)
+    {
+        WorldEntity ped = Ped(call, 0);
+        if (ped != null)
+            ped.Speech = null;
+    }
+
+    [Native(0xB8BEC0CA6F0EDB0F)]
+    private void StopCurrentPlayingAmbientSpeech(NativeCall call) => StopCurrentPlayingSpeech(call);
+
+    /// <summary>The ped says the line whose name the parameters (argument 1) point at first; whether it does.</summary>
+    [Native(0x8E04FEDD28D42462)]
+    private unsafe void PlayPedAmbientSpeechNative(NativeCall call)
+    {
+        WorldEntity ped = Ped(call, 0);
+        string speech = call.Pointer(1) == IntPtr.Zero ? null : System.Runtime.InteropServices.Marshal.PtrToStringAnsi(*(IntPtr*)call.Pointer(1));
+        bool plays = ped != null && !ped.Dead && speech != null;
+        if (plays)
+            ped.Speech = speech;
+        call.Return(plays);
+    }
+
+    /// <summary>The line a ped says, or null.</summary>
+    public string SpeechOf(uint ped) => Find(ped)?.Speech;
+
+    /// <summary>The stand-in's peds have no voices to choose from.</summary>
+    [Native(0x6C8065A3B780185B)]
+    private void SetAmbientVoiceName(NativeCall call)
+    {
+    }
+
+    /// <summary>The stand-in's peds have no outfit components.</summary>
+    [Native(0xC8A9481A01E63C28)]
+    private void SetPedRandomComponentVariation(NativeCall call)
+    {
+    }
+
+    [Native(0xA4C8E23E29040DE0)]
+    private void GetAttributeRank(NativeCall call) => call.Return(Ped(call, 0) is WorldEntity ped && ped.Ranks.TryGetValue(call.Int(1), out int rank) ? rank : 0);
+
+    [Native(0x5DA12E025D47D4E5)]
+    private void SetAttributeBaseRank(NativeCall call)
+    {
+        WorldEntity ped = Ped(call, 0);
+        if (ped != null)
+            ped.Ranks[call.Int(1)] = call.Int(2);
+    }
+
+    [Native(0xE659E47AF827484B)]
+    private void IsEntityOnScreen(NativeCall call) => call.Return(Entity(call, 0) is WorldEntity entity && ToScreen(entity.Position, out _, out _));
+
+    [Native(0xE31C2C72B8692B64)]
+    private void IsEntityOccluded(NativeCall call) => call.Return(!(Entity(call, 0) is WorldEntity entity && ToScreen(entity.Position, out _, out _)));
+
+    [Native(0x34E82F05DF2974F5)]
+    private void GetScreenCoordFromWorldCoord(NativeCall call)
+    {
+        bool shown = ToScreen(new Vec(call.Float(0), call.Float(1), call.Float(2)), out float x, out float y);
+        call.WriteFloat(3, x);
+        call.WriteFloat(4, y);
+        call.Return(shown);
+    }
 }

@@ -164,6 +164,11 @@ public sealed unsafe partial class StandInGame
         public readonly HashSet<uint> Weapons = new HashSet<uint>();
         public uint CurrentWeapon;
 
+        /// <summary>A ped's rounds of each ammo type, in the clip of each weapon, its attribute ranks, and what it says.</summary>
+        public readonly Dictionary<uint, int> Ammo = new Dictionary<uint, int>(), Clips = new Dictionary<uint, int>();
+        public readonly Dictionary<int, int> Ranks = new Dictionary<int, int>();
+        public string Speech;
+
         public bool IsHorse => Kind == KindPed && Model.IsHorse;
     }
 

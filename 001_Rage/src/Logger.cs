@@ -17,7 +17,8 @@ internal static class Logger
 
     private static readonly object syncRoot = new object();
     private static StreamWriter file;
-    // Once the process exits, the file is written out and closed: lines logged after that, by finalizers, are dropped
+    // Once the process exits or the hook's AppDomain unloads, the file is written out and closed: lines logged after
+    // that, by finalizers, are dropped
     private static bool fileClosed;
     private static LoggingVerbosity verbosity = LoggingVerbosity.Trivial;
     private static ResourceFlags categories = (ResourceFlags)ulong.MaxValue;
@@ -105,6 +106,7 @@ internal static class Logger
             {
                 file = new StreamWriter(new FileStream(Path.Combine(Environment.CurrentDirectory, FileName), FileMode.Create, FileAccess.Write, FileShare.ReadWrite), new UTF8Encoding(false));
                 AppDomain.CurrentDomain.ProcessExit += CloseFile;
+                AppDomain.CurrentDomain.DomainUnload += CloseFile;
             }
 
             file?.WriteLine(line);
@@ -112,7 +114,7 @@ internal static class Logger
             if (!Scheduler.IsRunning)
                 file?.Flush();
 
-            if (writeLine)
+            if (writeLine && !fileClosed)
             {
                 if (color.HasValue)
                     Console.ForegroundColor = color.Value;
@@ -139,7 +141,7 @@ internal static class Logger
         lock (syncRoot)
         {
             fileClosed = true;
-            file.Dispose();
+            file?.Dispose();
             file = null;
         }
     }

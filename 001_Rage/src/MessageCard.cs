@@ -385,6 +385,8 @@ internal class MessageCard
             {
                 using (var player = new SoundPlayer(soundStream))
                 {
+                    // Loaded before the stream closes: Mono's Play reads it later, on another thread.
+                    player.Load();
                     player.Play();
                 }
             }

@@ -318,8 +318,8 @@ namespace Rage
                 fileName = Path.Combine(GameEngine.PluginsPath, fileName);
             }
             // Both sides are upper-cased so the path match ignores case. The stored path gets the
-            // same slash and quote trim but is not resolved further.
-            fileName = fileName.ToUpper();
+            // same slash and quote trim but is not resolved further; so does the resolved name.
+            fileName = fileName.Trim(new char[] { '/', '"' }).ToUpper();
             List<PluginHost> list = new List<PluginHost>();
             foreach (PluginHost command in GameEngine.Plugins)
             {

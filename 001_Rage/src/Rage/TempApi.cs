@@ -289,9 +289,9 @@ namespace Rage
         /// <summary/>
         public static Vector3? GetWaypointPosition()
         {
-            if (Natives.Mg9FCOY61M5rE54e45mjNwh<bool>())
+            if (Natives.IS_WAYPOINT_ACTIVE<bool>())
             {
-                return Natives.Mod81KFak4TEk3MV346H74O<Vector3>();
+                return Natives.GET_WAYPOINT_COORDS<Vector3>();
             }
             return null;
         }
@@ -341,7 +341,7 @@ namespace Rage
         /// <summary/>
         public static void SetTimeOfDay(int hours, int minutes, int seconds)
         {
-            Natives.RTaz3H0dhVKev3miOB3Kjw8(hours, minutes, seconds);
+            Natives.SET_CLOCK_TIME(hours, minutes, seconds);
         }
 
         /// <summary/>

@@ -1,0 +1,125 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Rage;
+using Xunit;
+
+[Collection("Start")]
+public class ApiTests
+{
+    public ApiTests() => _ = Start.Host;
+
+    private static Ped Player => Game.LocalPlayer.Character;
+
+    [Fact]
+    public void BlipsAreMadeAtAPlaceOnAnEntityAndForARadiusStyledListedAndDeleted()
+    {
+        var ped = new Ped("A_M_M_VALTOWNFOLK_01", new Vector3(30f, 30f, 0f), 0f);
+        var atPlace = new Blip(new Vector3(1f, 2f, 3f), BlipStyle.Shop) { Name = "Place", Scale = 2f };
+        var onPed = new Blip(ped, BlipStyle.Shop);
+        var radius = new Blip(new Vector3(5f, 5f, 0f), 20f, BlipStyle.Shop);
+
+        Assert.Equal(new Vector3(1f, 2f, 3f), atPlace.Position);
+        Assert.Equal("Place", atPlace.Name);
+        Assert.Equal(2f, atPlace.Scale);
+        Assert.Contains(ped.GetAttachedBlips(), b => b.Handle.Value == onPed.Handle.Value);
+        Assert.True(radius.Exists());
+
+        radius.Delete();
+        Assert.False(radius.Exists());
+    }
+
+    [Fact]
+    public void ACameraIsMadeMovedAimedAttachedAndRendered()
+    {
+        var camera = new Camera(true) { Position = new Vector3(1f, 2f, 30f), FieldOfView = 40f };
+        camera.Rotation = new Rotator(-10f, 0f, 90f);
+        Assert.Equal(new Vector3(1f, 2f, 30f), camera.Position);
+        Assert.Equal(40f, camera.FieldOfView, 3);
+        Assert.Equal(90f, camera.Rotation.Yaw, 2);
+        Assert.True(camera.IsActive);
+
+        camera.AttachToEntity(Player, new Vector3(0f, -5f, 2f), false);
+        Assert.Equal(Player.Position.Y - 5f, camera.Position.Y, 3);
+
+        camera.Delete();
+        Assert.False(camera.IsValid);
+    }
+
+    [Fact]
+    public void TasksThatPatchTheGamesCodeFailAndClearingTasksWorks()
+    {
+        var ped = new Ped("A_M_M_VALTOWNFOLK_01", new Vector3(60f, 0f, 0f), 0f);
+
+        Assert.ThrowsAny<TypeInitializationException>(() => ped.Tasks.GoStraightToPosition(new Vector3(70f, 0f, 0f), 1f, 0f, 0f, -1));
+        ped.Tasks.ClearImmediately();
+        Assert.Equal(TaskStatus.NoTask, ped.Tasks.CurrentTaskStatus);
+    }
+
+    [Fact]
+    public void RelationshipGroupsAndPedGroupsHoldTheirPeds()
+    {
+        var gang = new RelationshipGroup("TEST_GANG");
+        var ped = new Ped("A_M_M_VALTOWNFOLK_01", new Vector3(0f, 90f, 0f), 0f) { RelationshipGroup = gang };
+        gang.SetRelationshipWith(RelationshipGroup.Player, Relationship.Hate);
+
+        Assert.True(RelationshipGroup.DoesRelationshipGroupExist("TEST_GANG"));
+        Assert.Equal(gang, ped.RelationshipGroup);
+        Assert.Equal(Relationship.Hate, (Relationship)Game.CallNative<int>("GET_RELATIONSHIP_BETWEEN_GROUPS", gang.Hash, RelationshipGroup.Player.Hash));
+
+        var leader = new Ped("A_F_M_VALTOWNFOLK_01", new Vector3(2f, 90f, 0f), 0f);
+        var group = new PedGroup(leader);
+        group.AddMember(ped);
+        Assert.Equal(leader.Handle.Value, group.Leader.Handle.Value);
+        Assert.Contains(group.Members, m => m.Handle.Value == ped.Handle.Value);
+    }
+
+    [Fact]
+    public void KeysAndTheMouseAreReadFromTheKeyboard()
+    {
+        NativeWindow.PressKey(Keys.F5);
+        Start.Host.Frame();
+        Assert.True(Input.IsKeyDown(Keys.F5));
+        Assert.True(Input.WasKeyJustPressed(Keys.F5));
+        Start.Host.Frame();
+        Assert.False(Input.WasKeyJustPressed(Keys.F5));
+        NativeWindow.ReleaseKey(Keys.F5);
+        Start.Host.Frame();
+        Assert.False(Input.IsKeyDown(Keys.F5));
+    }
+
+    [Fact]
+    public void MessagesGoToTheGamesFeed()
+    {
+        Game.DisplayHelp("help text");
+        Game.DisplaySubtitle("subtitle text");
+        Game.DisplayNotification("notification text", 3000);
+
+        Assert.Contains(StandInGame.Current.Messages, m => m.Text.Contains("help text"));
+        Assert.Contains(StandInGame.Current.Messages, m => m.Text.Contains("subtitle text"));
+        Assert.Contains(StandInGame.Current.Messages, m => m.Text.Contains("notification text") || m.Title == "notification text");
+    }
+
+    [Fact]
+    public void GameScriptsAreStartedListedAndTerminated()
+    {
+        StandInGame.Current.AddScriptProgram("test_script");
+        uint thread = 0;
+        GameFiber fiber = GameFiber.StartNew(() => thread = Game.StartNewScript("test_script"));
+        TestPlugins.RunUntil(() => !fiber.IsAlive);
+
+        Assert.True(thread > 0);
+        Assert.Contains("test_script", Game.GetLoadedScripts());
+        Game.TerminateAllScriptsWithName("test_script");
+        Assert.DoesNotContain("test_script", Game.GetLoadedScripts());
+    }
+
+    [Fact]
+    public void MemoryIsAllocatedFreedAndSearched()
+    {
+        IntPtr memory = Game.AllocateMemory(64);
+        Assert.NotEqual(IntPtr.Zero, memory);
+        Game.FreeMemory(memory);
+        Assert.Equal(IntPtr.Zero, Game.FindPattern("DE AD BE EF 13 37 C0 DE 42"));
+    }
+}

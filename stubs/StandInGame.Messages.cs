@@ -75,30 +75,20 @@ public sealed unsafe partial class StandInGame
             achievementsPassed.Remove(achievement);
     }
 
-    private static string Utf8(byte* text)
-    {
-        if (text == null)
-            return null;
-        int length = 0;
-        while (text[length] != 0)
-            length++;
-        return Encoding.UTF8.GetString(text, length);
-    }
-
     private void Post(NativeCall call, FeedKind kind)
     {
         var message = new FeedMessage { Id = nextFeedMessage++, Kind = kind, Duration = *(int*)call.Pointer(0), Shown = GameTime };
         var data = (byte*)call.Pointer(1);
         if (kind == FeedKind.Toast)
         {
-            message.Title = Utf8(*(byte**)(data + 0x08));
-            message.Text = Utf8(*(byte**)(data + 0x10));
+            message.Title = StandInNatives.Utf8(*(byte**)(data + 0x08));
+            message.Text = StandInNatives.Utf8(*(byte**)(data + 0x10));
             message.TextureDictionary = *(uint*)(data + 0x20);
             message.Texture = *(uint*)(data + 0x28);
         }
         else
         {
-            message.Text = Utf8(*(byte**)(data + 0x08));
+            message.Text = StandInNatives.Utf8(*(byte**)(data + 0x08));
         }
         lock (feed)
         {

@@ -60,16 +60,7 @@ public sealed unsafe class NativeCall
 
     public IntPtr Pointer(int index) => (IntPtr)(long)Arguments[index];
 
-    public string String(int index)
-    {
-        byte* text = (byte*)Arguments[index];
-        if (text == null)
-            return null;
-        int length = 0;
-        while (text[length] != 0)
-            length++;
-        return Encoding.UTF8.GetString(text, length);
-    }
+    public string String(int index) => StandInNatives.Utf8((byte*)Arguments[index]);
 
     public void Return(long value) => Returns[0] = (ulong)value;
 
@@ -194,6 +185,17 @@ public static unsafe class StandInNatives
         if (strings.Count > 256)
             Marshal.FreeHGlobal(strings.Dequeue());
         return text;
+    }
+
+    /// <summary>The text at a pointer to NUL-terminated UTF-8, or null for a null pointer.</summary>
+    internal static string Utf8(byte* text)
+    {
+        if (text == null)
+            return null;
+        int length = 0;
+        while (text[length] != 0)
+            length++;
+        return Encoding.UTF8.GetString(text, length);
     }
 
     /// <summary>The game's hash of a name: Jenkins one-at-a-time over its lower-case text.</summary>

@@ -21,25 +21,19 @@ public static unsafe class NativeModule
 
     static NativeModule()
     {
-        byte[][] code =
-        {
-            new byte[] { 0x48, 0x31, 0xC0, 0xC3 },             // xor rax, rax; ret
-            new byte[] { 0xC3 },                               // ret
-            new byte[] { 0x31, 0xC0, 0xC3 },                   // xor eax, eax; ret
-            new byte[] { 0xB8, 0x01, 0x00, 0x00, 0x00, 0xC3 }, // mov eax, 1; ret
-        };
+        genericZeroFunc = MachineCode(0x48, 0x31, 0xC0, 0xC3);             // xor rax, rax; ret
+        genericNopFunc = MachineCode(0xC3);                                // ret
+        genericFalse = MachineCode(0x31, 0xC0, 0xC3);                      // xor eax, eax; ret
+        genericTrue = MachineCode(0xB8, 0x01, 0x00, 0x00, 0x00, 0xC3);     // mov eax, 1; ret
+    }
+
+    /// <summary>Puts x86-64 machine code into an executable page of its own.</summary>
+    internal static IntPtr MachineCode(params byte[] code)
+    {
         IntPtr page = mmap(IntPtr.Zero, (UIntPtr)4096, ProtRead | ProtWrite, MapPrivate | MapAnonymous, -1, IntPtr.Zero);
-        var entries = new IntPtr[code.Length];
-        for (int i = 0; i < code.Length; i++)
-        {
-            entries[i] = page + i * 16;
-            Marshal.Copy(code[i], 0, entries[i], code[i].Length);
-        }
+        Marshal.Copy(code, 0, page, code.Length);
         mprotect(page, (UIntPtr)4096, ProtRead | ProtExec);
-        genericZeroFunc = entries[0];
-        genericNopFunc = entries[1];
-        genericFalse = entries[2];
-        genericTrue = entries[3];
+        return page;
     }
 
     public static ulong ReadGsQwordUnmanaged(uint offset) => Read(ref gsSlots, offset);

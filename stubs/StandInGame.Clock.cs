@@ -4,7 +4,6 @@
 public sealed partial class StandInGame
 {
     private double clockSeconds = 12 * 3600;
-    private bool clockPaused;
     private int fadeTarget = 1, fadeEndTime, fadeDuration;
 
     /// <summary>The time of day, in seconds since midnight.</summary>
@@ -24,8 +23,7 @@ public sealed partial class StandInGame
 
     private void AdvanceClock(float gameMilliseconds)
     {
-        if (!clockPaused)
-            SetClock(clockSeconds + gameMilliseconds * 30.0 / 1000.0);
+        SetClock(clockSeconds + gameMilliseconds * 30.0 / 1000.0);
         AdvanceWeather(gameMilliseconds);
     }
 
@@ -33,9 +31,6 @@ public sealed partial class StandInGame
 
     [Native(0x47C3B5848C3E45D8)]
     private void SetClockTime(NativeCall call) => SetClock(call.Int(0) * 3600 + call.Int(1) * 60 + call.Int(2));
-
-    [Native(0xD716F30D8C8980E2)]
-    private void AddToClockTime(NativeCall call) => SetClock(clockSeconds + call.Int(0) * 3600 + call.Int(1) * 60 + call.Int(2));
 
     [Native(0x25223CA6B4D20B7F)]
     private void GetClockHours(NativeCall call) => call.Return(TimeOfDay / 3600);
@@ -45,9 +40,6 @@ public sealed partial class StandInGame
 
     [Native(0x494E97C2EF27C470)]
     private void GetClockSeconds(NativeCall call) => call.Return(TimeOfDay % 60);
-
-    [Native(0x4055E40BD2DBEC1D)]
-    private void PauseClock(NativeCall call) => clockPaused = call.Bool(0);
 
     [Native(0x891B5B39AC6302AF)]
     private void DoScreenFadeOut(NativeCall call) => Fade(0, call.Int(0));

@@ -602,7 +602,7 @@ public sealed partial class StandInGame
     private unsafe void PlayPedAmbientSpeechNative(NativeCall call)
     {
         WorldEntity ped = Ped(call, 0);
-        string speech = call.Pointer(1) == IntPtr.Zero ? null : System.Runtime.InteropServices.Marshal.PtrToStringAnsi(*(IntPtr*)call.Pointer(1));
+        string speech = call.Pointer(1) == IntPtr.Zero ? null : StandInNatives.Utf8(*(byte**)call.Pointer(1));
         bool plays = ped != null && !ped.Dead && speech != null;
         if (plays)
             ped.Speech = speech;

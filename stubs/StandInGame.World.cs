@@ -20,7 +20,7 @@ using System.Runtime.InteropServices;
 public sealed unsafe partial class StandInGame
 {
     private const int BlobSize = 0x200, ModelInfoOffset = 0x20, KindOffset = 0x28, RowsOffset = 0x40, PositionOffset = 0x70,
-        PedIndexOffset = 0x9C, HandleOffset = 0x1F8;
+        PedIndexOffset = 0x9C, InfoOffset = 0x100, HandleOffset = 0x1F8;
     private const int PedInfoSize = 328, PedBlockOffset = 0x128, PedBlockSize = 768, LastVehicleOffset = 0x158, LastMountOffset = 0x178;
     private const int ModelInfoSize = 0x1E0, ModelHashOffset = 0x60, ModelKindOffset = 0xA3, HorseDataOffset = 0x1D0;
     private const int VTableSlots = 32, MaxModels = 64, ModelNameSlots = 4110;
@@ -206,6 +206,8 @@ public sealed unsafe partial class StandInGame
         for (int i = 0; i < VTableSlots; i++)
             entityVTable[i] = NativeModule.genericZeroFunc;
         entityVTable[1] = NativeModule.genericTrue;
+        // Slot 2 gives the entity's info block, which lies in the entity itself: lea rax, [rdi + InfoOffset]; ret
+        entityVTable[2] = NativeModule.MachineCode(0x48, 0x8D, 0x87, 0x00, 0x01, 0x00, 0x00, 0xC3);
         state->PedPool = (IntPtr)(pedPool = CreatePool(PedCapacity, BlobSize));
         state->VehiclePool = (IntPtr)(vehiclePool = CreatePool(VehicleCapacity, BlobSize));
         state->PropPool = (IntPtr)(propPool = CreatePool(PropCapacity, BlobSize));
@@ -335,6 +337,17 @@ public sealed unsafe partial class StandInGame
         *(IntPtr*)(entity.Blob + ModelInfoOffset) = (IntPtr)model.Info;
         entity.Blob[KindOffset] = kind;
         *(uint*)(entity.Blob + PedIndexOffset) = kind == KindPed ? (uint)slot : 0;
+        if (kind == KindPed)
+        {
+            // A ped slot is used again: nothing of the ped it held before stays in its info or its block
+            byte* info = pedInfos + slot * PedInfoSize;
+            byte* block = *(byte**)(info + PedBlockOffset);
+            for (int i = 0; i < PedInfoSize; i++)
+                info[i] = 0;
+            for (int i = 0; i < PedBlockSize; i++)
+                block[i] = 0;
+            *(byte**)(info + PedBlockOffset) = block;
+        }
         *(uint*)(entity.Blob + HandleOffset) = entity.Handle;
         entities.Add(entity.Handle, entity);
         Sync(entity);

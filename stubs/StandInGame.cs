@@ -162,8 +162,20 @@ public sealed unsafe partial class StandInGame
         thread->VTable = (IntPtr*)Marshal.AllocHGlobal(ScriptVTableSlots * sizeof(IntPtr));
         for (int i = 0; i < ScriptVTableSlots; i++)
             thread->VTable[i] = NativeModule.genericZeroFunc;
-        state->ScriptThreads.Entries[state->ScriptThreads.Count++] = (long)thread;
+        int entry = state->ScriptThreads.Count < MaxScriptThreads ? state->ScriptThreads.Count++ : FreeScriptThreadEntry();
+        state->ScriptThreads.Entries[entry] = (long)thread;
         return (IntPtr)thread;
+    }
+
+    /// <summary>The entry of a terminated script thread, taken for a new one when the table is full.</summary>
+    private int FreeScriptThreadEntry()
+    {
+        for (int i = 0; i < state->ScriptThreads.Count; i++)
+        {
+            if (((ScriptThread*)state->ScriptThreads.Entries[i])->State != ScriptThreadRunning)
+                return i;
+        }
+        throw new InvalidOperationException("The game runs " + MaxScriptThreads + " script threads at most.");
     }
 
     /// <summary>Ends a script thread: the scheduler no longer runs it.</summary>

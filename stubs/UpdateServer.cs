@@ -30,8 +30,10 @@ public sealed class UpdateServer : IDisposable
     /// <summary>The address the update check asks.</summary>
     public string Url { get; }
 
+    private int downloads;
+
     /// <summary>How many times the download was fetched.</summary>
-    public int Downloads { get; private set; }
+    public int Downloads => Volatile.Read(ref downloads);
 
     private void Serve()
     {
@@ -49,7 +51,7 @@ public sealed class UpdateServer : IDisposable
             byte[] body;
             if (context.Request.Url.AbsolutePath == "/download")
             {
-                Downloads++;
+                Interlocked.Increment(ref downloads);
                 body = download;
             }
             else

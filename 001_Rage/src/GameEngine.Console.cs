@@ -108,12 +108,6 @@ public static partial class GameEngine
     {
     }
 
-    /// <summary>The game's timer: milliseconds of game time.</summary>
-    internal static unsafe ulong GetGameTime()
-    {
-        return *State.GameTimePointer;
-    }
-
     /// <summary>Readies code typed into the console for the compiler: the blanks around it are dropped.</summary>
     internal static string PreprocessCode(string code)
     {

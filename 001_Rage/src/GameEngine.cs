@@ -29,7 +29,7 @@ public static partial class GameEngine
         cil((NativeHandle*)scriptThread);
     }
 
-    /// <summary>Milliseconds since the system started.</summary>
+    /// <summary>Milliseconds since the system started: the game's millisecond clock.</summary>
     public static ulong GetTickCount() => StandInGame.TickCount;
 
     /// <summary>The hook's per-frame tick, made from the game's script thread once a frame.</summary>

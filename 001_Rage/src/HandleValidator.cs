@@ -4,7 +4,7 @@ using Rage.Exceptions;
 
 /// <summary>
 /// The guard at the start of the members of the game's objects: an object that is no longer valid raises
-/// InvalidHandleableException instead of reaching the game. Its names are one guard.
+/// InvalidHandleableException instead of reaching the game.
 /// </summary>
 internal static class HandleValidator
 {
@@ -15,12 +15,6 @@ internal static class HandleValidator
         if (value is IValidatable validatable && !validatable.IsValid)
             throw new InvalidHandleableException(value);
     }
-
-    internal static void EnsureValid(object value) => Validate(value);
-
-    internal static void CheckValidity(object value) => Validate(value);
-
-    internal static void ThrowIfInvalid(object value) => Validate(value);
 
     /// <summary>
     /// Refuses a model the game does not have, and, when <paramref name="checkKind"/> is set, one that does not

@@ -17,7 +17,7 @@ internal sealed class NativeCallBuilder {
 
 	public unsafe void CallNative(Ped @this)
 	{
-		HandleValidator.EnsureValid(@this);
+		HandleValidator.Validate(@this);
 
 		StateHolder* holder = @this.GetBlockAt248();
 		// No state holder or no task context means the task cannot be started, so the call is

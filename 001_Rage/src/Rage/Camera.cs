@@ -58,7 +58,7 @@ namespace Rage
         {
             get
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 if (internalIsInvalid)
                 {
                     return NativeFunctions.GetWaypointPosition();
@@ -67,7 +67,7 @@ namespace Rage
             }
             set
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 CheckNotInternalCameraOrThrow();
                 // Only NaN components are rejected. Infinite components pass through to the native
                 // call.
@@ -111,12 +111,12 @@ namespace Rage
         {
             get
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 return Rotation.ToQuaternion();
             }
             set
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 // A set goes through Rotation, so on the gameplay camera it throws there.
                 Rotation = value.ToRotation();
             }
@@ -126,7 +126,7 @@ namespace Rage
         {
             get
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 Vector3 vector3;
                 if (internalIsInvalid)
                 {
@@ -140,7 +140,7 @@ namespace Rage
             }
             set
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 CheckNotInternalCameraOrThrow();
                 NativeFunctions.CreateEffectAt((uint)Handle, value.Pitch, value.Roll, value.Yaw, 2L);
             }
@@ -150,7 +150,7 @@ namespace Rage
         {
             get
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 if (internalIsInvalid)
                 {
                     return NativeFunctions.GetGameTimeScale();
@@ -159,7 +159,7 @@ namespace Rage
             }
             set
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 CheckNotInternalCameraOrThrow();
                 NativeFunctions.SetEntityAlpha((uint)Handle, value);
             }
@@ -169,7 +169,7 @@ namespace Rage
         {
             set
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 CheckNotInternalCameraOrThrow();
                 // Zero and negative values both throw. FarClippingDistance has no such check.
                 if (value <= 0)
@@ -184,7 +184,7 @@ namespace Rage
         {
             set
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 CheckNotInternalCameraOrThrow();
                 NativeFunctions.SetBlipRotation((uint)Handle, value);
             }
@@ -194,7 +194,7 @@ namespace Rage
         {
             set
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 CheckNotInternalCameraOrThrow();
                 NativeFunctions.SetEntityMaxSpeed((uint)Handle, value);
             }
@@ -244,7 +244,7 @@ namespace Rage
         {
             get
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 if (internalIsInvalid)
                 {
                     return true;
@@ -253,7 +253,7 @@ namespace Rage
             }
             set
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 CheckNotInternalCameraOrThrow();
                 NativeFunctions.ApplyLongBoolD((uint)Handle, value);
                 // This also flips the shared rendering switch. Turning off any one camera disables
@@ -273,7 +273,7 @@ namespace Rage
         {
             get
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 if (internalIsInvalid)
                 {
                     return !NativeFunctions.QueryBoolByLongI(NativeFunctions.GetPlayerHandle());
@@ -306,7 +306,7 @@ namespace Rage
         {
             get
             {
-                HandleValidator.CheckValidity(this);
+                HandleValidator.Validate(this);
                 if (!internalIsInvalid)
                 {
                     // Scripted cameras and the gameplay camera use different native calls for
@@ -361,14 +361,14 @@ namespace Rage
 
         public void AttachToEntity(Entity entity, Vector3 offset, bool relativeOffset)
         {
-            HandleValidator.CheckValidity(this);
+            HandleValidator.Validate(this);
             // entity must not be null, because its Handle is read without a check.
             NativeFunctions.DrawMarkerAt((uint)Handle, (uint)entity.Handle, offset.X, offset.Y, offset.Z, relativeOffset);
         }
 
         public void Delete()
         {
-            HandleValidator.CheckValidity(this);
+            HandleValidator.Validate(this);
             // Must run before the handle is released, because the IsActive setter validates and
             // uses the handle. It also turns the rendering switch off.
             IsActive = false;
@@ -412,14 +412,14 @@ namespace Rage
 
         public void Face(ISpatial spatialObject)
         {
-            HandleValidator.CheckValidity(this);
-            HandleValidator.CheckValidity((object)spatialObject);
+            HandleValidator.Validate(this);
+            HandleValidator.Validate((object)spatialObject);
             this.Face(spatialObject.Position);
         }
 
         public void Face(Vector3 position)
         {
-            HandleValidator.CheckValidity(this);
+            HandleValidator.Validate(this);
             Vector3 positionOfThis = this.Position;
             Vector3 direction = position - positionOfThis;
             // This becomes a zero vector when position equals the camera's current position.
@@ -430,7 +430,7 @@ namespace Rage
 
         public Vector3 GetOffsetPosition(Vector3 offset)
         {
-            HandleValidator.CheckValidity(this);
+            HandleValidator.Validate(this);
             Quaternion myrot = this.Orientation;
             Vector3 forwards, right, up;
             myrot.GetAxes(out forwards, out right, out up);
@@ -456,26 +456,26 @@ namespace Rage
 
         public void StartLookAt(Entity entity, Vector3 offset, bool relativeOffset)
         {
-            HandleValidator.CheckValidity(this);
+            HandleValidator.Validate(this);
             NativeFunctions.DrawMarkerAtEntity((uint)Handle, (uint)entity.Handle, offset.X, offset.Y, offset.Z, relativeOffset);
         }
 
         public void StopLookAt()
         {
-            HandleValidator.CheckValidity(this);
+            HandleValidator.Validate(this);
             NativeFunctions.RemoveBlip((uint)Handle);
         }
 
         public void StartShake(float amplitude)
         {
-            HandleValidator.CheckValidity(this);
+            HandleValidator.Validate(this);
             // The float-only overload always uses CameraShakeType.Default.
             this.StartShake(CameraShakeType.Default, amplitude);
         }
 
         public void StartShake(CameraShakeType shakeType, float amplitude)
         {
-            HandleValidator.CheckValidity(this);
+            HandleValidator.Validate(this);
             var cinshaketypes = GetStringFromCameraShakeType(shakeType);
             // The gameplay camera is shaken with a separate native call that takes no handle.
             if (internalIsInvalid)
@@ -490,7 +490,7 @@ namespace Rage
 
         public void StopShake()
         {
-            HandleValidator.CheckValidity(this);
+            HandleValidator.Validate(this);
             if (internalIsInvalid)
             {
                 NativeFunctions.SetPauseMenuEnabled(true);

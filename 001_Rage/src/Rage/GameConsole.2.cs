@@ -349,7 +349,7 @@ namespace Rage
 				RectangleF backgroundSize = new RectangleF(startLocation.X, startLocation.Y, width, height);
 				DrawText(writtenCommand, FontName, FontSize, new Vector2(backgroundSize.X, backgroundSize.Y), commandBackgroundColor);
 
-				ulong currentTimeTicks = GameEngine.GetGameTime();
+				ulong currentTimeTicks = GameEngine.GetTickCount();
 				// The cursor stays solid for 500 ticks after LastBlinkTick and blinks on a
 				// 500-tick cycle after that, visible while time % 500 <= 250.
 				if ((currentTimeTicks <= LastBlinkTick + 500) || (currentTimeTicks % 500 <= 250))

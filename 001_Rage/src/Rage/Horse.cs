@@ -19,12 +19,12 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.ThrowIfInvalid((IHandleable)this);
+				HandleValidator.Validate((IHandleable)this);
 				return NativeFunctions.Native11873989174166293984(base.Handle, 7);
 			}
 			set
 			{
-				HandleValidator.ThrowIfInvalid((IHandleable)this);
+				HandleValidator.Validate((IHandleable)this);
 				NativeFunctions.Native6746724304467514597(base.Handle, 7, value);
 			}
 		}
@@ -33,7 +33,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.ThrowIfInvalid((IHandleable)this);
+				HandleValidator.Validate((IHandleable)this);
 				return ScriptErrors.GetCapacity(this);
 			}
 		}
@@ -42,7 +42,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.ThrowIfInvalid((IHandleable)this);
+				HandleValidator.Validate((IHandleable)this);
 				return ScriptErrors.GetPassengerCapacity(this);
 			}
 		}
@@ -51,7 +51,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.ThrowIfInvalid((IHandleable)this);
+				HandleValidator.Validate((IHandleable)this);
 				return ScriptErrors.GetPassengerCount(this);
 			}
 		}
@@ -60,7 +60,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.ThrowIfInvalid((IHandleable)this);
+				HandleValidator.Validate((IHandleable)this);
 				return ScriptErrors.GetOccupantCount(this);
 			}
 		}
@@ -69,7 +69,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.ThrowIfInvalid((IHandleable)this);
+				HandleValidator.Validate((IHandleable)this);
 				return ScriptErrors.GetFreePassengerSeatsCount(this);
 			}
 		}
@@ -78,7 +78,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.ThrowIfInvalid((IHandleable)this);
+				HandleValidator.Validate((IHandleable)this);
 				return ScriptErrors.GetFreeSeatsCount(this);
 			}
 		}
@@ -87,7 +87,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.ThrowIfInvalid((IHandleable)this);
+				HandleValidator.Validate((IHandleable)this);
 				return ScriptErrors.GetPassengers(this);
 			}
 		}
@@ -96,7 +96,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.ThrowIfInvalid((IHandleable)this);
+				HandleValidator.Validate((IHandleable)this);
 				return ScriptErrors.GetOccupants(this);
 			}
 		}
@@ -105,7 +105,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.ThrowIfInvalid((IHandleable)this);
+				HandleValidator.Validate((IHandleable)this);
 				return ScriptErrors.GetOperator(this);
 			}
 		}
@@ -118,7 +118,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.ThrowIfInvalid((IHandleable)this);
+				HandleValidator.Validate((IHandleable)this);
 				return ScriptErrors.GetOperator(this);
 			}
 		}
@@ -127,7 +127,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.ThrowIfInvalid((IHandleable)this);
+				HandleValidator.Validate((IHandleable)this);
 				return ScriptErrors.HasOperator(this);
 			}
 		}
@@ -172,7 +172,7 @@ namespace Rage
 		/// </summary>
 		public void ChangeGender(bool male)
 		{
-			HandleValidator.ThrowIfInvalid((IHandleable)this);
+			HandleValidator.Validate((IHandleable)this);
 			NativeFunctions.MovePointer(base.Handle, 0L);
 			NativeFunctions.Native6220503693384038607(base.Handle, 41611, male ? 0f : 1f);
 			NativeFunctions.InvokeBoolFromUintStringInt(base.Handle, (NativeString)"APPLY_PED_BLOOD_BY_ZONE", male ? 1 : 2);
@@ -184,7 +184,7 @@ namespace Rage
 		/// </summary>
 		public void SetPresetSaddle(SaddlePreset saddlePreset)
 		{
-			HandleValidator.ThrowIfInvalid((IHandleable)this);
+			HandleValidator.Validate((IHandleable)this);
 			uint[][] presets = new uint[8][]
 			{
 				new uint[7]
@@ -266,7 +266,7 @@ namespace Rage
 
 		public bool IsSeatFree(int seatIndex)
 		{
-			HandleValidator.ThrowIfInvalid((IHandleable)this);
+			HandleValidator.Validate((IHandleable)this);
 			ScriptErrors.ValidateSeatIndex(this, seatIndex);
 			return ScriptErrors.IsSeatFree(this, seatIndex);
 		}
@@ -281,7 +281,7 @@ namespace Rage
 		/// </summary>
 		public bool HasSeat(int seatIndex)
 		{
-			HandleValidator.ThrowIfInvalid((IHandleable)this);
+			HandleValidator.Validate((IHandleable)this);
 			if (!base.IsAlive)
 			{
 				return false;
@@ -291,7 +291,7 @@ namespace Rage
 
 		public int? GetFreePassengerSeatIndex()
 		{
-			HandleValidator.ThrowIfInvalid((IHandleable)this);
+			HandleValidator.Validate((IHandleable)this);
 			return ScriptErrors.GetFreeSeatIndex(this, false);
 		}
 
@@ -300,13 +300,13 @@ namespace Rage
 		/// </summary>
 		public int? GetFreeSeatIndex()
 		{
-			HandleValidator.ThrowIfInvalid((IHandleable)this);
+			HandleValidator.Validate((IHandleable)this);
 			return ScriptErrors.GetFreeSeatIndex(this, true);
 		}
 
 		public int? GetFreeSeatIndex(int minimumSeatIndex, int maximumSeatIndex)
 		{
-			HandleValidator.ThrowIfInvalid((IHandleable)this);
+			HandleValidator.Validate((IHandleable)this);
 			return ScriptErrors.GetFreeSeatIndex(this, minimumSeatIndex, maximumSeatIndex);
 		}
 
@@ -317,7 +317,7 @@ namespace Rage
 
 		public Ped GetPedOnSeat(int seatIndex)
 		{
-			HandleValidator.ThrowIfInvalid((IHandleable)this);
+			HandleValidator.Validate((IHandleable)this);
 			ScriptErrors.ValidateSeatIndex(this, seatIndex);
 			return ScriptErrors.GetPedOnSeat(this, seatIndex);
 		}
@@ -329,7 +329,7 @@ namespace Rage
 
 		public Ped GetPreviousPedOnSeat(int seatIndex)
 		{
-			HandleValidator.ThrowIfInvalid((IHandleable)this);
+			HandleValidator.Validate((IHandleable)this);
 			ScriptErrors.ValidateSeatIndex(this, seatIndex);
 			return ScriptErrors.GetPreviousPedOnSeat(this, seatIndex);
 		}
@@ -340,8 +340,8 @@ namespace Rage
 		/// </summary>
 		public bool HitchToVehicle(Vehicle vehicle, int index)
 		{
-			HandleValidator.ThrowIfInvalid((IHandleable)this);
-			HandleValidator.ThrowIfInvalid((IHandleable)vehicle);
+			HandleValidator.Validate((IHandleable)this);
+			HandleValidator.Validate((IHandleable)vehicle);
 			NativeFunctions.SetEntityInt(base.Handle, 1522539835);
 			NativeFunctions.CallEntityFourIntsBool(base.Handle, 0, 1, 1, 1, false);
 			return NativeFunctions.Native3561462591086608656(base.Handle, vehicle.Handle, index);

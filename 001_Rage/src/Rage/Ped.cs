@@ -36,7 +36,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				// The getter casts whatever the game returns, without a range check.
 				return (CarcassQuality)NativeFunctions.GetIntFromEntity( Handle );
@@ -44,7 +44,7 @@ namespace Rage
 
 			set
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				// Only 0, 1 and 2 are accepted. Any other value throws before the native call, so
 				// an out-of-range enum value never reaches the game.
@@ -65,7 +65,7 @@ namespace Rage
 		{
 			get
 			{ 
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				return NativeFunctions.CheckEntityHandle( Handle );
 			}
@@ -78,7 +78,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				// Null clears the text by passing IntPtr.Zero. Any other value is first turned
 				// into a native string pointer by the game.
@@ -97,14 +97,14 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				// Flag 301 is stored inverted, so both the getter and the setter negate it.
 				return !NativeFunctions.TestTargetPair( Handle, 301, true );
 			}
 			set
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				NativeFunctions.ConfigureTargetPair( Handle, 301, !value );
 			}
@@ -114,14 +114,14 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				// Uses the same inverted pattern as CanBeInteractionLockedOnto, with flag 11.
 				return !NativeFunctions.TestTargetPair( Handle, 11, true );
 			}
 			set
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				NativeFunctions.ConfigureTargetPair( Handle, 11, !value );
 			}
@@ -137,7 +137,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				// The last mount comes from the Buffer field of the block at offset 296. A null
 				// block or a null field leaves the handle at 0.
@@ -172,7 +172,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				return NativeFunctions.IsEntityFlagged( Handle );
 			}
@@ -188,7 +188,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				return NativeFunctions.IsEntityActive( Handle );
 			}
@@ -204,7 +204,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				UInt32 ped = NativeFunctions.GetUintFromEntity( Handle );
 
@@ -222,7 +222,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				UInt32 type = NativeFunctions.GetUintFromHandle( Handle );
 
@@ -264,7 +264,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				// Core index 0. StaminaCore and DeadEyeCore use indexes 1 and 2 on the same
 				// natives.
@@ -272,7 +272,7 @@ namespace Rage
 			}
 			set
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				// Out-of-range values are clamped, not rejected: 150 becomes 100 and -5 becomes 0.
 				value = MathHelper.Clamp(value, 0, 100);
@@ -287,13 +287,13 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				return NativeFunctions.QueryIntFromEntity(Handle, 1);
 			}
 			set
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				value = MathHelper.Clamp(value, 0, 100);
 				NativeFunctions.CallEntityTwoInts(Handle, 1, value);
@@ -307,13 +307,13 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				return NativeFunctions.QueryIntFromEntity(Handle, 2);
 			}
 			set
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				value = MathHelper.Clamp(value, 0, 100);
 				NativeFunctions.CallEntityTwoInts(Handle, 2, value);
@@ -330,7 +330,7 @@ namespace Rage
 		{
 			get 
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				UInt32 ped = NativeFunctions.GetUintFromUint( Handle );
 
@@ -348,7 +348,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				NativeFunctions.Native2714822186310681912(Handle, value);
 			}
@@ -742,13 +742,13 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				return NativeFunctions.GetPedBoneCoords( Handle, false );
 			}
 			set
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				NativeFunctions.ApplyVectorFlagsShort(Handle, value.X, value.Y, value.Z, false, false, false);
 			}
@@ -761,7 +761,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetUintFloat( Handle, value );
 			}
@@ -774,7 +774,7 @@ namespace Rage
 		{ 
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintEnabled( Handle );
 			}
@@ -787,13 +787,13 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				return (RelationshipGroup)NativeFunctions.GetHandleAttribute( Handle );
 			}
 			set
 			{
-				HandleValidator.EnsureValid(this);
+				HandleValidator.Validate(this);
 
 				NativeFunctions.AttachHandle( Handle, value.Hash );
 			}
@@ -810,7 +810,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				// Returns null unless the native check on "RAND_N_M_1" returns true. Otherwise the
 				// stored number is negated on read.
@@ -821,7 +821,7 @@ namespace Rage
 			}
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				// Both entries are cleared first, so setting null leaves no override. A value is
 				// then stored negated, e.g. 5 is written as -5.
@@ -843,13 +843,13 @@ namespace Rage
 		{
 			get
 			{ 
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.GetIntFromLong2( Handle );
 			}
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetLongPair( Handle, value );
 			}
@@ -863,7 +863,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				// Null is handed to the native. An empty or whitespace-only string throws
 				// ArgumentException; ResetVoice sends the empty string itself.
@@ -886,7 +886,7 @@ namespace Rage
 		{ 
 			get
 			{ 
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintMarked( Handle );
 			}
@@ -899,7 +899,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.TestHandleFlags( Handle, 0 );
 			}
@@ -912,7 +912,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintLocked( Handle );
 			}
@@ -925,7 +925,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetUintFlag( Handle, value );
 			}
@@ -938,7 +938,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetHandleSpeed( Handle, value );
 			}
@@ -951,7 +951,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetHandleHeading( Handle, value );
 			}
@@ -967,7 +967,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.QueryBoolByUint( Handle );
 			}
@@ -989,7 +989,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetHandleLocked( Handle, value );
 				// Two separate flags are written with the same value. Both take it as given,
@@ -1005,7 +1005,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetPointerEnabled( Handle, value );
 			}
@@ -1051,7 +1051,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				UInt32 guy = NativeFunctions.GetUintWithBool( this.Handle, false );
 
@@ -1069,7 +1069,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				// This uses the same block as LastHorse, but the vehicle comes from its Context
 				// field. A null block or a null field leaves the handle at 0.
@@ -1106,13 +1106,13 @@ namespace Rage
 		{
 			get
 			{ 
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.QueryFloatByLong( Handle );
 			}
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.ApplyLongFloat( Handle, value );
 			}
@@ -1126,7 +1126,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				UInt32 pedGroup = NativeFunctions.GetHandleHash2( Handle );
 
@@ -1145,7 +1145,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsHandleActive2( Handle );
 			}
@@ -1158,13 +1158,13 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.GetIntFromUint( Handle );
 			}
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetUintIntTwo( Handle, value );
 			}
@@ -1177,7 +1177,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintLoaded( Handle );
 			}
@@ -1190,7 +1190,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintSpawned( Handle );
 			}
@@ -1203,7 +1203,7 @@ namespace Rage
 		{
 			get
 			{ 
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintControlled( Handle );
 			}
@@ -1216,7 +1216,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsHandleDead( Handle );
 			}
@@ -1233,7 +1233,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsHandleSpawned( Handle );
 			}
@@ -1246,7 +1246,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				Vehicle vehicle = CurrentVehicle;
 
@@ -1273,7 +1273,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetHandleScale2( Handle, value );
 			}
@@ -1290,7 +1290,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetHandleAlpha( Handle, value );
 			}
@@ -1306,7 +1306,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsHandleVisible( Handle );
 			}
@@ -1322,7 +1322,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsHandleFrozen( Handle );
 			}
@@ -1335,7 +1335,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				UInt32 jacker = NativeFunctions.GetHandleOwner( Handle );
 
@@ -1356,7 +1356,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				UInt32 target = NativeFunctions.GetHandleType( Handle );
 
@@ -1374,7 +1374,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.HasHandleFlag( Handle );
 			}
@@ -1390,7 +1390,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.TryEnableHandle( Handle, true );
 			}
@@ -1403,7 +1403,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsHandleLocked2( Handle );
 			}
@@ -1416,7 +1416,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				// Only a ped in cover or aiming from cover can face right. Outside both states
 				// this returns false, so it is not simply the negation of IsInCoverFacingLeft.
@@ -1437,7 +1437,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsHandleInvincible( Handle );
 			}
@@ -1454,13 +1454,13 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsHandleValid2( Handle );
 			}
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				if( value )
 					NativeFunctions.TestHandleWithArgs( Handle, -1, -1, 0, false, false, false );
@@ -1476,7 +1476,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsTargetAlive( Handle );
 			}
@@ -1489,7 +1489,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsTargetValid( Handle );
 			}
@@ -1504,7 +1504,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				Vehicle vehicle = CurrentVehicle;
 
@@ -1536,7 +1536,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.ComparePointers( Handle, 0 );
 			}
@@ -1549,7 +1549,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsLongControlled( Handle );
 			}
@@ -1565,7 +1565,7 @@ namespace Rage
 		{
 			get
 			{ 
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsResourceLoaded( Handle );
 			}
@@ -1578,7 +1578,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsPointerNull( Handle );
 			}
@@ -1592,7 +1592,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				// Adds 1 to the native seat number, matching the shift in WarpIntoVehicle, so a
 				// native -1 is reported as 0.
@@ -1608,7 +1608,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				UInt32 vehicle = NativeFunctions.GetHandleSlot( Handle );
 
@@ -1626,13 +1626,13 @@ namespace Rage
 		{
 			get
 			{ 
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsPointerEmpty( Handle );
 			}
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetTargetFlag( Handle, value );
 			}
@@ -1648,7 +1648,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				UInt32 ped = NativeFunctions.GetTargetHash( Handle );
 
@@ -1666,7 +1666,7 @@ namespace Rage
 		{
 			get
 			{ 
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.QueryBoolByLong( Handle );
 			}
@@ -1679,7 +1679,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.QueryBoolByLongA( Handle );
 			}
@@ -1692,7 +1692,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				// Walking is reported either directly by the first query, or when the ped is
 				// neither still, running nor sprinting. A ped the first query misses can therefore
@@ -1714,7 +1714,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.QueryBoolByLongC( Handle );
 			}
@@ -1727,7 +1727,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.QueryBoolByLongD( Handle );
 			}
@@ -1743,7 +1743,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.QueryBoolByLongE( Handle );
 			}
@@ -1759,7 +1759,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.QueryBoolByLongF( Handle );
 			}
@@ -1775,7 +1775,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsEntityFrozen( Handle );
 			}
@@ -1791,7 +1791,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintReady( Handle );
 			}
@@ -1807,7 +1807,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				// Every ped that IsMale reports false for counts as female here, including derived
 				// types that override IsMale.
@@ -1822,7 +1822,7 @@ namespace Rage
 		{
 			get
 			{ 
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintHidden( Handle );
 			}
@@ -1835,7 +1835,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return Model.IsHorse;
 			}
@@ -1848,7 +1848,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintOpen( Handle );
 			}
@@ -1861,7 +1861,7 @@ namespace Rage
 		{ 
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintSelected( Handle );
 			}
@@ -1874,7 +1874,7 @@ namespace Rage
 		{
 			get
 			{ 
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintDamaged( Handle );
 			}
@@ -1887,7 +1887,7 @@ namespace Rage
 		{ 
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintPaused( Handle );
 			}
@@ -1900,7 +1900,7 @@ namespace Rage
 		{
 			get
 			{ 
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintCollidable( Handle );
 			}
@@ -1913,7 +1913,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsPointerActive( Handle );
 			}
@@ -1926,7 +1926,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsHandleValid3( Handle );
 			}
@@ -1938,7 +1938,7 @@ namespace Rage
 		public Ped CombatTarget {
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				var ped = 0u;
 
@@ -1969,7 +1969,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				Ped ch = Game.LocalPlayer.Character;
 				return this == ch;
@@ -1983,7 +1983,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintValid( Handle );
 			}
@@ -1996,7 +1996,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsLongValid( Handle );
 			}
@@ -2009,7 +2009,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintVisible( Handle );
 			}
@@ -2022,7 +2022,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetIdentifierSwitch( Handle, value );
 			}
@@ -2035,7 +2035,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintDead( Handle );
 			}
@@ -2048,7 +2048,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return IsInBoat;
 			}
@@ -2061,7 +2061,7 @@ namespace Rage
 		{ 
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintBlocked( Handle );
 			}
@@ -2074,13 +2074,13 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsPointerLocked( Handle );
 			}
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				// The value is passed inverted on write, while the getter returns its native
 				// result unchanged.
@@ -2098,7 +2098,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetLongBool( Handle, value );
 			}
@@ -2111,7 +2111,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetTargetVisible( Handle, value );
 			}
@@ -2124,7 +2124,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetTargetEnabled( Handle, value );
 			}
@@ -2137,7 +2137,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetTargetLocked( Handle, value );
 			}
@@ -2150,7 +2150,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetTargetActive( Handle, value );
 			}
@@ -2163,7 +2163,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetTargetSilent( Handle, value );
 			}
@@ -2176,7 +2176,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetTargetFrozen( Handle, value );
 			}
@@ -2189,7 +2189,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.QueryBoolByLongH( Handle );
 			}
@@ -2205,7 +2205,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				// The value is passed to the native inverted.
 				NativeFunctions.ApplyLongBoolB( Handle, !value );
@@ -2220,7 +2220,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetPointerPair( Handle, (UInt32)value );
 			}
@@ -2233,7 +2233,7 @@ namespace Rage
 		{
 			set
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				NativeFunctions.SetEntityVisible( Handle, value );
 			}
@@ -2246,7 +2246,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				Vehicle vehicle = CurrentVehicle;
 
@@ -2263,7 +2263,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				Int32 bone;
 
@@ -2285,7 +2285,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.Native12182780296507596207( Handle );
 			}
@@ -2298,7 +2298,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				// Nothing carried yields null before the carried handle is read.
 				if( !NativeFunctions.Native12182780296507596207( Handle ) )
@@ -2321,7 +2321,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.EnsureValid( this );
+				HandleValidator.Validate( this );
 
 				return NativeFunctions.IsUintSet( Handle );
 			}
@@ -2332,16 +2332,16 @@ namespace Rage
 		/// </summary>
 		public Boolean IsStandingOnVehicle( Vehicle vehicle )
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
-			HandleValidator.EnsureValid( vehicle );
+			HandleValidator.Validate( vehicle );
 
 			return NativeFunctions.CompareUints( Handle, vehicle.Handle );
 		}
 
 		internal void StartInteraction(String animGroup, Single moveBlendRatio, Single primaryTaskWeight, PedInteractionFlags flags)
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			// A negative ratio or weight throws before any native call is made.
 			if( moveBlendRatio < 0.0f )
@@ -2358,7 +2358,7 @@ namespace Rage
 
 		public void LimitMoveBlendRatioThisFrame(Single minimum, Single maximum)
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			// Both limits are clamped to 0..3, the move blend ratio range (0 still, 3 sprinting),
 			// e.g. 5 becomes 3 and -1 becomes 0. They are clamped independently, so a minimum
@@ -2372,7 +2372,7 @@ namespace Rage
 
 		public void LimitMoveBlendRatioThisFrame(Single value)
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			// One value sets both limits, which pins the ratio to that value.
 			value = MathHelper.Clamp( value, 0, 3 );
@@ -2383,7 +2383,7 @@ namespace Rage
 
 		public void LimitMinimumMoveBlendRatioThisFrame(Single minimum)
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			minimum = MathHelper.Clamp( minimum, 0, 3 );
 			NativeFunctions.SetTargetRange( Handle, minimum );
@@ -2391,7 +2391,7 @@ namespace Rage
 
 		public void LimitMaximumMoveBlendRatioThisFrame(Single maximum)
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			maximum = MathHelper.Clamp( maximum, 0, 3 );
 			NativeFunctions.SetTargetScale( Handle, maximum );
@@ -2402,7 +2402,7 @@ namespace Rage
 		/// </summary>
 		public void TempRemoveAllWeapons()
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			TempApi.RemovePedWeapons( Handle.Value, true );
 		}
@@ -2415,7 +2415,7 @@ namespace Rage
 		/// <param name="equipped">Whether the weapon should be equipped.</param>
 		public void TempEnsureWeapon(WeaponHash weaponHash, Int32 ammoCount, Boolean equipped)
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			// The weapon asset is loaded only when it is not already resident, and unloadAsset
 			// records that. The finally block therefore dismisses only an asset this call loaded
@@ -2491,7 +2491,7 @@ namespace Rage
 		///	</code></example>
 		public void RandomizeVariation()
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			NativeFunctions.MovePointer( Handle, 0 );
 		}
@@ -2501,7 +2501,7 @@ namespace Rage
 		/// </summary>
 		public void ClearLastDamageBone()
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			NativeFunctions.ClearLong( Handle );
 		}
@@ -2511,7 +2511,7 @@ namespace Rage
 		/// </summary>
 		public void ClearLastVehicle()
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			NativeFunctions.ResetLong( Handle );
 		}
@@ -2521,7 +2521,7 @@ namespace Rage
 		/// </summary>
 		public void ClearWetness()
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			NativeFunctions.ClearHandleState( Handle );
 		}
@@ -2531,7 +2531,7 @@ namespace Rage
 		/// </summary>
 		public void SetHeading(Single heading)
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			// Both values are set, so the desired heading matches the new heading instead of
 			// keeping its old value.
@@ -2552,9 +2552,9 @@ namespace Rage
 		/// </summary>
 		public Boolean IsInVehicle(Vehicle vehicle, Boolean atGetIn)
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
-			HandleValidator.EnsureValid( vehicle );
+			HandleValidator.Validate( vehicle );
 
 			return NativeFunctions.CompareLongs( Handle, vehicle.Handle, atGetIn );
 		}
@@ -2564,7 +2564,7 @@ namespace Rage
 		/// </summary>
 		public void KnockOffVehicle()
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			NativeFunctions.FreePointer( this.Handle );
 		}
@@ -2574,7 +2574,7 @@ namespace Rage
 		/// </summary>
 		public void ResetVoice()
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			NativeFunctions.ApplyUintString( Handle, (NativeString)String.Empty );
 		}
@@ -2584,7 +2584,7 @@ namespace Rage
 		/// </summary>
 		public void StopSpeech()
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			// Two calls are made. The second one is also what PlayAmbientSpeech uses to stop
 			// speech before playing a new line.
@@ -2598,7 +2598,7 @@ namespace Rage
 		[HandleProcessCorruptedStateExceptions]
 		public unsafe void PlayAmbientSpeech(String speechName)
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			if( speechName == null )
 				throw new ArgumentNullException( "speechName" );
@@ -2655,7 +2655,7 @@ namespace Rage
 		/// <returns>The index of the bone.</returns>
 		public Int32 GetBoneIndex(PedBoneId boneId)
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			// The bone id goes through UInt16 first, so the value sent is always 0..65535.
 			Int32 index = NativeFunctions.GetHandleCount( Handle, (Int32)(UInt16)boneId );
@@ -2681,7 +2681,7 @@ namespace Rage
 		/// </summary>
 		public Vector3 GetBonePosition(PedBoneId boneId)
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			return base.GetBonePosition( (UInt16)boneId );
 		}
@@ -2702,7 +2702,7 @@ namespace Rage
 		/// </remarks>
 		public void Resurrect()
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			NativeFunctions.ReleaseTarget( Handle );
 		}
@@ -2712,7 +2712,7 @@ namespace Rage
 		/// </summary>
 		public void SetTargetableByPlayer(Player player, Boolean value)
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			NativeFunctions.SetUintIntFlag( Handle, player.Index, value );
 		}
@@ -2725,7 +2725,7 @@ namespace Rage
 		/// </remarks>
 		public void SetWetnessHeight(Single height)
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			NativeFunctions.SetHandleValue( Handle, height );
 		}
@@ -2749,8 +2749,8 @@ namespace Rage
 		/// <param name="seatIndex"></param>
 		public void WarpIntoTransport(ITransport transport, Int32 seatIndex)
 		{
-			HandleValidator.EnsureValid( this );
-			HandleValidator.EnsureValid( transport );
+			HandleValidator.Validate( this );
+			HandleValidator.Validate( transport );
 
 			// An index of -1 skips the seat check. Any other index must exist in the transport's
 			// model, or an ArgumentException is raised through ScriptErrors before any warp
@@ -2786,8 +2786,8 @@ namespace Rage
 		[Obsolete( "This method may be removed in the future. Use WarpIntoTransport() instead.", false )]
 		public void WarpIntoVehicle(Vehicle vehicle, Int32 seatIndex)
 		{
-			HandleValidator.EnsureValid( this );
-			HandleValidator.EnsureValid( vehicle );
+			HandleValidator.Validate( this );
+			HandleValidator.Validate( vehicle );
 
 			if( seatIndex != -1 && !vehicle.HasSeat( seatIndex ) )
 				ScriptErrors.ThrowArgumentException( "Specified seat index does not exist in the vehicle's model" );
@@ -2808,8 +2808,8 @@ namespace Rage
 		[Obsolete( "This method may be removed in the future. Use WarpIntoTransport() instead.", false )]
 		public void WarpOntoHorse(Horse horse, Int32 seatIndex)
 		{
-			HandleValidator.EnsureValid( this );
-			HandleValidator.EnsureValid( horse );
+			HandleValidator.Validate( this );
+			HandleValidator.Validate( horse );
 
 			if( seatIndex != -1 && !horse.HasSeat( seatIndex ) )
 				ScriptErrors.ThrowArgumentException( "Specified seat index does not exist in the vehicle's model" );
@@ -2825,7 +2825,7 @@ namespace Rage
 		/// </summary>
 		public Ped Clone()
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			// The clone is created with this ped's current heading.
 			UInt32 ped = NativeFunctions.GetUintWithFloat( this.Handle, Heading, false, true );
@@ -2839,7 +2839,7 @@ namespace Rage
 
 		public override void Delete()
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			// The check runs before base deletion, so this override never passes a ped that
 			// IsPlayer reports true for to Entity.Delete.
@@ -2851,7 +2851,7 @@ namespace Rage
 
 		public override void Face(Vector3 position)
 		{
-			HandleValidator.EnsureValid( this );
+			HandleValidator.Validate( this );
 
 			// Both Z values are zeroed, so only the horizontal direction sets the heading. A
 			// target at the same X and Y gives a zero difference vector.

@@ -76,7 +76,7 @@ namespace Rage
     /// <returns>(0-8) The number of members including the leader.</returns>
     public unsafe int Count {
       get {
-        HandleValidator.EnsureValid((IHandleable)this);
+        HandleValidator.Validate((IHandleable)this);
         bool hasleader;
         int membercount;
         NativeFunctions.FillHandleInfo((uint)Handle, &hasleader, &membercount);
@@ -91,7 +91,7 @@ namespace Rage
     /// </summary>
     public Ped[] Members {
       get {
-        HandleValidator.EnsureValid((IHandleable)this);
+        HandleValidator.Validate((IHandleable)this);
 			  List<Ped> peds = new List<Ped>();
         Ped leader = null; 
         uint leadpedhandle = NativeFunctions.GetHandleCount((uint)Handle);
@@ -132,7 +132,7 @@ namespace Rage
     /// </summary>
     public Ped Leader {
       get {
-        HandleValidator.EnsureValid((IHandleable)this);
+        HandleValidator.Validate((IHandleable)this);
 
         uint leadpedhandle = NativeFunctions.GetHandleCount((uint)Handle);
         if (Entity.IsHandleValid(typeof(Ped), (PoolHandle)leadpedhandle)) {
@@ -144,7 +144,7 @@ namespace Rage
         return null;
       }
       set {
-        HandleValidator.EnsureValid((IHandleable)this);
+        HandleValidator.Validate((IHandleable)this);
 
         if (value == null)
           throw new ArgumentNullException();
@@ -195,7 +195,7 @@ namespace Rage
     /// <exception cref="System.InvalidOperationException">The group is full.</exception>
     /// <exception cref="System.ArgumentException">The ped is already member of this group.</exception>
     public void AddMember(Ped ped) {
-      HandleValidator.EnsureValid((IHandleable)this);
+      HandleValidator.Validate((IHandleable)this);
 
       // 8 is the leader plus MaxFollowerSlots.
       if (Count >= 8)
@@ -234,7 +234,7 @@ namespace Rage
     /// </summary>
     public void Delete() {
       // Deleting an already deleted group throws, because the flag makes it invalid.
-      HandleValidator.EnsureValid((IHandleable)this);
+      HandleValidator.Validate((IHandleable)this);
 
       NativeFunctions.DeleteHandle((uint)Handle);
       MarkDeleted();
@@ -246,8 +246,8 @@ namespace Rage
     /// <param name="ped">The ped to be checked for membership.</param>
     /// <returns><c>true</c> if ped is a memeber of this <see cref="PedGroup"/>.</returns>
     public bool IsMember(Ped ped) {
-      HandleValidator.EnsureValid((IHandleable)this);
-      HandleValidator.EnsureValid((IHandleable)ped);
+      HandleValidator.Validate((IHandleable)this);
+      HandleValidator.Validate((IHandleable)ped);
 
       return NativeFunctions.AreHandlesEqual((uint)ped.Handle, (uint)Handle);
     }

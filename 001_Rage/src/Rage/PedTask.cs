@@ -89,7 +89,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.ThrowIfInvalid(this);
+				HandleValidator.Validate(this);
 				TaskStatus status = Status;
 				return status != TaskStatus.None && status != TaskStatus.Unknown;
 			}
@@ -102,7 +102,7 @@ namespace Rage
 		{
 			get
 			{
-				HandleValidator.ThrowIfInvalid(this);
+				HandleValidator.Validate(this);
 				// A type of 0 never reports activity, so IsActive is false and any wait for
 				// completion returns at once.
 				if (m_type == 0) // obsolete RPH only task type
@@ -154,7 +154,7 @@ namespace Rage
 		[Obsolete("No longer functional and no longer needed. Use TaskInvoker.Native() instead.", false)]
 		public static PedTask GetTask(Ped ped, string nativeName)
 		{
-			HandleValidator.ThrowIfInvalid(ped);
+			HandleValidator.Validate(ped);
 			if (nativeName == null)
 				throw new ArgumentNullException("nativeName");
 			if (!nativeName.StartsWith("TASK_"))
@@ -211,7 +211,7 @@ namespace Rage
 		/// <returns>Whether the task is in the given status before the timout.</returns>
 		public virtual bool WaitForStatus(TaskStatus status, int timeout)
 		{
-			HandleValidator.ThrowIfInvalid(this);
+			HandleValidator.Validate(this);
 			// The end time is computed in unsigned arithmetic so that the comparison still works
 			// after TickCount turns negative. Example: a TickCount of -100 with timeout 500 gives
 			// 400. A timeout of -1 disables the check entirely.

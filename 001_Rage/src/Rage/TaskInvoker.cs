@@ -1306,7 +1306,7 @@ namespace Rage
                 // This is a local, so its address written into the buffer is valid only while this
                 // method's frame is alive. That is why the native call must happen inside this
                 // method.
-                MemoryVector aimPosition = positionToAimAt.In7h6dYtsXtpPefdxF31iNg();
+                MemoryVector aimPosition = positionToAimAt.ToGtaVector();
                 BitConverter.GetBytes((long)(&aimPosition)).CopyTo(bytes, aimPositionOffset);
                 BitConverter.GetBytes((long)dataAddress).CopyTo(bytes, dataAddressOffset);
                 BitConverter.GetBytes((long)codeAddress).CopyTo(bytes, codeAddressOffset);

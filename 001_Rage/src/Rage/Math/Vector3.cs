@@ -76,8 +76,6 @@ namespace Rage
 
         public MemoryVector ToGtaVector() => new MemoryVector { X = X, Y = Y, Z = Z };
 
-        public MemoryVector In7h6dYtsXtpPefdxF31iNg() => ToGtaVector();
-
         public static unsafe Vector3 FromMemoryVector(MemoryVector* vector) => new Vector3(vector->X, vector->Y, vector->Z);
 
         public static float Dot(Vector3 left, Vector3 right) => left.X * right.X + left.Y * right.Y + left.Z * right.Z;

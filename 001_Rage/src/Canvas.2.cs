@@ -54,7 +54,12 @@ internal static partial class Canvas
 			// The first frame has no previous one, so its delta is 0.
 			float deltaTime = lastRenderTime == 0 ? 0f : (now - lastRenderTime) / 1000f;
 			lastRenderTime = now;
-			foreach (PluginHost plugin in GameEngine.Plugins)
+			PluginHost[] plugins;
+			lock (GameEngine.Plugins)
+			{
+				plugins = GameEngine.Plugins.ToArray();
+			}
+			foreach (PluginHost plugin in plugins)
 			{
 				plugin.Render(deltaTime);
 			}

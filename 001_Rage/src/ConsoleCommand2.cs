@@ -310,7 +310,7 @@ internal class ConsoleCommand2 : Rage.HookMarshalByRefObject
 				try
 				{
 					method.Invoke(instance, arguments);
-					// After a console variable's method succeeds, its value is saved to the settings file.
+					// After a console variable's method succeeds, the engine is notified of it.
 					if (this is ConsoleVariable2 obj)
 					{
 						GameEngine.dho.SaveVariable(null, obj);

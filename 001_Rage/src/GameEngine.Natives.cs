@@ -81,5 +81,8 @@ public static partial class GameEngine
     /// <summary>The game ends the hook's script thread: the hook shuts down.</summary>
     internal static void cik()
     {
+        IsShuttingDown = true;
+        TerminateAllPlugins(true);
+        dho?.Shutdown();
     }
 }

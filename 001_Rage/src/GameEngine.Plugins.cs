@@ -54,7 +54,7 @@ public static partial class GameEngine
 
     /// <summary>
     /// The plug-ins' part of a frame: unloads whose exit point has run are finished, then every plug-in is ticked
-    /// (or reloaded, when its file changed, it asked to, or it crashed with hot reload on), then the host session's
+    /// (or reloaded, when its file changed under hot reload), then the host session's
     /// fibers.
     /// </summary>
     private static void TickPlugins()
@@ -86,7 +86,7 @@ public static partial class GameEngine
         {
             try
             {
-                if (!host.IsUnloading && (host.IsReloadPending || (host.HotReloadEnabled && host.HasFaulted)))
+                if (!host.IsUnloading && host.IsReloadPending)
                 {
                     host.Reload();
                 }
@@ -218,10 +218,11 @@ public static partial class GameEngine
         RefreshRequested?.Invoke(null, EventArgs.Empty);
     }
 
-    /// <summary>Readies a new plug-in domain: it gets the host's plug-ins folder.</summary>
+    /// <summary>Readies a new plug-in domain: it gets the host's plug-ins folder and game program.</summary>
     internal static void cii(AppDomain domain)
     {
         domain.SetData(nameof(PluginsPath), PluginsPath);
+        domain.SetData(nameof(GameExecutable), GameExecutable);
     }
 
     /// <summary>A loaded plug-in starts: it joins the plug-ins the hook ticks and renders.</summary>
@@ -287,9 +288,7 @@ public static partial class GameEngine
     /// </summary>
     internal static void Shutdown()
     {
-        IsShuttingDown = true;
-        TerminateAllPlugins(true);
-        dho?.Shutdown();
+        cik();
         Scheduler.Stop();
         Environment.Exit(0);
     }

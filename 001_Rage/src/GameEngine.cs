@@ -11,8 +11,8 @@ public static partial class GameEngine
     /// <summary>Whether this AppDomain is the hook's own, which started the hook; plug-in domains are not.</summary>
     public static bool IsHostSession { get; private set; }
 
-    /// <summary>The game's program, whose file version is the game's: the one that started the hook.</summary>
-    internal static string GameExecutable { get; private set; } = Environment.GetCommandLineArgs()[0];
+    /// <summary>The game's program, whose file version is the game's: the one that started the hook. Plug-in domains get the host's.</summary>
+    internal static string GameExecutable { get; private set; } = (string)AppDomain.CurrentDomain.GetData(nameof(GameExecutable)) ?? Environment.GetCommandLineArgs()[0];
 
     /// <summary>
     /// Starts the hook in this AppDomain. The game's side calls it once, before the first frame, with the game

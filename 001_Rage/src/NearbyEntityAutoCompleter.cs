@@ -29,7 +29,7 @@ internal sealed class NearbyEntityAutoCompleter : ConsoleCommandAutoCompleter
 			NativeHandle* curpool = (NativeHandle*)(void*)(IntPtr)pop->Entries[i];
 
 			// Skips empty slots, entries with a zero address or id, entries whose status is not
-			// Warning, and the player.
+			// Warning, and the hook's own script thread.
 			if (curpool == null || curpool->ScriptHash == 0 || curpool->ThreadId == 0 || curpool->State != ResultCode.Warning || curpool->ThreadId == p)
 			{
 				continue;

@@ -19,7 +19,7 @@ internal abstract class SerializableBase : ISerializable
 	{
 		foreach (PropertyInfo property in GetType().GetProperties(PropertyFlags))
 		{
-			if (property.CanWrite)
+			if (property.CanRead && property.CanWrite)
 			{
 				property.SetValue(this, info.GetValue(property.Name, property.PropertyType));
 			}

@@ -10,19 +10,9 @@ namespace Rage
         /// </summary>
         public static event EventHandler<GraphicsEventArgs> FrameRender;
 
-        /// <summary>
-        /// Occurs while the frame is presented. Calls to the event's Graphics draw at once.
-        /// </summary>
-        public static event EventHandler<GraphicsEventArgs> RawFrameRender;
-
         internal static void FireRender(GraphicsEventArgs e)
         {
             FrameRender?.Invoke(null, e);
-        }
-
-        internal static void FireRawRender(GraphicsEventArgs e)
-        {
-            RawFrameRender?.Invoke(null, e);
         }
 
         /// <summary>

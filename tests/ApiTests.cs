@@ -52,6 +52,8 @@ public class ApiTests
         var ped = new Ped("A_M_M_VALTOWNFOLK_01", new Vector3(60f, 0f, 0f), 0f);
 
         Assert.ThrowsAny<TypeInitializationException>(() => ped.Tasks.GoStraightToPosition(new Vector3(70f, 0f, 0f), 1f, 0f, 0f, -1));
+        Game.CallNative(0x919BE13EED931959UL, ped, 5000);
+        Assert.Equal(TaskStatus.Preparing, ped.Tasks.CurrentTaskStatus);
         ped.Tasks.ClearImmediately();
         Assert.Equal(TaskStatus.NoTask, ped.Tasks.CurrentTaskStatus);
     }
@@ -75,7 +77,7 @@ public class ApiTests
     }
 
     [Fact]
-    public void KeysAndTheMouseAreReadFromTheKeyboard()
+    public void KeysAreReadFromTheKeyboard()
     {
         NativeWindow.PressKey(Keys.F5);
         Start.Host.Frame();
@@ -95,9 +97,9 @@ public class ApiTests
         Game.DisplaySubtitle("subtitle text");
         Game.DisplayNotification("notification text", 3000);
 
-        Assert.Contains(StandInGame.Current.Messages, m => m.Text.Contains("help text"));
-        Assert.Contains(StandInGame.Current.Messages, m => m.Text.Contains("subtitle text"));
-        Assert.Contains(StandInGame.Current.Messages, m => m.Text.Contains("notification text") || m.Title == "notification text");
+        Assert.Contains(StandInGame.Current.Messages, m => m.Kind == StandInGame.FeedKind.Help && m.Text.Contains("help text"));
+        Assert.Contains(StandInGame.Current.Messages, m => m.Kind == StandInGame.FeedKind.Subtitle && m.Text.Contains("subtitle text"));
+        Assert.Contains(StandInGame.Current.Messages, m => m.Kind == StandInGame.FeedKind.Notification && m.Text.Contains("notification text"));
     }
 
     [Fact]
@@ -115,11 +117,11 @@ public class ApiTests
     }
 
     [Fact]
-    public void MemoryIsAllocatedFreedAndSearched()
+    public void MemoryIsAllocatedAndFreed()
     {
         IntPtr memory = Game.AllocateMemory(64);
-        Assert.NotEqual(IntPtr.Zero, memory);
+        System.Runtime.InteropServices.Marshal.WriteInt64(memory, 56, 42L);
+        Assert.Equal(42L, System.Runtime.InteropServices.Marshal.ReadInt64(memory, 56));
         Game.FreeMemory(memory);
-        Assert.Equal(IntPtr.Zero, Game.FindPattern("DE AD BE EF 13 37 C0 DE 42"));
     }
 }

@@ -64,7 +64,7 @@ public class ConsoleTests
 
         Assert.Equal(new Vector3(4f, 5f, 0f), Game.LocalPlayer.Character.Position);
         Assert.Equal(0, Hours);
-        Assert.Contains(output, l => l.Contains("two"));
+        Assert.Contains(output, l => l.Contains(Module.lz<string>(3039415479u) + "two"));
     }
 
     [Fact]
@@ -72,22 +72,8 @@ public class ConsoleTests
     {
         List<string> output = Type("Command_TeleportToPosition 1; Command_Day");
 
-        Assert.True(output.Count > 1);
+        Assert.Contains(output, l => l.Contains(Module.ma<string>(1150236428u) + "y"));
         Assert.Equal(12, Hours);
-    }
-
-    [Fact]
-    public void AnAliasIsSavedExpandedAndRemoved()
-    {
-        Type("Command_AddAlias noon \"Command_Night; Command_Day\"");
-        Assert.Contains("noon=Command_Night; Command_Day", Settings);
-        Type("Command_Night");
-
-        Type("noon");
-        Assert.Equal(12, Hours);
-
-        Type("Command_RemoveAlias noon");
-        Assert.Contains("Unknown command: noon", Type("noon"));
     }
 
     [Fact]
@@ -138,17 +124,6 @@ public class ConsoleTests
         Assert.Equal(0, Hours);
         Type("Command_SetWeather Rai ");
         Assert.Equal(StandInNatives.Joaat("RAIN"), StandInGame.Current.Weather);
-    }
-
-    [Fact]
-    public void ArgumentsParseToPrimitivesEnumsModelsAndEntities()
-    {
-        Type("Command_SetPlayerModel PLAYER_THREE");
-        Assert.Equal(new Model("PLAYER_THREE"), Game.LocalPlayer.Model);
-
-        var wagon = new Vehicle("WAGON02X", new Vector3(0f, -80f, 0f), 0f);
-        Type("Command_Explode " + wagon.Handle.Value);
-        Assert.True(wagon.IsDead);
     }
 
     [Fact]

@@ -47,6 +47,7 @@ public static class EntryPoint
     public void TheUpdateCheckerFindsANewerVersionAndDownloadsIt()
     {
         using (var server = new UpdateServer(new Version(99, 0, 0, 0), new byte[] { 1, 2, 3 }))
+        try
         {
             GameEngine.UpdateServer = server.Url;
             int cards = GameEngine.MessageCards.Count;
@@ -60,6 +61,9 @@ public static class EntryPoint
             NativeWindow.ReleaseKey(System.Windows.Forms.Keys.F12);
             NativeWindow.ReleaseKey(System.Windows.Forms.Keys.ControlKey);
             Assert.True(TestPlugins.RunUntil(() => server.Downloads > 0, realTime: true));
+        }
+        finally
+        {
             GameEngine.UpdateServer = null;
         }
     }

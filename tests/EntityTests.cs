@@ -97,7 +97,7 @@ public class EntityTests
         Assert.True(new Model("P_CHAIR05X").IsProp);
         Assert.True(new Model("A_M_M_VALTOWNFOLK_01").IsPed);
         Assert.False(new Model("NO_SUCH_MODEL").IsValid);
-        Assert.ThrowsAny<Exception>(() => new Ped("NO_SUCH_MODEL", Vector3.Zero, 0f));
+        Assert.Throws<ArgumentException>(() => new Ped("NO_SUCH_MODEL", Vector3.Zero, 0f));
     }
 
     [Fact]

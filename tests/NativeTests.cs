@@ -30,8 +30,8 @@ public class NativeTests
 
         Assert.Equal("typed text", Game.CallNative<string>("VAR_STRING", 10, "LITERAL_STRING", "typed text"));
 
-        Vector3 position = Game.CallNative<Vector3>("GET_ENTITY_COORDS", Game.LocalPlayer.Character, false);
-        Assert.Equal(Game.LocalPlayer.Character.Position.X, position.X);
+        Game.LocalPlayer.Character.Position = new Vector3(3f, 4f, 5f);
+        Assert.Equal(new Vector3(3f, 4f, 5f), Game.CallNative<Vector3>("GET_ENTITY_COORDS", Game.LocalPlayer.Character, false));
 
         unsafe
         {

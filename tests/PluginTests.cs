@@ -86,7 +86,7 @@ public static class EntryPoint
         string path = TestPlugins.Build(Worker.Replace("worker", "too new"),
             "[assembly: Plugin(\"Too New\")][assembly: MinimumApiVersion(99, 0)]");
 
-        Assert.ThrowsAny<Exception>(() => Load(path));
+        Assert.Throws<ArgumentException>(() => Load(path));
         TestPlugins.RunUntil(() => false, 10);
         Assert.DoesNotContain("too new started", TestPlugins.Log);
         Assert.DoesNotContain(GameEngine.Plugins, p => p.PluginName == "Too New");
@@ -127,9 +127,9 @@ public static class EntryPoint
     [Fact]
     public void LoadErrorsAreReported()
     {
-        string notAnAssembly = Path.Combine(Path.GetTempPath(), "not-a-plugin.dll");
+        string notAnAssembly = Path.Combine(Path.GetTempPath(), "not-a-plugin-" + Guid.NewGuid().ToString("N") + ".dll");
         File.WriteAllText(notAnAssembly, "this is no assembly");
-        Assert.ThrowsAny<Exception>(() => Load(notAnAssembly));
+        Assert.Throws<BadImageFormatException>(() => Load(notAnAssembly));
 
         PluginHost host = Load(TestPlugins.Build(
             "public static class EntryPoint { public static void Main() { } public static void Main_OnUnload(string wrong) { Game.LogTrivial(\"wrong exit ran\"); } }",

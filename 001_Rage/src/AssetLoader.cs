@@ -12,10 +12,8 @@ internal static class AssetLoader
 
     internal static void WaitUntilLoaded(WeaponAsset weapon, string description) => Wait(() => weapon.IsLoaded, description);
 
-    internal static void WaitUntilLoaded(TextureAsset texture, string description) => Wait(() => texture.IsLoaded, description);
-
     /// <param name="description">What is being waited for, named in the error when the game does not finish it.</param>
-    private static void Wait(Func<bool> isLoaded, string description)
+    internal static void Wait(Func<bool> isLoaded, string description)
     {
         ulong start = GameEngine.GetTickCount();
         while (!isLoaded())

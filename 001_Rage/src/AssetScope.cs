@@ -10,28 +10,28 @@ internal sealed class AssetScope : IDisposable
     private Action dismiss;
 
     internal AssetScope(Model model)
-        : this(() => model.IsLoaded, model.Load, () => AssetLoader.WaitUntilLoaded(model, "Model load"), model.Dismiss)
+        : this(() => model.IsLoaded, model.Load, "Model load", model.Dismiss)
     {
     }
 
     internal AssetScope(WeaponAsset weapon)
-        : this(() => weapon.IsLoaded, weapon.Load, () => AssetLoader.WaitUntilLoaded(weapon, "Weapon asset load"), weapon.Dismiss)
+        : this(() => weapon.IsLoaded, weapon.Load, "Weapon asset load", weapon.Dismiss)
     {
     }
 
     internal AssetScope(TextureAsset texture)
-        : this(() => texture.IsLoaded, texture.Load, () => AssetLoader.WaitUntilLoaded(texture, "Texture dictionary load"), texture.Dismiss)
+        : this(() => texture.IsLoaded, texture.Load, "Texture dictionary load", texture.Dismiss)
     {
     }
 
-    private AssetScope(Func<bool> isLoaded, Action load, Action wait, Action dismiss)
+    /// <param name="description">What is being loaded, named in the error when the game does not finish it.</param>
+    private AssetScope(Func<bool> isLoaded, Action load, string description, Action dismiss)
     {
         if (isLoaded())
             return;
         load();
         this.dismiss = dismiss;
-        if (!isLoaded())
-            wait();
+        AssetLoader.Wait(isLoaded, description);
     }
 
     public void Dispose()

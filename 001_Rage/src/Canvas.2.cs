@@ -45,7 +45,6 @@ internal static partial class Canvas
 	private static void OnRender()
 	{
 		IsBusy = true;
-		isRendering = true;
 		try
 		{
 			screenSizeCached = false;
@@ -84,7 +83,6 @@ internal static partial class Canvas
 		}
 		finally
 		{
-			isRendering = false;
 			IsBusy = false;
 		}
 	}

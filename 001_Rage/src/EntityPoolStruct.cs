@@ -26,10 +26,8 @@ internal unsafe struct EntityPoolStruct
     /// <summary>The item a handle names, or null where the slot has been freed or reused since.</summary>
     public void* GetAddress(uint handle)
     {
-        uint index = handle >> 8;
-        if (index >= (uint)Capacity || Slots[index].IsFree || Slots[index].Flags != (byte)handle)
-            return null;
-        return Items + index * ItemSize;
+        void* item = GetItem(handle >> 8);
+        return item != null && Slots[handle >> 8].Flags == (byte)handle ? item : null;
     }
 }
 

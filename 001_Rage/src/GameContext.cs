@@ -12,7 +12,4 @@ internal unsafe partial class GameContext : InputSnapshot
     /// stay zero and the bootstrap waits.
     /// </summary>
     internal IntPtr dio, dip, djc;
-
-    /// <summary>The game's table of script threads, as the bootstrap walks it.</summary>
-    internal NativeScriptContext* djp => ScriptTable;
 }

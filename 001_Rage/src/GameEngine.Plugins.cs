@@ -289,7 +289,6 @@ public static partial class GameEngine
     internal static void Shutdown()
     {
         cik();
-        Scheduler.Stop();
         Environment.Exit(0);
     }
 
@@ -300,7 +299,6 @@ public static partial class GameEngine
     {
         HasCrashed = true;
         IsShuttingDown = true;
-        Scheduler.Stop();
         Environment.Exit(1);
     }
 

@@ -176,7 +176,7 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
 
             IsBootstrapping = false;
 
-            var m = currentContext.djp;
+            var m = currentContext.ScriptTable;
             for (var i = 0; i < m->Count; i++)
             {
                 var nativeScriptInstance = *((NativeHandle**) ((long) m->Entries + (long) i * sizeof(IntPtr)));

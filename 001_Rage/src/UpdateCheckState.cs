@@ -44,7 +44,7 @@ internal partial class UpdateCheckState
 					{
 						target.Write(buffer, 0, read);
 						received += read;
-						var args = new DownloadEventArgs(received, response.ContentLength);
+						var args = new DownloadEventArgs();
 						HandlerCache.Instance.OnDownloadEvent(args);
 						OnProgress(args, response.ContentLength > 0 ? received * 100.0 / response.ContentLength : 0.0);
 					}
@@ -91,16 +91,7 @@ internal partial class UpdateCheckState
 	}
 }
 
-/// <summary>Progress of a download: the bytes received and the total, -1 while it is unknown.</summary>
+/// <summary>A step of a download; its handlers take the progress separately.</summary>
 internal sealed class DownloadEventArgs : EventArgs
 {
-	internal DownloadEventArgs(long bytesReceived, long totalBytes)
-	{
-		BytesReceived = bytesReceived;
-		TotalBytes = totalBytes;
-	}
-
-	internal long BytesReceived { get; }
-
-	internal long TotalBytes { get; }
 }

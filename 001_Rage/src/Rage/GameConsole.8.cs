@@ -60,11 +60,7 @@ namespace Rage
 		internal void Close()
 		{
 			IsClosing = false;
-			if (consoleForm != null)
-			{
-				FormExtensions.InvokeSafely(consoleForm, HideForm);
-			}
-
+			CloseRenderer();
 			NativeFunctions.SetPrimaryFlag(false);
 			NativeFunctions.SetGlobalScalar(1f);
 		}

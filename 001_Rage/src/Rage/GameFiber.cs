@@ -21,7 +21,6 @@ namespace Rage
         private RemotePlugin owner = null;
         // Game time before which the tick passes over this fiber
         private ulong wakeTime = 0;
-        private bool isHibernating = false;
         private bool isFiberComplete = false;
         // Whether the tick has given this fiber a slice yet
         private bool wasStepped = false;
@@ -62,11 +61,11 @@ namespace Rage
         }
 
         /// <summary>
-        /// Gets whether this fiber hibernates; the tick passes over it until it is woken.
+        /// Gets whether this fiber hibernates, which the tick passes over: none does in this build.
         /// </summary>
         public bool IsHibernating
         {
-            get { return this.isHibernating; }
+            get { return false; }
         }
 
         /// <summary>
@@ -164,23 +163,6 @@ namespace Rage
         public static void Wait(int duration)
         {
             Current.__nd505063deba9ee309899acf9(duration);
-        }
-
-        /// <summary>
-        /// Yields until another fiber wakes the calling fiber with <see cref="Wake"/>.
-        /// </summary>
-        public static void Hibernate()
-        {
-            Current.isHibernating = true;
-            Yield();
-        }
-
-        /// <summary>
-        /// Wakes this fiber from hibernation; it goes on in the next tick.
-        /// </summary>
-        public void Wake()
-        {
-            this.isHibernating = false;
         }
 
         /// <summary>

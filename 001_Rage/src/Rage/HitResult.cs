@@ -66,26 +66,7 @@ public struct HitResult
                 // instead of throwing.
                 try
                 {
-                    uint handle = entityHandle;
-                    // Zero is treated as "no entity" and is rejected before the pool validity
-                    // check.
-                    if (handle != 0 && Entity.IsHandleValid(typeof(Entity), (PoolHandle)handle))
-                    {
-                        // The branches are tested in order and only the first match is used. A
-                        // handle matching none of them yields null.
-                        if (NativeFunctions.IsEntityAPed(handle))
-                        {
-                            hitEntity = EntityPool.GetPed(handle);
-                        }
-                        else if (NativeFunctions.IsEntityAnObject(handle))
-                        {
-                            hitEntity = EntityPool.GetVehicle(handle);
-                        }
-                        else if (NativeFunctions.IsVehicleEngineOn(handle))
-                        {
-                            hitEntity = EntityPool.GetProp(handle);
-                        }
-                    }
+                    hitEntity = World.GetEntityByHandle<Entity>(entityHandle);
                 }
                 catch
                 {

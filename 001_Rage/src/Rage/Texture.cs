@@ -42,18 +42,20 @@ namespace Rage
         public static Texture FromFile(string fileName)
         {
             using (Stream stream = File.OpenRead(fileName))
-            using (Image image = Image.FromStream(stream))
             {
-                return new Texture(new Bitmap(image));
+                return FromStream(stream);
             }
         }
 
         /// <summary>
-        /// Loads a texture from a stream holding an image file.
+        /// Loads a texture from a stream holding an image file; the texture keeps a copy, so the stream may be closed.
         /// </summary>
         public static Texture FromStream(Stream stream)
         {
-            return new Texture(new Bitmap(stream));
+            using (Image image = Image.FromStream(stream))
+            {
+                return new Texture(new Bitmap(image));
+            }
         }
 
         /// <summary>

@@ -62,8 +62,9 @@ namespace Rage
             foreach (KeyValuePair<WeatherTypeIndex, string> kv in supported_weather)
             {
                 // A name under several keys maps back to the first of them.
-                if (!supported_weather_hashed_to_index.ContainsKey(Game.GetHashKey(kv.Value)))
-                    supported_weather_hashed_to_index.Add(Game.GetHashKey(kv.Value), kv.Key);
+                uint hash = supported_weather_hashed[kv.Key];
+                if (!supported_weather_hashed_to_index.ContainsKey(hash))
+                    supported_weather_hashed_to_index.Add(hash, kv.Key);
             }
 
             // Shared zero-length array so callers never have to allocate one.

@@ -50,8 +50,8 @@ namespace Rage
 
 		private static T[] GetAll<T>(uint[] handles) where T : Entity
 		{
-			// The pool walks leave the unused end of their arrays at 0.
-			return handles.Where(handle => handle != 0).Select(GetEntityByHandle<T>).Where(entity => (object)entity != null).ToArray();
+			// The pool walks leave the unused end of their arrays at 0, which names no entity.
+			return handles.Select(GetEntityByHandle<T>).Where(entity => (object)entity != null).ToArray();
 		}
 
 		/// <summary>
@@ -186,9 +186,9 @@ namespace Rage
 			float tangent = (float)Math.Tan(camera.FieldOfView * Math.PI / 360.0);
 			float right = (screenPosition.X / resolution.Width * 2f - 1f) * tangent * resolution.Width / resolution.Height;
 			float up = (1f - screenPosition.Y / resolution.Height * 2f) * tangent;
-			Quaternion orientation = camera.Orientation;
+			camera.Orientation.GetAxes(out Vector3 x, out Vector3 y, out Vector3 z);
 			origin = camera.Position;
-			direction = (orientation.GetAxis(Axis.Y) + orientation.GetAxis(Axis.X) * right + orientation.GetAxis(Axis.Z) * up).ToNormalized();
+			direction = (y + x * right + z * up).ToNormalized();
 			return true;
 		}
 

@@ -64,7 +64,7 @@ namespace Rage
 
         public Rotator ToRotation()
         {
-            Vector3 x = GetAxis(Axis.X), y = GetAxis(Axis.Y), z = GetAxis(Axis.Z);
+            GetAxes(out Vector3 x, out Vector3 y, out Vector3 z);
             double pitch = Math.Atan2(y.Z, Math.Sqrt(y.X * y.X + y.Y * y.Y));
             double roll, yaw;
             if (Math.Abs(y.Z) < 0.99999f)

@@ -104,7 +104,7 @@ namespace Rage
         public static float Angle(Vector3 from, Vector3 to)
         {
             double cosine = Dot(from.ToNormalized(), to.ToNormalized());
-            return MathHelper.ConvertRadiansToDegrees(Math.Acos(Math.Max(-1.0, Math.Min(1.0, cosine))));
+            return MathHelper.ConvertRadiansToDegrees(Math.Acos(MathHelper.Clamp(cosine, -1.0, 1.0)));
         }
 
         public static Vector3 operator +(Vector3 left, Vector3 right) => new Vector3(left.X + right.X, left.Y + right.Y, left.Z + right.Z);

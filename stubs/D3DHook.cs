@@ -89,8 +89,6 @@ namespace Rage.D3D.Native
         /// <summary>One presented frame: the primitives drawn while it was current.</summary>
         public sealed class Frame
         {
-            public int Number;
-
             public readonly List<Primitive> Items = new List<Primitive>();
         }
 
@@ -137,7 +135,7 @@ namespace Rage.D3D.Native
 
         private static readonly List<Frame> frames = new List<Frame>();
 
-        private static readonly Dictionary<IntPtr, string> fonts = new Dictionary<IntPtr, string>();
+        private static readonly HashSet<IntPtr> fonts = new HashSet<IntPtr>();
 
         private static readonly Dictionary<IntPtr, Bitmap> textures = new Dictionary<IntPtr, Bitmap>();
 
@@ -148,10 +146,6 @@ namespace Rage.D3D.Native
         private static bool initialized;
 
         private static IntPtr presentCallback;
-
-        private static IntPtr releaseCallback;
-
-        private static int frameNumber;
 
         static D3DHook()
         {
@@ -189,21 +183,12 @@ namespace Rage.D3D.Native
             }
         }
 
-        /// <summary>A device reset of the game: runs the hook's release callback.</summary>
-        public static void ResetDevice()
-        {
-            if (releaseCallback != IntPtr.Zero)
-            {
-                ((delegate* unmanaged[Cdecl]<void>)releaseCallback)();
-            }
-        }
-
         /// <summary>Starts a new frame; later draw calls are recorded into it.</summary>
         public static void BeginFrame()
         {
             lock (frameLock)
             {
-                frames.Add(new Frame { Number = frameNumber++ });
+                frames.Add(new Frame());
                 if (frames.Count > MaxFrames)
                 {
                     frames.RemoveAt(0);
@@ -211,11 +196,13 @@ namespace Rage.D3D.Native
             }
         }
 
-        /// <summary>Hooks the swap chain's Present and reset: the two callbacks are native function pointers.</summary>
+        /// <summary>
+        /// Hooks the swap chain's Present: the present callback is a native function pointer. The release callback,
+        /// for a device reset, is not kept: the device never resets.
+        /// </summary>
         public static void Initialize(void* swapChain, sbyte* directory, sbyte* fileName, void* present, void* release)
         {
             presentCallback = (IntPtr)present;
-            releaseCallback = (IntPtr)release;
             initialized = swapChain != null;
         }
 
@@ -227,7 +214,6 @@ namespace Rage.D3D.Native
         public static void ClearCallbacks()
         {
             presentCallback = IntPtr.Zero;
-            releaseCallback = IntPtr.Zero;
         }
 
         /// <summary>The hook's deferred start, run once the device exists; 0 is success.</summary>
@@ -352,7 +338,7 @@ namespace Rage.D3D.Native
             IntPtr handle = Marshal.StringToHGlobalAnsi(name);
             lock (fonts)
             {
-                fonts[handle] = name;
+                fonts.Add(handle);
             }
             *wrapper = (void*)handle;
         }
@@ -559,7 +545,7 @@ namespace Rage.D3D.Native
             {
                 if (frames.Count == 0)
                 {
-                    frames.Add(new Frame { Number = frameNumber++ });
+                    BeginFrame();
                 }
                 frames[frames.Count - 1].Items.Add(item);
             }

@@ -1,7 +1,7 @@
 // Stand-in for Gwen, the GUI library the hook builds its in-game windows with, which is not available here. It is
-// a small working toolkit with only what the hook uses: controls in a tree under a canvas, with bounds, visibility
-// and keyboard focus; the canvas routes typed characters and keys to the focused control and renders the visible
-// controls through a skin's renderer; the renderer base has the drawing members a renderer overrides (the hook's
+// a small working toolkit with only what the hook uses: controls in a tree under a canvas, with bounds and
+// visibility; the canvas takes typed characters and keys (no control uses them) and renders the visible controls
+// through a skin's renderer; the renderer base has the drawing members a renderer overrides (the hook's
 // SlimDxRenderer) and does the translation from control to screen coordinates.
 using System;
 using System.Collections.Generic;
@@ -9,7 +9,7 @@ using System.Drawing;
 
 namespace Gwen
 {
-    /// <summary>Keys the canvas routes to the focused control; the hook's key table maps onto them.</summary>
+    /// <summary>Keys the canvas takes; the hook's key table maps onto them.</summary>
     public enum Key
     {
     }
@@ -203,8 +203,6 @@ namespace Gwen.Control
 
         public Base Parent { get; private set; }
 
-        public IReadOnlyList<Base> Children => children;
-
         /// <summary>Position (relative to the parent) and size.</summary>
         public Rectangle Bounds { get; set; }
 
@@ -212,11 +210,6 @@ namespace Gwen.Control
 
         /// <summary>Shown, and so are all its parents.</summary>
         public bool IsVisible => !IsHidden && (Parent == null || Parent.IsVisible);
-
-        public Canvas GetCanvas()
-        {
-            return this as Canvas ?? Parent?.GetCanvas();
-        }
 
         public void AddChild(Base child)
         {
@@ -230,11 +223,6 @@ namespace Gwen.Control
             if (children.Remove(child))
             {
                 child.Parent = null;
-                Canvas canvas = GetCanvas();
-                if (canvas != null && canvas.KeyboardFocus == child)
-                {
-                    canvas.KeyboardFocus = null;
-                }
             }
         }
 
@@ -246,28 +234,6 @@ namespace Gwen.Control
         public void Hide()
         {
             IsHidden = true;
-        }
-
-        /// <summary>Makes this control the one typed input goes to.</summary>
-        public void Focus()
-        {
-            Canvas canvas = GetCanvas();
-            if (canvas != null)
-            {
-                canvas.KeyboardFocus = this;
-            }
-        }
-
-        /// <summary>A typed character; true when the control used it.</summary>
-        protected internal virtual bool OnChar(char character)
-        {
-            return false;
-        }
-
-        /// <summary>A key going down or up; true when the control used it.</summary>
-        protected internal virtual bool OnKeyPressed(Key key, bool down)
-        {
-            return false;
         }
 
         /// <summary>Draws the control itself at the renderer's offset, its own position.</summary>
@@ -304,8 +270,6 @@ namespace Gwen.Control
 
         public Gwen.Skin.Base Skin { get; }
 
-        public Base KeyboardFocus { get; set; }
-
         public void RenderCanvas()
         {
             Gwen.Renderer.Base renderer = Skin.Renderer;
@@ -314,17 +278,11 @@ namespace Gwen.Control
             DoRender(Skin);
         }
 
-        public bool Input_Character(char character)
-        {
-            Base focus = KeyboardFocus;
-            return focus != null && focus.IsVisible && focus.OnChar(character);
-        }
+        /// <summary>A typed character; true when a control used it (none does).</summary>
+        public bool Input_Character(char character) => false;
 
-        public bool Input_Key(Key key, bool down)
-        {
-            Base focus = KeyboardFocus;
-            return focus != null && focus.IsVisible && focus.OnKeyPressed(key, down);
-        }
+        /// <summary>A key going down or up; true when a control used it (none does).</summary>
+        public bool Input_Key(Key key, bool down) => false;
     }
 
     /// <summary>A window with a title bar.</summary>

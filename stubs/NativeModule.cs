@@ -50,7 +50,7 @@ public static unsafe class NativeModule
         if (!tlsBlocks.TryGetValue(tlsIndex, out IntPtr block))
         {
             block = Marshal.AllocHGlobal(TlsBlockSize);
-            Marshal.Copy(new byte[TlsBlockSize], 0, block, TlsBlockSize);
+            NativeWindow.SetMemory((byte*)block, 0, TlsBlockSize);
             tlsBlocks[tlsIndex] = block;
         }
         return (byte*)block + offset;

@@ -15,7 +15,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using System.Text;
 
 public sealed unsafe partial class StandInGame
 {
@@ -114,7 +113,7 @@ public sealed unsafe partial class StandInGame
 
     private MapBlip AddAreaBlip(NativeCall call, float width, float height)
     {
-        MapBlip blip = AddBlip(call.UInt(0), new Vec(call.Float(1), call.Float(2), call.Float(3)), null);
+        MapBlip blip = AddBlip(call.UInt(0), At(call, 1), null);
         if (blip != null)
         {
             *(float*)(blip.Blob + BlipAreaOffset) = width;
@@ -174,25 +173,19 @@ public sealed unsafe partial class StandInGame
     {
         var text = (byte**)(blip.Blob + BlipNameOffset);
         FreeGameMemory(*text);
-        *text = null;
-        if (name == null)
-            return;
-        byte[] bytes = Encoding.UTF8.GetBytes(name);
-        *text = Zeroed(bytes.Length + 1);
-        Marshal.Copy(bytes, 0, (IntPtr)(*text), bytes.Length);
+        *text = name == null ? null : StandInNatives.NewUtf8(name);
     }
 
     [Native(0x3E593DF9C2962EC6)]
     private void BlipAddForStyle(NativeCall call) => call.Return(AddBlip(call.UInt(0), default(Vec), null)?.Handle ?? 0);
 
     [Native(0x554D9D53F696D002)]
-    private void BlipAddForCoords(NativeCall call) =>
-        call.Return(AddBlip(call.UInt(0), new Vec(call.Float(1), call.Float(2), call.Float(3)), null)?.Handle ?? 0);
+    private void BlipAddForCoords(NativeCall call) => call.Return(AddBlip(call.UInt(0), At(call, 1), null)?.Handle ?? 0);
 
     [Native(0x23F74C2FDA6E7C61)]
     private void BlipAddForEntity(NativeCall call)
     {
-        WorldEntity entity = Find(call.UInt(1));
+        WorldEntity entity = Entity(call, 1);
         call.Return(entity == null ? 0 : AddBlip(call.UInt(0), entity.Position, entity)?.Handle ?? 0);
     }
 
@@ -301,7 +294,7 @@ public sealed unsafe partial class StandInGame
     {
         MapBlip blip = FindBlip(call);
         if (blip != null)
-            blip.Position = new Vec(call.Float(1), call.Float(2), call.Float(3));
+            blip.Position = At(call, 1);
     }
 
     /// <summary>The minimap shows every blip whose appearance command in force makes it visible.</summary>

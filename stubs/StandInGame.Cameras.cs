@@ -1,9 +1,9 @@
 // Stand-in for the game's cameras: the scripted cameras scripts create (position, rotation as pitch, roll and yaw
-// in degrees, field of view, clipping distances, motion blur, whether active, attached to an entity at an offset,
-// pointed at an entity, shaking) and the gameplay camera, which follows the local player's ped from 4 units
-// behind and 1.5 above, looking at it. While scripts render their cameras (RENDER_SCRIPT_CAMS), the scripted
-// camera made active last renders; otherwise the gameplay camera does; what is on screen is what it sees. State in
-// the host AppDomain.
+// in degrees, field of view, whether active, attached to an entity at an offset, pointed at an entity, shaking;
+// clipping distances and motion blur are not kept) and the gameplay camera, which follows the local player's ped
+// from 4 units behind and 1.5 above, looking at it. While scripts render their cameras (RENDER_SCRIPT_CAMS), the
+// scripted camera made active last renders; otherwise the gameplay camera does; what is on screen is what it sees.
+// State in the host AppDomain.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +15,7 @@ public sealed partial class StandInGame
     private sealed class CameraState
     {
         public Vec Position, Rotation;
-        public float FieldOfView = GameplayFieldOfView, NearClip, FarClip, MotionBlur;
+        public float FieldOfView = GameplayFieldOfView;
         public bool Active;
         public int Activation;
         public uint AttachedTo, PointedAt;
@@ -122,7 +122,7 @@ public sealed partial class StandInGame
     {
         CameraState camera = Camera(call);
         if (camera != null)
-            camera.Position = new Vec(call.Float(1), call.Float(2), call.Float(3));
+            camera.Position = At(call, 1);
     }
 
     [Native(0x7D304C1C955E3E12)]
@@ -138,7 +138,7 @@ public sealed partial class StandInGame
     {
         CameraState camera = Camera(call);
         if (camera != null)
-            camera.Rotation = new Vec(call.Float(1), call.Float(2), call.Float(3));
+            camera.Rotation = At(call, 1);
     }
 
     [Native(0xC3330A45CCCDB26A)]
@@ -155,25 +155,16 @@ public sealed partial class StandInGame
     [Native(0xC7848EFCCC545182)]
     private void SetCamNearClip(NativeCall call)
     {
-        CameraState camera = Camera(call);
-        if (camera != null)
-            camera.NearClip = call.Float(1);
     }
 
     [Native(0xAE306F2A904BF86E)]
     private void SetCamFarClip(NativeCall call)
     {
-        CameraState camera = Camera(call);
-        if (camera != null)
-            camera.FarClip = call.Float(1);
     }
 
     [Native(0x6F0F77FBA9A8F2E6)]
     private void SetCamMotionBlurStrength(NativeCall call)
     {
-        CameraState camera = Camera(call);
-        if (camera != null)
-            camera.MotionBlur = call.Float(1);
     }
 
     /// <summary>The offset is in the entity's axes when argument 5 is set, in the world's otherwise.</summary>
@@ -184,7 +175,7 @@ public sealed partial class StandInGame
         if (camera == null || Entity(call, 1) == null)
             return;
         camera.AttachedTo = call.UInt(1);
-        camera.AttachOffset = new Vec(call.Float(2), call.Float(3), call.Float(4));
+        camera.AttachOffset = At(call, 2);
         camera.RelativeAttachment = call.Bool(5);
     }
 
@@ -195,7 +186,7 @@ public sealed partial class StandInGame
         if (camera == null || Entity(call, 1) == null)
             return;
         camera.PointedAt = call.UInt(1);
-        camera.PointOffset = new Vec(call.Float(2), call.Float(3), call.Float(4));
+        camera.PointOffset = At(call, 2);
     }
 
     /// <summary>The camera keeps looking where it looked last.</summary>

@@ -1,10 +1,8 @@
-// Stand-in for the game's controls (the pad's inputs, by the hash of their names). A control reads 1 while the key
-// the host binds it to is down in the keyboard (NativeWindow's key table), otherwise the value the host set for
-// it (0 to 1). A control a script disabled for this frame reads 0, except through the IS_DISABLED_* and
+// Stand-in for the game's controls (the pad's inputs, by the hash of their names). A control reads the value the host
+// set for it (0 to 1). A control a script disabled for this frame reads 0, except through the IS_DISABLED_* and
 // GET_DISABLED_* natives. Presses and releases compare a control's value in this frame with its value when it was
 // read before. The player plays with keyboard and mouse. State in the host AppDomain.
 using System.Collections.Generic;
-using System.Windows.Forms;
 
 public sealed partial class StandInGame
 {
@@ -12,7 +10,6 @@ public sealed partial class StandInGame
 
     private sealed class PadControl
     {
-        public Keys? Key;
         public float Value, Now, Before;
         public uint ReadFrame = NoFrame, DisabledFrame = NoFrame, EnabledFrame = NoFrame;
     }
@@ -25,13 +22,6 @@ public sealed partial class StandInGame
     {
         lock (controls)
             ControlOf(control).Value = value;
-    }
-
-    /// <summary>Binds a control to a key, or unbinds it (null).</summary>
-    public void BindControl(uint control, Keys? key)
-    {
-        lock (controls)
-            ControlOf(control).Key = key;
     }
 
     private PadControl ControlOf(uint hash)
@@ -51,8 +41,7 @@ public sealed partial class StandInGame
             {
                 control.ReadFrame = FrameCount;
                 control.Before = control.Now;
-                bool keyDown = control.Key.HasValue && (NativeWindow.GetAsyncKeyState((int)control.Key.Value) & 0x8000) != 0;
-                control.Now = keyDown ? 1f : control.Value;
+                control.Now = control.Value;
             }
             return control;
         }

@@ -34,7 +34,7 @@ public sealed partial class StandInGame
     {
         if (model == null || model.Kind != kind || !IsLoaded(model))
             return null;
-        return Spawn(model, new Vec(call.Float(1), call.Float(2), call.Float(3)), heading, true);
+        return Spawn(model, At(call, 1), heading, true);
     }
 
     [Native(0xD49F9B0955C367DE)]
@@ -76,7 +76,7 @@ public sealed partial class StandInGame
     {
         WorldEntity entity = Entity(call, 0);
         if (entity != null)
-            Move(entity, new Vec(call.Float(1), call.Float(2), call.Float(3)));
+            Move(entity, At(call, 1));
     }
 
     [Native(0xE83D4F9BA2A38914)]
@@ -125,7 +125,7 @@ public sealed partial class StandInGame
     {
         WorldEntity entity = Entity(call, 0);
         if (entity != null && !entity.Frozen)
-            entity.Velocity = new Vec(call.Float(1), call.Float(2), call.Float(3));
+            entity.Velocity = At(call, 1);
     }
 
     [Native(0xEEF059FAD016D209)]
@@ -442,7 +442,7 @@ public sealed partial class StandInGame
     /// <summary>On flat open ground the way from one point to another is the straight line.</summary>
     [Native(0xADD95C7005C4A197)]
     private void CalculateTravelDistanceBetweenPoints(NativeCall call) =>
-        call.Return((new Vec(call.Float(3), call.Float(4), call.Float(5)) - new Vec(call.Float(0), call.Float(1), call.Float(2))).Length);
+        call.Return((At(call, 3) - At(call, 0)).Length);
 
     [Native(0x07503F7948F491A7)]
     private void RequestCollisionAtCoord(NativeCall call)
@@ -457,12 +457,11 @@ public sealed partial class StandInGame
     }
 
     [Native(0x377906D8A31E5586)]
-    private void StartExpensiveSynchronousShapeTestLosProbe(NativeCall call) => call.Return(KeepProbe(ProbeLine(
-        new Vec(call.Float(0), call.Float(1), call.Float(2)), new Vec(call.Float(3), call.Float(4), call.Float(5)), call.UInt(6), call.UInt(7))));
+    private void StartExpensiveSynchronousShapeTestLosProbe(NativeCall call) =>
+        call.Return(KeepProbe(ProbeLine(At(call, 0), At(call, 3), call.UInt(6), call.UInt(7))));
 
     [Native(0xFE466162C4401D18)]
-    private void StartShapeTestBox(NativeCall call) => call.Return(KeepProbe(ProbeBox(
-        new Vec(call.Float(0), call.Float(1), call.Float(2)), new Vec(call.Float(3), call.Float(4), call.Float(5)),
+    private void StartShapeTestBox(NativeCall call) => call.Return(KeepProbe(ProbeBox(At(call, 0), At(call, 3),
         Quat.FromRotation(call.Float(6), call.Float(7), call.Float(8)), call.UInt(10), call.UInt(11))));
 
     /// <summary>A probe's result, once: 2 when it is ready, 0 for a probe the game does not know.</summary>
@@ -644,7 +643,7 @@ public sealed partial class StandInGame
     [Native(0x34E82F05DF2974F5)]
     private void GetScreenCoordFromWorldCoord(NativeCall call)
     {
-        bool shown = ToScreen(new Vec(call.Float(0), call.Float(1), call.Float(2)), out float x, out float y);
+        bool shown = ToScreen(At(call, 0), out float x, out float y);
         call.WriteFloat(3, x);
         call.WriteFloat(4, y);
         call.Return(shown);

@@ -32,7 +32,6 @@ public sealed unsafe partial class StandInGame
     {
         public uint Leader;
         public readonly List<uint> Members = new List<uint>();
-        public float SeparationRange;
     }
 
     private readonly Dictionary<long, int> relationships = new Dictionary<long, int>();
@@ -172,9 +171,6 @@ public sealed unsafe partial class StandInGame
     [Native(0x4102C7858CFEE4E4)]
     private void SetGroupSeparationRange(NativeCall call)
     {
-        PedGroup group = FindPedGroup(call.Int(0));
-        if (group != null)
-            group.SeparationRange = call.Float(1);
     }
 
     /// <summary>The ped leaves its own group and leads this one, in the place of its leader.</summary>

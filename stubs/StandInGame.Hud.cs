@@ -1,7 +1,7 @@
 // Stand-in for the game's drawing on behalf of scripts: the rectangles (DRAW_RECT) and texts (the text style
-// natives, VAR_STRING, _DISPLAY_TEXT) a script draws in a frame, and the mouse cursor it asks for. The game
-// would draw them over that frame; the stand-in records them instead, frame by frame, for the host program and
-// the tests to read. State in the host AppDomain.
+// natives, VAR_STRING, _DISPLAY_TEXT) a script draws in a frame. The game would draw them over that frame; the
+// stand-in records them instead, frame by frame, for the host program and the tests to read. The mouse cursor a
+// script asks for is not shown. State in the host AppDomain.
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -14,11 +14,11 @@ public sealed partial class StandInGame
         public int R, G, B, A;
     }
 
-    /// <summary>A text a script drew: where (fractions of the screen), its scale, colour and centring.</summary>
+    /// <summary>A text a script drew: where (fractions of the screen), its height scale, colour and centring.</summary>
     public sealed class DrawnText
     {
         public string Text;
-        public float X, Y, ScaleX, ScaleY;
+        public float X, Y, ScaleY;
         public int R, G, B, A;
         public bool Centred;
     }
@@ -29,8 +29,6 @@ public sealed partial class StandInGame
     private List<DrawnText> texts = new List<DrawnText>();
     // The style the next text is drawn with; drawing a text resets it, as the game does
     private DrawnText textStyle = DefaultTextStyle();
-    private uint? cursorFrame;
-    private int cursorStyle;
 
     /// <summary>The rectangles drawn in the frame that ran last (or in the one running), in drawing order.</summary>
     public DrawnRectangle[] DrawnRectangles
@@ -52,12 +50,6 @@ public sealed partial class StandInGame
         }
     }
 
-    /// <summary>Whether a script asked for the mouse cursor in the frame that ran last (or in the one running).</summary>
-    public bool IsMouseCursorShown => cursorFrame.HasValue && IsLastFrame(cursorFrame.Value);
-
-    /// <summary>The cursor sprite last asked for.</summary>
-    public int MouseCursorStyle => cursorStyle;
-
     /// <summary>Paints the last frame's rectangles and texts, as the game draws them under the hook's overlay.</summary>
     internal void PaintHud(Graphics graphics, int width, int height)
     {
@@ -77,7 +69,7 @@ public sealed partial class StandInGame
         }
     }
 
-    private static DrawnText DefaultTextStyle() => new DrawnText { ScaleX = 1f, ScaleY = 1f, R = 255, G = 255, B = 255, A = 255 };
+    private static DrawnText DefaultTextStyle() => new DrawnText { ScaleY = 1f, R = 255, G = 255, B = 255, A = 255 };
 
     private bool IsLastFrame(uint frame) => FrameCount - frame <= 1;
 
@@ -107,11 +99,7 @@ public sealed partial class StandInGame
     }
 
     [Native(0x07C837F9A01C34C9)]
-    private void SetTextScale(NativeCall call)
-    {
-        textStyle.ScaleX = call.Float(0);
-        textStyle.ScaleY = call.Float(1);
-    }
+    private void SetTextScale(NativeCall call) => textStyle.ScaleY = call.Float(1);
 
     [Native(0x50A41AD966910F03)]
     private void SetTextColor(NativeCall call)
@@ -153,8 +141,12 @@ public sealed partial class StandInGame
     }
 
     [Native(0xAAE7CE1D63167423)]
-    private void SetMouseCursorThisFrame(NativeCall call) => cursorFrame = FrameCount;
+    private void SetMouseCursorThisFrame(NativeCall call)
+    {
+    }
 
     [Native(0x8DB8CFFD58B62552)]
-    private void SetMouseCursorStyle(NativeCall call) => cursorStyle = call.Int(0);
+    private void SetMouseCursorStyle(NativeCall call)
+    {
+    }
 }

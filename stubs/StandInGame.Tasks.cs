@@ -96,7 +96,7 @@ public sealed unsafe partial class StandInGame
             pedTasks.Remove(handle);
             sequenceRuns.Remove(handle);
             if (!pedTasks.Values.Any(t => t.Slot == slot))
-                *(IntPtr*)(pedInfos + slot * PedInfoSize + TaskBlockOffset) = IntPtr.Zero;
+                *(IntPtr*)(PedInfo(slot) + TaskBlockOffset) = IntPtr.Zero;
         }
     }
 
@@ -232,7 +232,7 @@ public sealed unsafe partial class StandInGame
     /// <summary>Points the ped's task block at its task's status, or clears it.</summary>
     private void Mark(WorldEntity ped, TaskState task)
     {
-        var entry = (IntPtr*)(pedInfos + ped.Slot * PedInfoSize + TaskBlockOffset);
+        var entry = (IntPtr*)(PedInfo(ped.Slot) + TaskBlockOffset);
         if (task == null)
         {
             *entry = IntPtr.Zero;
@@ -247,8 +247,6 @@ public sealed unsafe partial class StandInGame
     /// <summary>Metres a second for a move blend ratio: 1 walks, 2 runs, 3 sprints.</summary>
     private static float MoveSpeed(float moveBlendRatio) =>
         moveBlendRatio <= 0f ? 1.5f : moveBlendRatio <= 1f ? 1.5f * moveBlendRatio : moveBlendRatio <= 2f ? 1.5f + 2.5f * (moveBlendRatio - 1f) : 4f + 2f * (moveBlendRatio - 2f);
-
-    private static Vec At(NativeCall call, int x) => new Vec(call.Float(x), call.Float(x + 1), call.Float(x + 2));
 
     private static TaskState Act(Action<WorldEntity> finish = null) => new TaskState { Duration = ActionTime, Finish = finish };
 
@@ -550,12 +548,7 @@ public sealed unsafe partial class StandInGame
     }
 
     [Native(0x195AEEB13CEFE2EE)]
-    private void TaskVehicleDriveToCoordLongrange(NativeCall call)
-    {
-        TaskState task = GoTo(At(call, 2), call.Float(5), call.Float(7));
-        task.Drives = true;
-        Give(call, task);
-    }
+    private void TaskVehicleDriveToCoordLongrange(NativeCall call) => TaskVehicleDriveToCoord(call);
 
     [Native(0x480142959D337D00)]
     private void TaskVehicleDriveWander(NativeCall call) => Give(call, Forever());

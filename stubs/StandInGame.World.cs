@@ -74,6 +74,9 @@ public sealed unsafe partial class StandInGame
         public float this[int axis] => axis == 0 ? X : axis == 1 ? Y : Z;
     }
 
+    /// <summary>The point in arguments x, x + 1 and x + 2.</summary>
+    private static Vec At(NativeCall call, int x) => new Vec(call.Float(x), call.Float(x + 1), call.Float(x + 2));
+
     /// <summary>An orientation: rotated X (right), Y (forward) and Z (up) axes, as the game's quaternions.</summary>
     private struct Quat
     {
@@ -195,8 +198,7 @@ public sealed unsafe partial class StandInGame
     private static byte* Zeroed(int size)
     {
         var memory = (byte*)Marshal.AllocHGlobal(size);
-        for (int i = 0; i < size; i++)
-            memory[i] = 0;
+        NativeWindow.SetMemory(memory, 0, size);
         return memory;
     }
 
@@ -215,7 +217,7 @@ public sealed unsafe partial class StandInGame
         pedInfos = Zeroed(PedCapacity * PedInfoSize);
         byte* pedBlocks = Zeroed(PedCapacity * PedBlockSize);
         for (int i = 0; i < PedCapacity; i++)
-            *(IntPtr*)(pedInfos + i * PedInfoSize + PedBlockOffset) = (IntPtr)(pedBlocks + i * PedBlockSize);
+            *(IntPtr*)(PedInfo(i) + PedBlockOffset) = (IntPtr)(pedBlocks + i * PedBlockSize);
         state->PedInfos = (IntPtr)pedInfos;
         modelTable = (ModelTable*)Zeroed(sizeof(ModelTable));
         modelTable->Entries = (IntPtr*)Zeroed(MaxModels * sizeof(IntPtr));
@@ -265,9 +267,7 @@ public sealed unsafe partial class StandInGame
 
     private static void Release(Pool* pool, int slot)
     {
-        byte* item = pool->Items + slot * pool->ItemSize;
-        for (int i = 0; i < pool->ItemSize; i++)
-            item[i] = 0;
+        NativeWindow.SetMemory(pool->Items + slot * pool->ItemSize, 0, pool->ItemSize);
         pool->Flags[slot] |= 0x80;
     }
 
@@ -303,7 +303,7 @@ public sealed unsafe partial class StandInGame
     private WorldEntity Spawn(ModelDef model, Vec position, float heading, bool mission)
     {
         byte kind = model.Kind == ModelPed ? KindPed : model.Kind == ModelVehicle ? KindVehicle : KindProp;
-        Pool* pool = kind == KindPed ? pedPool : kind == KindVehicle ? vehiclePool : propPool;
+        Pool* pool = PoolOf(kind);
         int slot = Allocate(pool);
         if (slot < 0)
             return null;
@@ -340,12 +340,10 @@ public sealed unsafe partial class StandInGame
         if (kind == KindPed)
         {
             // A ped slot is used again: nothing of the ped it held before stays in its info or its block
-            byte* info = pedInfos + slot * PedInfoSize;
+            byte* info = PedInfo(slot);
             byte* block = *(byte**)(info + PedBlockOffset);
-            for (int i = 0; i < PedInfoSize; i++)
-                info[i] = 0;
-            for (int i = 0; i < PedBlockSize; i++)
-                block[i] = 0;
+            NativeWindow.SetMemory(info, 0, PedInfoSize);
+            NativeWindow.SetMemory(block, 0, PedBlockSize);
             *(byte**)(info + PedBlockOffset) = block;
         }
         *(uint*)(entity.Blob + HandleOffset) = entity.Handle;
@@ -380,12 +378,18 @@ public sealed unsafe partial class StandInGame
         }
         entities.Remove(entity.Handle);
         Release(handlePool, entity.HandleSlot);
-        Release(entity.Kind == KindPed ? pedPool : entity.Kind == KindVehicle ? vehiclePool : propPool, entity.Slot);
+        Release(PoolOf(entity.Kind), entity.Slot);
         if (entity == playerPed)
             playerPed = null;
     }
 
-    private byte* PedBlock(WorldEntity ped) => *(byte**)(pedInfos + ped.Slot * PedInfoSize + PedBlockOffset);
+    /// <summary>The pool of the entities of a kind.</summary>
+    private Pool* PoolOf(byte kind) => kind == KindPed ? pedPool : kind == KindVehicle ? vehiclePool : propPool;
+
+    /// <summary>The info of the ped in a slot of the ped pool.</summary>
+    private byte* PedInfo(int slot) => pedInfos + slot * PedInfoSize;
+
+    private byte* PedBlock(WorldEntity ped) => *(byte**)(PedInfo(ped.Slot) + PedBlockOffset);
 
     private void ForgetCarrier(WorldEntity ped, int offset, WorldEntity carrier)
     {

@@ -215,9 +215,9 @@ public sealed unsafe partial class StandInGame
     {
         state->TickCount += state->FrameTime;
         state->FrameCount++;
-        if (state->WorldPaused == 0)
-            state->GameTime += (uint)(state->FrameTime * state->TimeScale);
-        AdvanceClock(state->WorldPaused == 0 ? state->FrameTime * state->TimeScale : 0f);
+        float elapsed = state->WorldPaused == 0 ? state->FrameTime * state->TimeScale : 0f;
+        state->GameTime += (uint)elapsed;
+        AdvanceClock(elapsed);
         UpdateTasks();
     }
 

@@ -42,8 +42,6 @@ public sealed unsafe class NativeCall
 
     public int ArgumentCount => *(int*)(context + 0x08);
 
-    public ulong Hash { get; internal set; }
-
     public long Long(int index) => (long)Arguments[index];
 
     public int Int(int index) => (int)Arguments[index];
@@ -122,7 +120,7 @@ public static unsafe class StandInNatives
     internal static IntPtr CreateTable()
     {
         IntPtr table = Marshal.AllocHGlobal(Capacity * sizeof(Entry));
-        Marshal.Copy(new byte[Capacity * sizeof(Entry)], 0, table, Capacity * sizeof(Entry));
+        NativeWindow.SetMemory((byte*)table, 0, Capacity * sizeof(Entry));
         return table;
     }
 
@@ -158,7 +156,7 @@ public static unsafe class StandInNatives
             {
                 try
                 {
-                    handler(new NativeCall(context) { Hash = hash });
+                    handler(new NativeCall(context));
                 }
                 catch (Exception e)
                 {
@@ -177,10 +175,7 @@ public static unsafe class StandInNatives
 
     internal static IntPtr KeepString(string value)
     {
-        byte[] bytes = Encoding.UTF8.GetBytes(value ?? string.Empty);
-        IntPtr text = Marshal.AllocHGlobal(bytes.Length + 1);
-        Marshal.Copy(bytes, 0, text, bytes.Length);
-        Marshal.WriteByte(text, bytes.Length, 0);
+        var text = (IntPtr)NewUtf8(value ?? string.Empty);
         strings.Enqueue(text);
         if (strings.Count > 256)
             Marshal.FreeHGlobal(strings.Dequeue());
@@ -196,6 +191,16 @@ public static unsafe class StandInNatives
         while (text[length] != 0)
             length++;
         return Encoding.UTF8.GetString(text, length);
+    }
+
+    /// <summary>The text as NUL-terminated UTF-8 in new unmanaged memory, for Marshal.FreeHGlobal to free.</summary>
+    internal static byte* NewUtf8(string text)
+    {
+        byte[] bytes = Encoding.UTF8.GetBytes(text);
+        var memory = (byte*)Marshal.AllocHGlobal(bytes.Length + 1);
+        Marshal.Copy(bytes, 0, (IntPtr)memory, bytes.Length);
+        memory[bytes.Length] = 0;
+        return memory;
     }
 
     /// <summary>The game's hash of a name: Jenkins one-at-a-time over its lower-case text.</summary>

@@ -91,6 +91,30 @@ public class ApiTests
     }
 
     [Fact]
+    public void ControlActionsAreReadFromTheGameUnlessDisabledThisFrame()
+    {
+        uint jump = GameControlExtensions.GetControlHash(GameControl.Jump);
+        StandInGame.Current.SetControl(jump, 1f);
+        try
+        {
+            Start.Host.Frame();
+            Assert.True(Input.IsControlActionDown(GameControl.Jump));
+            Assert.True(Input.WasControlActionJustPressed(GameControl.Jump));
+            Assert.Equal(1f, Input.GetControlActionNormal(GameControl.Jump));
+
+            Input.SetControlActionDisabledThisFrame(GameControl.Jump);
+            Assert.False(Input.IsControlActionDown(GameControl.Jump));
+            Assert.True(Input.IsControlActionDown(GameControl.Jump, true));
+        }
+        finally
+        {
+            StandInGame.Current.SetControl(jump, 0f);
+        }
+        Start.Host.Frame();
+        Assert.True(Input.WasControlActionJustReleased(GameControl.Jump));
+    }
+
+    [Fact]
     public void MessagesGoToTheGamesFeed()
     {
         Game.DisplayHelp("help text");

@@ -18,7 +18,7 @@ public class CommandTests
 
     private static Ped Player => Game.LocalPlayer.Character;
 
-    private static int Hours => Standin.TimeOfDay / 3600;
+    private static int Hours => ConsoleTests.Hours;
 
     private static List<string> Type(string line) => ConsoleTests.Type(line);
 
@@ -237,10 +237,7 @@ public class CommandTests
         // The click loop calls natives by hidden names, which name no native: it ends at once, and its clean-up
         // ends at one too, before giving back control.
         Type("Command_TeleportToClick");
-        NativeWindow.PressKey(System.Windows.Forms.Keys.LButton);
-        Start.Host.Frame();
-        NativeWindow.ReleaseKey(System.Windows.Forms.Keys.LButton);
-        Start.Host.Frame();
+        Start.Host.Tap(System.Windows.Forms.Keys.LButton, false);
         Assert.Equal(new Vector3(30f, -40f, 0f), Player.Position);
         Assert.False(Game.LocalPlayer.HasControl);
         Game.LocalPlayer.HasControl = true;
@@ -369,7 +366,7 @@ public class CommandTests
 
         Type("Command_RemoveAlias daytime");
         Assert.Contains("Unknown command: daytime", Type("daytime"));
-        Assert.Contains("daytime=Command_Day", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Hook.ini")));
+        Assert.Contains("daytime=Command_Day", ConsoleTests.Settings);
     }
 
     [Fact]

@@ -32,17 +32,13 @@ public class ConsoleTests
     /// <summary>Closes the console, as its key does, so the game runs on.</summary>
     internal static void Close()
     {
-        if (!Game.Console.IsOpen)
-            return;
-        NativeWindow.PressKey(System.Windows.Forms.Keys.Oemtilde);
-        Start.Host.Frame();
-        NativeWindow.ReleaseKey(System.Windows.Forms.Keys.Oemtilde);
-        Start.Host.Frame();
+        if (Game.Console.IsOpen)
+            Start.Host.Tap(System.Windows.Forms.Keys.Oemtilde, false);
     }
 
-    private static string Settings => File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Hook.ini"));
+    internal static string Settings => File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Hook.ini"));
 
-    private static int Hours => StandInGame.Current.TimeOfDay / 3600;
+    internal static int Hours => StandInGame.Current.TimeOfDay / 3600;
 
     [Fact]
     public void TheConsoleKeyOpensAndClosesTheConsoleAndItPausesTheGameWhileOpen()

@@ -6,11 +6,7 @@ using System;
 /// </summary>
 public static class Start
 {
-    private static readonly Lazy<GameHost> host = new Lazy<GameHost>(() =>
-    {
-        Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-        return new GameHost();
-    });
+    private static readonly Lazy<GameHost> host = new Lazy<GameHost>(() => new GameHost());
 
     public static GameHost Host => host.Value;
 }

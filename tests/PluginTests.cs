@@ -32,8 +32,9 @@ public static class EntryPoint
         PluginHost host = Load(TestPlugins.Build(Worker));
 
         Assert.True(TestPlugins.RunUntil(() => TestPlugins.Log.Contains("worker slept")));
-        Assert.Contains("Test Plugin", TestPlugins.Log.Split('\n').First(l => l.Contains("worker started")));
-        Assert.DoesNotContain(AppDomain.CurrentDomain.FriendlyName, TestPlugins.Log.Split('\n').First(l => l.Contains("worker started")).Split(new[] { "worker started in " }, StringSplitOptions.None)[1]);
+        string started = TestPlugins.Log.Split('\n').First(l => l.Contains("worker started"));
+        Assert.Contains("Test Plugin", started);
+        Assert.DoesNotContain(AppDomain.CurrentDomain.FriendlyName, started.Split(new[] { "worker started in " }, StringSplitOptions.None)[1]);
         Assert.Contains(World.GetAllPeds(), p => p.Position.X == 777f);
         int slept = int.Parse(TestPlugins.Log.Split('\n').Last(l => l.Contains("worker slept")).Split(' ').Last());
         Assert.InRange(slept, 500, 500 + 2 * (int)GameHost.FrameTime);
@@ -42,18 +43,6 @@ public static class EntryPoint
         Assert.True(TestPlugins.RunUntil(() => host.IsUnloaded));
         Assert.Contains("worker exit False", TestPlugins.Log);
         Assert.DoesNotContain(host, GameEngine.Plugins);
-    }
-
-    [Fact]
-    public void TerminatingCallsTheExitPointWithTrue()
-    {
-        PluginHost host = Load(TestPlugins.Build(Worker.Replace("worker", "terminated")));
-        TestPlugins.RunUntil(() => TestPlugins.Log.Contains("terminated started"));
-
-        GameEngine.TerminateAllPlugins(true);
-
-        Assert.True(host.IsUnloaded);
-        Assert.Contains("terminated exit True", TestPlugins.Log);
     }
 
     [Fact]

@@ -27,6 +27,6 @@ public class StartTests
         Start.Host.Run(new StringReader("Command_SetTimeOfDay 5\nCommand_Wait 100; Command_SetTimeOfDay 7\n"));
         ConsoleTests.Close();
 
-        Assert.Equal(7, StandInGame.Current.TimeOfDay / 3600);
+        Assert.Equal(7, ConsoleTests.Hours);
     }
 }

@@ -7,14 +7,12 @@ using Microsoft.CSharp;
 /// <summary>Small plug-in assemblies for the tests, compiled from source against the hook.</summary>
 public static class TestPlugins
 {
-    private static int count;
-
     /// <summary>Compiles a plug-in whose classes are <paramref name="body"/>; returns its file.</summary>
     public static string Build(string body, string attribute = "[assembly: Rage.Attributes.Plugin(\"Test Plugin\")]")
     {
         string directory = Path.Combine(Path.GetTempPath(), "hook-test-plugins");
         Directory.CreateDirectory(directory);
-        string path = Path.Combine(directory, "TestPlugin" + ++count + "_" + Guid.NewGuid().ToString("N") + ".dll");
+        string path = Path.Combine(directory, "TestPlugin" + Guid.NewGuid().ToString("N") + ".dll");
         var parameters = new CompilerParameters { OutputAssembly = path };
         parameters.ReferencedAssemblies.AddRange(new[] { typeof(GameEngine).Assembly.Location, "System.dll", "System.Core.dll", "System.Drawing.dll" });
         CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromSource(parameters,

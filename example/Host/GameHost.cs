@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Threading;
@@ -5,8 +6,8 @@ using System.Windows.Forms;
 using Rage.D3D.Native;
 
 /// <summary>
-/// Does the game's part for the hook: it creates the game stand-in, starts the hook through
-/// <see cref="GameEngine"/> on a game script thread, and runs the game's frames. Each frame the game's script
+/// Does the game's part for the hook: in the start's own folder, as a game runs in its folder, it creates the game
+/// stand-in, starts the hook through <see cref="GameEngine"/> on a game script thread, and runs the game's frames. Each frame the game's script
 /// scheduler runs that thread, which ticks the hook, then the frame is presented, which draws what the hook draws.
 /// Lines of input are typed into the hook's console on the stand-in keyboard.
 /// </summary>
@@ -26,6 +27,7 @@ public sealed class GameHost
 
     public GameHost()
     {
+        Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
         Game = new StandInGame(FrameTime);
         GameEngine.Start(Game.CreateScriptThread(null));
     }
@@ -69,7 +71,7 @@ public sealed class GameHost
     }
 
     /// <summary>A key down for one frame and up for the next: the console takes one new key-down a frame.</summary>
-    private void Tap(Keys key, bool shift)
+    public void Tap(Keys key, bool shift)
     {
         if (shift)
             NativeWindow.PressKey(Keys.ShiftKey);

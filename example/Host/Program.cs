@@ -5,7 +5,7 @@ using Rage.D3D.Native;
 /// <summary>
 /// The start. Options: --plugins DIR (the hook's plug-ins folder, "Plugins" beside the start by default),
 /// --update-server URL (where the hook checks for updates; none by default), --screenshot FILE (the last frame,
-/// written as a PNG at the end). The game runs in the start's own folder, as a game runs in its folder.
+/// written as a PNG at the end).
 /// </summary>
 internal static class Program
 {
@@ -16,13 +16,12 @@ internal static class Program
         {
             switch (args[i])
             {
-                case "--plugins": GameEngine.PluginsPath = Path.GetFullPath(args[i + 1]); break;
+                case "--plugins": GameEngine.PluginsPath = args[i + 1]; break;
                 case "--update-server": GameEngine.UpdateServer = args[i + 1]; break;
                 case "--screenshot": screenshot = Path.GetFullPath(args[i + 1]); break;
                 default: throw new ArgumentException("Unknown option " + args[i]);
             }
         }
-        Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
         GameEngine.ConsoleOutput += Console.WriteLine;
         var host = new GameHost();
         host.Run(Console.In);

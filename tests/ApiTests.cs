@@ -22,6 +22,8 @@ public class ApiTests
         Assert.Equal(new Vector3(1f, 2f, 3f), atPlace.Position);
         Assert.Equal("Place", atPlace.Name);
         Assert.Equal(2f, atPlace.Scale);
+        Assert.True(atPlace.Styles.Contains(BlipStyle.Shop));
+        Assert.False(atPlace.Styles.Contains(BlipStyle.Default));
         Assert.Contains(ped.GetAttachedBlips(), b => b.Handle.Value == onPed.Handle.Value);
         Assert.True(radius.Exists());
 

@@ -329,10 +329,16 @@ public class CommandTests
         Assert.Contains(Token("a3f5b44f-b77d-456e-a008-81fcbd20abaa"), output);
         Assert.Contains(Token("bc93f7f5-1e13-4e16-a7b8-baefc87f94f6"), output);
 
+        // A running plug-in takes the new level too.
+        PluginHost plugin = GameEngine.LoadPlugin(TestPlugins.Build(
+            "public static class EntryPoint { public static void Main() { for (int i = 0; ; i++) { Game.LogVerbose(\"verbose line \" + i); GameFiber.Yield(); } } }"));
+        Assert.False(TestPlugins.RunUntil(() => TestPlugins.Log.Contains("verbose line"), 20));
         LoggingVerbosity verbosity = Logger.Verbosity;
         Type("Command_SetLoggingVerbosity ExtremelyVerbose");
         Assert.Equal(LoggingVerbosity.ExtremelyVerbose, Logger.Verbosity);
-        Logger.Verbosity = verbosity;
+        Assert.True(TestPlugins.RunUntil(() => TestPlugins.Log.Contains("verbose line")));
+        Type("Command_SetLoggingVerbosity " + verbosity);
+        plugin.Unload();
 
         ulong now = GameEngine.GetTickCount();
         Type("Command_CheckForUpdate");
@@ -386,6 +392,10 @@ public class CommandTests
             Assert.Single(loaded());
             Assert.Contains(Type("Command_ListPlugins"), l => l.StartsWith("Command Test"));
             Type("Command_UnloadPlugin " + Path.GetFileName(path));
+            Assert.Empty(loaded());
+            Type("Command_LoadPlugin " + built);
+            Assert.Single(loaded());
+            Type("Command_UnloadPlugin " + built);
             Assert.Empty(loaded());
             Type("Command_LoadPlugin " + path + ".missing");
             Assert.Empty(loaded());

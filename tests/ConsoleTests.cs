@@ -56,7 +56,19 @@ public class ConsoleTests
     [Fact]
     public void ALineRunsEachOfItsCommandsAndAFailingOneDoesNotStopTheRest()
     {
-        List<string> output = Type("Command_TeleportToPosition 1 two 3; Command_TeleportToPosition \"4\" 5 6; Command_Night");
+        // The console's art is read from the game's folder, not from a plug-ins folder the start was given.
+        string pluginsPath = GameEngine.PluginsPath;
+        GameEngine.PluginsPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "hook-empty-plugins")).FullName;
+        typeof(GameConsole).GetField("BackgroundTexture", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Game.Console, null);
+        List<string> output;
+        try
+        {
+            output = Type("Command_TeleportToPosition 1 two 3; Command_TeleportToPosition \"4\" 5 6; Command_Night");
+        }
+        finally
+        {
+            GameEngine.PluginsPath = pluginsPath;
+        }
 
         Assert.Equal(new Vector3(4f, 5f, 0f), Game.LocalPlayer.Character.Position);
         Assert.Equal(0, Hours);

@@ -313,7 +313,7 @@ namespace Rage
 
 			public bool Remove (BlipStyle item) => throw new NotSupportedException ();
 
-			public bool Contains (BlipStyle item) => Enumerable.Contains (this, item);
+			public bool Contains (BlipStyle item) => Enumerable.Any (this, style => style == item);
 
 			public void CopyTo (BlipStyle[] array, int arrayIndex)
 			{

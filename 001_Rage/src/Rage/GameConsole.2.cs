@@ -173,7 +173,7 @@ namespace Rage
 			{
 				// The first frame only loads the texture, from the plug-ins folder beside the game.
 				// Drawing starts on the next frame, once BackgroundTexture is set.
-				BackgroundTexture = Texture.FromFile(System.IO.Path.Combine(GameEngine.PluginsPath, "rph.png"));
+				BackgroundTexture = Texture.FromFile(System.IO.Path.Combine(GameEngine.RootDirectory, "Plugins", "rph.png"));
 			}
 
 			// Until the slide reaches 2 units while opening, only the last 15 log lines are drawn

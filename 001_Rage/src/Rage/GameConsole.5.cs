@@ -310,12 +310,13 @@ namespace Rage
         [ConsoleCommand("Unloads all instances of the plugin at the specified path.", true)]
         private void Command_UnloadPlugin([ConsoleCommandParameter("The path of the plugin to unload, relative to the plugins folder.", AutoCompleterType = typeof(PluginFileCompleter))] string fileName)
         {
-            // Trims whitespace, then leading and trailing slashes and quotes, so a quoted name
-            // from the console matches. Relative names are resolved against the plugins folder.
-            fileName = fileName.Trim().Trim(new char[] { '/', '"' });
+            // Trims whitespace and quotes, so a quoted name from the console matches. Relative names
+            // lose their leading and trailing slashes and are resolved against the plugins folder;
+            // an absolute path keeps its leading slash, its root on this platform.
+            fileName = fileName.Trim().Trim('"');
             if (!Path.IsPathRooted(fileName))
             {
-                fileName = Path.Combine(GameEngine.PluginsPath, fileName);
+                fileName = Path.Combine(GameEngine.PluginsPath, fileName.Trim('/'));
             }
             // Both sides are upper-cased so the path match ignores case. The stored path gets the
             // same slash and quote trim but is not resolved further; so does the resolved name.
@@ -423,6 +424,11 @@ namespace Rage
         private void Command_SetLoggingVerbosity(LoggingVerbosity verbosity)
         {
             Logger.Verbosity = verbosity;
+            foreach (PluginHost plugin in GameEngine.Plugins)
+            {
+                if (plugin.Plugin != null)
+                    plugin.Plugin.SetLoggingOptions(verbosity, null);
+            }
         }
 
         [ConsoleCommand("Heal's the player and gives them full armor.", false)]

@@ -1,7 +1,7 @@
 // Stand-in for the game: its time of day, screen fade, pause, time scale and frame natives, and its hash
 // function. State in the host AppDomain; the clock advances with game time, one game minute per two seconds, as
 // the game's does, and moves the weather on (StandInGame.Weather.cs).
-public sealed partial class StandInGame
+public sealed unsafe partial class StandInGame
 {
     private double clockSeconds = 12 * 3600;
     private int fadeTarget = 1, fadeEndTime, fadeDuration;
@@ -74,6 +74,10 @@ public sealed partial class StandInGame
 
     [Native(0x15C40837039FFAF7)]
     private void GetFrameTime(NativeCall call) => call.Return(FrameSeconds);
+
+    /// <summary>The length of the last frame in real seconds, whatever the time scale.</summary>
+    [Native(0xE599A503B3837E1B)]
+    private void GetSystemFrameTime(NativeCall call) => call.Return(state->FrameTime / 1000f);
 
     [Native(0xFC8202EFC642E6F2)]
     private void GetFrameCount(NativeCall call) => call.Return(FrameCount);

@@ -239,12 +239,6 @@ public sealed partial class StandInGame
     {
     }
 
-    [Native(0x00EE9F297C738720)]
-    private void DecorRemove(NativeCall call) => call.Return(Entity(call, 0) != null);
-
-    [Native(0x0CE3AA5E1CA19E10)]
-    private void DecorSetInt(NativeCall call) => call.Return(Entity(call, 0) != null);
-
     [Native(0x9F8AA94D6D97DBF4)]
     private void SetBlockingOfNonTemporaryEvents(NativeCall call)
     {

@@ -1,11 +1,12 @@
 // Stand-in for the game's weather: its 22 weather types and a cycle of them that it goes through, holding each step
 // for two minutes of game time and turning to the next over 15 seconds; the turn a script asks for, which then
-// holds the weather at its type; the type a script lays over it; and the rain and snow levels the types give, or the
-// overrides scripts set. It lives in unmanaged memory, where the hook reads and writes it (GameGlobal.Weather, zero
-// until the first frame or weather native), laid out as WeatherBlock; a type is a 480-byte record, +0x00 the hash of
-// its name, +0x08 sun, +0x0C/+0x10 least and most wind, +0x1C rain, +0x20 snow, +0x24 fog, +0x48 thunder, +0x4A
-// fine weather; a step of the cycle is a type index.
+// holds the weather at its type; the type a script lays over it; the rain and snow levels the types give, or the
+// overrides scripts set; the temperature these give, and where lightning struck. It lives in unmanaged memory from
+// the game's start, where the hook reads and writes it (GameGlobal.Weather), laid out as WeatherBlock; a type is a
+// 480-byte record, +0x00 the hash of its name, +0x08 sun, +0x0C/+0x10 least and most wind, +0x1C rain, +0x20 snow,
+// +0x24 fog, +0x48 thunder, +0x4A fine weather; a step of the cycle is a type index.
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 public sealed unsafe partial class StandInGame
@@ -60,15 +61,7 @@ public sealed unsafe partial class StandInGame
     private WeatherBlock* weatherBlock;
     private int seenPreviousStep, seenNextStep;
 
-    private WeatherBlock* WeatherData
-    {
-        get
-        {
-            if (weatherBlock == null)
-                CreateWeather();
-            return weatherBlock;
-        }
-    }
+    private WeatherBlock* WeatherData => weatherBlock;
 
     /// <summary>The weather now and the one the game is turning to: the hashes of their names, 0 for none.</summary>
     public uint Weather => WeatherHash(WeatherData->PreviousType);
@@ -197,6 +190,28 @@ public sealed unsafe partial class StandInGame
     {
         int type = WeatherIndex(StandInNatives.Joaat(call.String(0)));
         SetWeatherTypes(type, type);
+    }
+
+    /// <summary>Where lightning struck, each time a script forced it: a given place, or the player's.</summary>
+    public readonly List<(float X, float Y, float Z)> LightningStrikes = new List<(float X, float Y, float Z)>();
+
+    [Native(0x67943537D179597C)]
+    private void ForceLightningStrikeAt(NativeCall call) => LightningStrikes.Add((call.Float(0), call.Float(1), call.Float(2)));
+
+    [Native(0xF6062E089251C898)]
+    private void ForceLightningStrike(NativeCall call) => LightningStrikes.Add((playerPed.Position.X, playerPed.Position.Y, playerPed.Position.Z));
+
+    /// <summary>
+    /// The temperature at a place, in degrees Celsius: 20 in the sun of the weather now at noon at sea level, 10 less
+    /// at midnight, colder under a clouded sky, in rain and snow, and 6.5 less each 1000 units up.
+    /// </summary>
+    [Native(0xB98B78C3768AF6E0)]
+    private void GetTemperature(NativeCall call)
+    {
+        WeatherBlock* weather = WeatherData;
+        float day = (float)(1 - Math.Cos(TimeOfDay * 2 * Math.PI / 86400)) / 2f;
+        float sky = 10f * WeatherLevel(weather, 0x08) - 10f - 5f * weather->Rain - 20f * weather->Snow;
+        call.Return(10f + 10f * day + sky - 0.0065f * call.Float(2));
     }
 
     [Native(0x564B884A05EC45A3)]

@@ -172,6 +172,9 @@ public sealed unsafe partial class StandInGame
         public readonly Dictionary<int, int> Ranks = new Dictionary<int, int>();
         public string Speech;
 
+        /// <summary>The entity's decorators: each name's value, a bool, an int or a float.</summary>
+        public readonly Dictionary<string, object> Decorators = new Dictionary<string, object>();
+
         public bool IsHorse => Kind == KindPed && Model.IsHorse;
     }
 

@@ -121,6 +121,7 @@ public sealed unsafe partial class StandInGame
         Environment.SetEnvironmentVariable(StateVariable, ((long)state).ToString(CultureInfo.InvariantCulture));
         Current = this;
         CreateWorld();
+        CreateWeather();
         StandInNatives.RegisterGameNatives(this);
     }
 

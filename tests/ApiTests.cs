@@ -150,4 +150,57 @@ public class ApiTests
         Assert.Equal(42L, System.Runtime.InteropServices.Marshal.ReadInt64(memory, 56));
         Game.FreeMemory(memory);
     }
+
+    [Fact]
+    public void DecoratorsOfEachTypeAreKeptOnTheirEntityUntilRemoved()
+    {
+        var ped = new Ped("A_M_M_VALTOWNFOLK_01", new Vector3(40f, 40f, 0f), 0f);
+        Decor.SetBool(ped, "flag", true);
+        Decor.SetInt(ped, "count", -7);
+        Decor.SetFloat(ped, "share", 2.5f);
+
+        Assert.True(Decor.GetBool(ped, "flag"));
+        Assert.Equal(-7, Decor.GetInt(ped, "count"));
+        Assert.Equal(2.5f, Decor.GetFloat(ped, "share"));
+        Assert.False(Decor.ExistsOn(ped, "never"));
+        Assert.Equal(0, Decor.GetInt(ped, "never"));
+        Assert.True(Decor.Remove(ped, "count"));
+        Assert.False(Decor.ExistsOn(ped, "count"));
+        ped.Delete();
+    }
+
+    [Fact]
+    public void TheFrameRateAndThePersistedWeatherComeFromTheGame()
+    {
+        Assert.Equal(1000f / GameHost.FrameTime, Game.FrameRate, 3);
+
+        World.Weather.SwitchAndPersist(WeatherTypeIndex.Snow);
+        Start.Host.Frame();
+        Assert.Equal(WeatherTypeIndex.Snow, World.Weather.PreviousType);
+        World.Weather.SwitchAndPersist(WeatherTypeIndex.Rain, 0.5f);
+        Assert.True(TestPlugins.RunUntil(() => World.Weather.TransitionProgress >= 1f && World.Weather.NextType == WeatherTypeIndex.Rain, 100));
+        Assert.Equal(WeatherTypeIndex.Snow, World.Weather.PreviousType);
+    }
+
+    [Fact]
+    public void InternetTimeIsReadFromTheTimeServerTheStartNames()
+    {
+        using (var server = new TimeServer())
+        {
+            GameEngine.TimeServer = server.Address;
+            try
+            {
+                GameEngine.LoadPlugin(TestPlugins.Build(
+                    "public static class EntryPoint { public static void Main() { Game.LogTrivial(\"internet time \" + InternetTime.GetCurrentDateTime().Ticks); } }"));
+                Assert.True(TestPlugins.RunUntil(() => TestPlugins.Log.Contains("internet time")));
+                Assert.Contains("internet time " + server.LastSent.Ticks, TestPlugins.Log);
+            }
+            finally
+            {
+                server.Dispose();
+            }
+            Assert.Equal(DateTime.MinValue, InternetTime.GetCurrentDateTime());
+            GameEngine.TimeServer = null;
+        }
+    }
 }

@@ -218,11 +218,12 @@ public static partial class GameEngine
         RefreshRequested?.Invoke(null, EventArgs.Empty);
     }
 
-    /// <summary>Readies a new plug-in domain: it gets the host's plug-ins folder and game program.</summary>
+    /// <summary>Readies a new plug-in domain: it gets the host's plug-ins folder, game program and time server.</summary>
     internal static void cii(AppDomain domain)
     {
         domain.SetData(nameof(PluginsPath), PluginsPath);
         domain.SetData(nameof(GameExecutable), GameExecutable);
+        domain.SetData(nameof(TimeServer), TimeServer);
     }
 
     /// <summary>A loaded plug-in starts: it joins the plug-ins the hook ticks and renders.</summary>

@@ -6,8 +6,9 @@ using System.Net.Sockets;
 namespace Rage
 {
     /// <summary>
-    /// Reads UTC time from a public time server over the TCP time protocol on port 37 and caches
-    /// it, so repeated calls within five seconds need no network round trip.
+    /// Reads UTC time from a public time server over the TCP time protocol on port 37, or from the
+    /// server the start names (GameEngine.TimeServer), and caches it, so repeated calls within five
+    /// seconds need no network round trip.
     /// </summary>
     public static class InternetTime
     {
@@ -49,14 +50,15 @@ namespace Rage
             {
                 try
                 {
-                    var server = NIST_SERVER;
+                    string[] setting = GameEngine.TimeServer?.Split(':');
+                    var server = setting?[0] ?? NIST_SERVER;
                     IPAddress address = null;
 
                     address = Dns.GetHostEntry(server).AddressList.FirstOrDefault();
 
                     connection.ReceiveTimeout = 5000;
                     connection.SendTimeout = 5000;
-                    connection.Connect(address, 37);
+                    connection.Connect(address, setting == null ? 37 : int.Parse(setting[1]));
 
                     var tickCount = (uint)Environment.TickCount;
 

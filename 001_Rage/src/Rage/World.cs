@@ -9,6 +9,9 @@ namespace Rage
 	/// </summary>
 	public static class World
 	{
+		/// <summary>Gets the game's weather: its types, levels and transitions.</summary>
+		public static WeatherController Weather { get; } = new WeatherController();
+
 		/// <summary>Raised in the calling plug-in when a ped appears in the world.</summary>
 		public static event EventHandler<PedEventArgs> PedSpawned
 		{

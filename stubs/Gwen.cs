@@ -285,13 +285,15 @@ namespace Gwen.Control
         public bool Input_Key(Key key, bool down) => false;
     }
 
-    /// <summary>A window with a title bar.</summary>
+    /// <summary>A window with a title bar; a new one is 640 by 120, in the middle of its parent.</summary>
     public class WindowControl : Base
     {
         public WindowControl(Base parent, string title)
             : base(parent)
         {
             Title = title;
+            Size area = parent?.Bounds.Size ?? Size.Empty;
+            Bounds = new Rectangle((area.Width - 640) / 2, (area.Height - 120) / 2, 640, 120);
         }
 
         public string Title { get; set; }

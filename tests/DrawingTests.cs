@@ -61,6 +61,12 @@ public static class EntryPoint
             NativeWindow.ReleaseKey(System.Windows.Forms.Keys.F12);
             NativeWindow.ReleaseKey(System.Windows.Forms.Keys.ControlKey);
             Assert.True(TestPlugins.RunUntil(() => server.Downloads > 0, realTime: true));
+
+            // The result window is drawn on the hook's GUI until Enter hides it.
+            Func<bool> windowDrawn = () => LastFrame.Items.Any(p => p.Kind == D3DHook.PrimitiveKind.Text && p.Text.StartsWith("The update has been downloaded"));
+            Assert.True(TestPlugins.RunUntil(windowDrawn, realTime: true));
+            Start.Host.Tap(System.Windows.Forms.Keys.Return, false);
+            Assert.True(TestPlugins.RunUntil(() => !windowDrawn()));
         }
         finally
         {

@@ -216,6 +216,17 @@ internal static class ControlState
 
 	internal static void OnRenderTick(float frameTime)
 	{
+		// The first frame this AppDomain draws makes its GUI: the renderer, the skin over its art, and the canvas
+		// over the game's screen, which Game.UpdateMenus then renders each frame.
+		if (!initialized)
+		{
+			initialized = true;
+			OverlayRoot = new SlimDxRenderer();
+			overlayRoot.InitializeGraphics();
+			skin = new Gwen.Skin.TexturedBase(overlayRoot, "DefaultSkin.png");
+			Size resolution = Game.Resolution;
+			GuiCanvas = new Gwen.Control.Canvas(skin) { Bounds = new Rectangle(Point.Empty, resolution) };
+		}
 	}
 
 	[Serializable]

@@ -61,12 +61,10 @@ public sealed unsafe partial class StandInGame
     private WeatherBlock* weatherBlock;
     private int seenPreviousStep, seenNextStep;
 
-    private WeatherBlock* WeatherData => weatherBlock;
-
     /// <summary>The weather now and the one the game is turning to: the hashes of their names, 0 for none.</summary>
-    public uint Weather => WeatherHash(WeatherData->PreviousType);
+    public uint Weather => WeatherHash(weatherBlock->PreviousType);
 
-    public uint NextWeather => WeatherHash(WeatherData->NextType);
+    public uint NextWeather => WeatherHash(weatherBlock->NextType);
 
     private void CreateWeather()
     {
@@ -108,7 +106,7 @@ public sealed unsafe partial class StandInGame
     /// </summary>
     private void AdvanceWeather(float gameMilliseconds)
     {
-        WeatherBlock* weather = WeatherData;
+        WeatherBlock* weather = weatherBlock;
         if (weather->RequestedType >= 0)
         {
             if (weather->TurnPercent >= 0.5f)
@@ -156,11 +154,11 @@ public sealed unsafe partial class StandInGame
         (uint)type < (uint)weather->TypeCount ? *(float*)(weather->Types + type * WeatherTypeSize + offset) : 0f;
 
     private uint WeatherHash(int type) =>
-        (uint)type < (uint)WeatherData->TypeCount ? *(uint*)(WeatherData->Types + type * WeatherTypeSize) : 0;
+        (uint)type < (uint)weatherBlock->TypeCount ? *(uint*)(weatherBlock->Types + type * WeatherTypeSize) : 0;
 
     private int WeatherIndex(uint hash)
     {
-        for (int i = 0; i < WeatherData->TypeCount; i++)
+        for (int i = 0; i < weatherBlock->TypeCount; i++)
         {
             if (WeatherHash(i) == hash)
                 return i;
@@ -171,7 +169,7 @@ public sealed unsafe partial class StandInGame
     /// <summary>Sets the types the weather turns from and to, off the cycle: it takes up the cycle again from its start.</summary>
     private void SetWeatherTypes(int previous, int next)
     {
-        WeatherBlock* weather = WeatherData;
+        WeatherBlock* weather = weatherBlock;
         weather->PreviousType = previous;
         weather->NextType = next;
         weather->PreviousStep = weather->NextStep = seenPreviousStep = seenNextStep = -1;
@@ -181,8 +179,8 @@ public sealed unsafe partial class StandInGame
     private void SetCurrWeatherState(NativeCall call)
     {
         SetWeatherTypes(WeatherIndex(call.UInt(0)), WeatherIndex(call.UInt(1)));
-        WeatherData->TurnPercent = call.Float(2);
-        WeatherData->TurnElapsedMs = call.Float(2) * WeatherData->TurnMs;
+        weatherBlock->TurnPercent = call.Float(2);
+        weatherBlock->TurnElapsedMs = call.Float(2) * weatherBlock->TurnMs;
     }
 
     [Native(0x29B487C359E19889)]
@@ -208,7 +206,7 @@ public sealed unsafe partial class StandInGame
     [Native(0xB98B78C3768AF6E0)]
     private void GetTemperature(NativeCall call)
     {
-        WeatherBlock* weather = WeatherData;
+        WeatherBlock* weather = weatherBlock;
         float day = (float)(1 - Math.Cos(TimeOfDay * 2 * Math.PI / 86400)) / 2f;
         float sky = 10f * WeatherLevel(weather, 0x08) - 10f - 5f * weather->Rain - 20f * weather->Snow;
         call.Return(10f + 10f * day + sky - 0.0065f * call.Float(2));

@@ -185,21 +185,22 @@ public class ApiTests
     [Fact]
     public void InternetTimeIsReadFromTheTimeServerTheStartNames()
     {
-        using (var server = new TimeServer())
+        var server = new TimeServer();
+        GameEngine.TimeServer = server.Address;
+        try
         {
-            GameEngine.TimeServer = server.Address;
-            try
+            using (server)
             {
                 GameEngine.LoadPlugin(TestPlugins.Build(
                     "public static class EntryPoint { public static void Main() { Game.LogTrivial(\"internet time \" + InternetTime.GetCurrentDateTime().Ticks); } }"));
                 Assert.True(TestPlugins.RunUntil(() => TestPlugins.Log.Contains("internet time")));
                 Assert.Contains("internet time " + server.LastSent.Ticks, TestPlugins.Log);
             }
-            finally
-            {
-                server.Dispose();
-            }
+            // Nothing listens there any more.
             Assert.Equal(DateTime.MinValue, InternetTime.GetCurrentDateTime());
+        }
+        finally
+        {
             GameEngine.TimeServer = null;
         }
     }

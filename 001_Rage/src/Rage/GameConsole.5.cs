@@ -426,8 +426,7 @@ namespace Rage
             Logger.Verbosity = verbosity;
             foreach (PluginHost plugin in GameEngine.Plugins)
             {
-                if (plugin.Plugin != null)
-                    plugin.Plugin.SetLoggingOptions(verbosity, null);
+                plugin.Plugin.SetLoggingOptions(verbosity, null);
             }
         }
 

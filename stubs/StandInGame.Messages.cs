@@ -1,9 +1,9 @@
 // Stand-in for the game's messages on screen and its texts. Scripts post help texts, subtitles and notifications
 // to the game's UI feed with two structures, how long the message shows and what it shows (+0x08 its text, or a
-// toast's title, +0x10 a toast's text); the game would show them, the stand-in records their kinds and texts, for
-// the host program and the tests to read. Also the game's language (English), its text labels (none has a text)
-// and achievements (none reached), and the texture dictionaries it streams, at once when asked. State in the host
-// AppDomain.
+// toast's title, +0x10 a toast's text); the game would show them, the stand-in records their kinds, texts and a
+// toast's title, for the host program and the tests to read. Also the game's language (English), its text labels
+// (none has a text) and achievements (none reached), and the texture dictionaries it streams, at once when asked.
+// State in the host AppDomain.
 using System.Collections.Generic;
 
 public sealed unsafe partial class StandInGame
@@ -22,6 +22,9 @@ public sealed unsafe partial class StandInGame
         public uint Id;
         public FeedKind Kind;
         public string Text;
+
+        /// <summary>A toast's title; none for other kinds.</summary>
+        public string Title;
     }
 
     private readonly List<FeedMessage> feed = new List<FeedMessage>();
@@ -42,6 +45,8 @@ public sealed unsafe partial class StandInGame
     {
         var data = (byte*)call.Pointer(1);
         var message = new FeedMessage { Id = nextFeedMessage++, Kind = kind, Text = StandInNatives.Utf8(*(byte**)(data + (kind == FeedKind.Toast ? 0x10 : 0x08))) };
+        if (kind == FeedKind.Toast)
+            message.Title = StandInNatives.Utf8(*(byte**)(data + 0x08));
         lock (feed)
             feed.Add(message);
         call.Return(message.Id);

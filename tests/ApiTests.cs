@@ -122,10 +122,12 @@ public class ApiTests
         Game.DisplayHelp("help text");
         Game.DisplaySubtitle("subtitle text");
         Game.DisplayNotification("notification text", 3000);
+        Game.DisplayNotification("toast text", "toast title", 3000, "commonmenu", "shop_box_tick");
 
         Assert.Contains(StandInGame.Current.Messages, m => m.Kind == StandInGame.FeedKind.Help && m.Text.Contains("help text"));
         Assert.Contains(StandInGame.Current.Messages, m => m.Kind == StandInGame.FeedKind.Subtitle && m.Text.Contains("subtitle text"));
         Assert.Contains(StandInGame.Current.Messages, m => m.Kind == StandInGame.FeedKind.Notification && m.Text.Contains("notification text"));
+        Assert.Contains(StandInGame.Current.Messages, m => m.Kind == StandInGame.FeedKind.Toast && m.Title == "toast text");
     }
 
     [Fact]

@@ -110,6 +110,7 @@ internal static class EntityPool
 		// fresh one.
 		if (!entity.IsValid)
 		{
+			e.Remove(x);
 			entity = CreateEntity<T0>(e, f, x);
 		}
 		return (T0)(object)entity;
@@ -135,6 +136,7 @@ internal static class EntityPool
 		Rage.Entity entity = entitiesByHandle[e];
 		if (!entity.IsValid)
 		{
+			entitiesByHandle.Remove(e);
 			entity = GetPed(e);
 		}
 		return (Rage.Ped)(object)entity;
@@ -149,6 +151,7 @@ internal static class EntityPool
 		Rage.Entity entity = entitiesByHandle[e];
 		if (!entity.IsValid)
 		{
+			entitiesByHandle.Remove(e);
 			entity = GetVehicle(e);
 		}
 		return (Rage.Vehicle)(object)entity;
@@ -163,6 +166,7 @@ internal static class EntityPool
 		Rage.Entity entity = entitiesByHandle[e];
 		if (!entity.IsValid)
 		{
+			entitiesByHandle.Remove(e);
 			entity = GetProp(e);
 		}
 		return (Rage.Prop)(object)entity;

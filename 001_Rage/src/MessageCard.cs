@@ -433,8 +433,8 @@ internal class MessageCard
         float textWidth = bodyIsWider ? bodySize.X : titleSize.X;
 
         // The 8 and 16 match the body and title text offsets in Draw. 32 and 16 are the icon and
-        // its right margin, and 48 is extra space. With X = 0 and a 400 px body the width is 504.
-        float fittedWidth = this.X + (bodyIsWider ? 8 : 16) + textWidth + 48f + 32f + 16f;
+        // its right margin, and 48 is extra space. With a 400 px body the width is 504.
+        float fittedWidth = (bodyIsWider ? 8 : 16) + textWidth + 48f + 32f + 16f;
         this.Width = fittedWidth;
     }
 }

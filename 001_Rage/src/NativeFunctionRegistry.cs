@@ -88,6 +88,10 @@ internal static partial class NativeFunctionRegistry
         {
             NativeFunctionRegistry.Initialize();
         }
+        if (NativeFunctionRegistry.hashToName == null)
+        {
+            return new string[0];
+        }
         return NativeFunctionRegistry.hashToName.Values.ToArray<string>();
     }
 
@@ -145,11 +149,11 @@ internal static partial class NativeFunctionRegistry
         for (int i = 0; i < e.Length; i++)
         {
             char c = e[i];
-            char c2 = (i < e.Length - 1) ? e[i + 1] : '\0';
-            // A separator goes before an upper-case letter or digit unless the next character is a
-            // digit. This keeps digit runs together, so "getHash2D" becomes "GET_HASH2_D". An
-            // empty input returns null, not an empty string.
-            bool flag = (char.IsUpper(c) || char.IsDigit(c)) && !char.IsDigit(c2);
+            char prev = (i > 0) ? e[i - 1] : '\0';
+            // A separator goes before each upper-case letter and before the first digit of a run.
+            // This keeps digit runs together, so "getGroundZFor3dCoord" becomes
+            // "GET_GROUND_Z_FOR_3D_COORD". An empty input returns null, not an empty string.
+            bool flag = char.IsUpper(c) || (char.IsDigit(c) && !char.IsDigit(prev));
             if (i > 0 && flag)
             {
                 text += Module.ly<string>(4074949507u);
@@ -233,8 +237,7 @@ internal static partial class NativeFunctionRegistry
             return;
         }
         // In a non-host session the maps come from the remote plugin, and hashToName is left
-        // unassigned. GetMappedName checks for null for this reason, and GetMappedNames would fail
-        // on it.
+        // unassigned. GetMappedName and GetMappedNames check for null for this reason.
         if (!GameEngine.IsHostSession)
         {
             RemotePlugin.Instance.Plugin.GetObjectMaps(out NativeFunctionRegistry.hashMap, out NativeFunctionRegistry.nameToHash);
@@ -346,8 +349,10 @@ internal static partial class NativeFunctionRegistry
                 // than two characters makes Substring throw, and a non-hex value makes Parse
                 // throw. Either aborts Initialize with isLoaded still false.
                 ulong hash = ulong.Parse(NativeFunctionRegistry.SkipChars(NativeFunctionRegistry.DecodeName(NativeFunctionRegistry.GetAttributeValue(node, Module.ly<string>(2733662303u))), 2), NumberStyles.HexNumber);
-                // If the node has no matching child element, the hash maps to itself.
+                // If the node has no matching child element for the running build or an earlier
+                // one, the hash maps to itself.
                 ulong mappedHash = hash;
+                int bestBuild = int.MinValue;
                 IEnumerator childEnumerator = NativeFunctionRegistry.GetNodeEnumerator(NativeFunctionRegistry.GetChildNodes(node));
                 try
                 {
@@ -359,13 +364,18 @@ internal static partial class NativeFunctionRegistry
                             continue;
                         }
                         // The parsed build number, or the current build when it is missing, is
-                        // never compared. The last matching child always wins, so child order in
-                        // the XML decides the mapped hash.
+                        // compared with the running build. Children for newer builds are skipped,
+                        // and the highest remaining build wins; on a tie the later child wins.
                         int build;
                         if (!int.TryParse(NativeFunctionRegistry.GetAttributeValue(child, Module.ly<string>(895889051u)), out build))
                         {
                             build = Game.BuildNumber;
                         }
+                        if (build > Game.BuildNumber || build < bestBuild)
+                        {
+                            continue;
+                        }
+                        bestBuild = build;
                         mappedHash = ulong.Parse(NativeFunctionRegistry.SkipChars(NativeFunctionRegistry.DecodeName(NativeFunctionRegistry.GetAttributeValue(child, Module.ly<string>(2114241511u))), 2), NumberStyles.HexNumber);
                     }
                 }

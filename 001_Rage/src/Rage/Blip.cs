@@ -195,6 +195,7 @@ namespace Rage
 		{
 			get
 			{
+				HandleValidator.Validate ((IHandleable)this);
 				uint bit = GetNativePointer ()->Color;
 				int a = (int)((bit >> 24) & 0xFF);
 				int r = (int)((bit >> 16) & 0xFF);
@@ -206,6 +207,7 @@ namespace Rage
 			}
 			set
 			{
+				HandleValidator.Validate ((IHandleable)this);
 				// Packs as A,B,G,R from high byte to low. Example: ARGB(255,10,20,30) becomes
 				// 0xFF1E140A. With alpha of 128 or more the int goes negative, and the uint cast
 				// keeps the bit pattern.
@@ -227,6 +229,7 @@ namespace Rage
 		{
 			get
 			{
+				HandleValidator.Validate ((IHandleable)this);
 				uint bit = GetNativePointer ()->AreaColor;
 				int a = (int)((bit >> 24) & 0xFF);
 				int r = (int)((bit >> 16) & 0xFF);
@@ -237,6 +240,7 @@ namespace Rage
 			}
 			set
 			{
+				HandleValidator.Validate ((IHandleable)this);
 				// Packs in the same A,B,G,R order as the Color setter, so the getter reads back
 				// the same value.
 				int bit = value.A;
@@ -619,7 +623,7 @@ namespace Rage
 					return null;
 				}
 				entityHandle = (uint)World.GetHandleFromPointer ((IntPtr)info);
-				if (Rage.Entity.IsHandleValid (GetType (), (PoolHandle)entityHandle))
+				if (Rage.Entity.IsHandleValid (typeof (Rage.Entity), (PoolHandle)entityHandle))
 				{
 					return World.GetEntityByHandle<Entity> (entityHandle);
 				}
@@ -742,6 +746,7 @@ namespace Rage
 		/// </summary>
 		public bool ShowHeight {
 			get {
+				HandleValidator.Validate ((IHandleable)this);
 				BlipPointer* info = GetNativePointer ();
 				TaggedHandle* height = info->Heights.Items[info->Heights.Count - 1].Pointer;
 				// If the latest height entry has no data, arrows are reported as off.

@@ -1164,9 +1164,11 @@ namespace Rage
 		/// </returns>
 		public bool HasBone(ushort boneId)
 		{
-			// Resolves the id first, so an unknown id is reported by GetBoneIndex before any index
-			// check here.
-			return HasBone(GetBoneIndex(boneId));
+			HandleValidator.Validate((IHandleable)this);
+
+			// Resolves the id first; an unknown id gives a negative index, which the index
+			// overload reports as false.
+			return HasBone(NativeFunctions.GetHandleCount((uint)Handle, boneId));
 		}
 
 		/// <summary>
@@ -1389,7 +1391,7 @@ namespace Rage
 				pSkeletonSource = *(IntPtr*)(ent + 0xA8);
 
 				if (pSkeletonSource != IntPtr.Zero)
-					pSkeletonSource = *(IntPtr*)(ent + 0x40);
+					pSkeletonSource = *(IntPtr*)(pSkeletonSource + 0x40);
 			}
 
 			if (pSkeletonSource == IntPtr.Zero)

@@ -736,7 +736,7 @@ namespace Rage
                         if (c == ';')
                         {
                             argStart = i2 + 1;
-                            while (argStart < text.Length && char.IsWhiteSpace(text[argStart]))
+                            while (argStart < CursorIndex && char.IsWhiteSpace(text[argStart]))
                             {
                                 argStart++;
                             }

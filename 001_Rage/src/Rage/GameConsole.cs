@@ -337,12 +337,12 @@ namespace Rage {
 
 			} finally {
 				// Once the message loop ends for any reason, the overlay is started again unless
-				// the game has crashed.
+				// the game has crashed or the console has been shut down.
 				try {
 					Forms.Application.Exit();
 				} catch { }
 
-				if(!GameEngine.HasCrashed) {
+				if(!GameEngine.HasCrashed && !this.IsDisposed) {
 					this.StartDisplay();
 				}
 			}

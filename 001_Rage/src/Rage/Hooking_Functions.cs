@@ -241,8 +241,11 @@ namespace Rage
                         {
                             lock (cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read))
                             {
-                                decrypted = new byte[valueBytes.Length];
-                                cryptoStream.Read(decrypted, 0, decrypted.Length);
+                                using (MemoryStream plainStream = new MemoryStream())
+                                {
+                                    cryptoStream.CopyTo(plainStream);
+                                    decrypted = plainStream.ToArray();
+                                }
                             }
                         }
                     }

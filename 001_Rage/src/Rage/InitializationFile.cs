@@ -263,8 +263,8 @@ namespace Rage
                     throw new InvalidOperationException("Invalid Vector2 settings. Key: " + keyName + " Section: " + sectionName +
                                                         " must contain exactly 2 coma-separated components.");
                 }
-                float x = Convert.ToSingle(parts[0]);
-                float y = Convert.ToSingle(parts[1]);
+                float x = Convert.ToSingle(parts[0], formatProvider);
+                float y = Convert.ToSingle(parts[1], formatProvider);
                 result = new Vector2(x, y);
             }
             else if (type == typeof(Vector3))
@@ -275,9 +275,9 @@ namespace Rage
                     throw new InvalidOperationException("Invalid Vector3 settings. Key: " + keyName + " Section: " + sectionName +
                                                         " must contain exactly 3 coma-separated components.");
                 }
-                float x = Convert.ToSingle(parts[0]);
-                float y = Convert.ToSingle(parts[1]);
-                float z = Convert.ToSingle(parts[2]);
+                float x = Convert.ToSingle(parts[0], formatProvider);
+                float y = Convert.ToSingle(parts[1], formatProvider);
+                float z = Convert.ToSingle(parts[2], formatProvider);
                 result = new Vector3(x, y, z);
             }
             else if (type == typeof(Vector4))
@@ -288,10 +288,10 @@ namespace Rage
                     throw new InvalidOperationException("Invalid Vector4 settings. Key: " + keyName + " Section: " + sectionName +
                                                         " must contain exactly 4 coma-separated components.");
                 }
-                float x = Convert.ToSingle(parts[0]);
-                float y = Convert.ToSingle(parts[1]);
-                float z = Convert.ToSingle(parts[2]);
-                float w = Convert.ToSingle(parts[3]);
+                float x = Convert.ToSingle(parts[0], formatProvider);
+                float y = Convert.ToSingle(parts[1], formatProvider);
+                float z = Convert.ToSingle(parts[2], formatProvider);
+                float w = Convert.ToSingle(parts[3], formatProvider);
                 result = new Vector4(x, y, z, w);
             }
             else if (type == typeof(Quaternion))
@@ -302,10 +302,10 @@ namespace Rage
                     throw new InvalidOperationException("Invalid Quaternion settings. Key: " + keyName + " Section: " + sectionName +
                                                         " must contain exactly 4 coma-separated components.");
                 }
-                float x = Convert.ToSingle(parts[0]);
-                float y = Convert.ToSingle(parts[1]);
-                float z = Convert.ToSingle(parts[2]);
-                float w = Convert.ToSingle(parts[3]);
+                float x = Convert.ToSingle(parts[0], formatProvider);
+                float y = Convert.ToSingle(parts[1], formatProvider);
+                float z = Convert.ToSingle(parts[2], formatProvider);
+                float w = Convert.ToSingle(parts[3], formatProvider);
                 result = new Quaternion(x, y, z, w);
             }
             else if (type == typeof(Rotator))
@@ -317,9 +317,9 @@ namespace Rage
                                                         " must contain exactly 3 coma-separated components.");
                 }
                 // The order pitch, roll, yaw must match what Write emits.
-                float pitch = Convert.ToSingle(parts[0]);
-                float roll = Convert.ToSingle(parts[1]);
-                float yaw = Convert.ToSingle(parts[2]);
+                float pitch = Convert.ToSingle(parts[0], formatProvider);
+                float roll = Convert.ToSingle(parts[1], formatProvider);
+                float yaw = Convert.ToSingle(parts[2], formatProvider);
                 result = new Rotator(pitch, roll, yaw);
             }
             else
@@ -327,7 +327,7 @@ namespace Rage
                 // Any conversion failure, such as "abc" for an int, returns defaultValue.
                 try
                 {
-                    result = Convert.ChangeType(value, type);
+                    result = Convert.ChangeType(value, Nullable.GetUnderlyingType(type) ?? type, formatProvider);
                 }
                 catch
                 {
@@ -387,22 +387,22 @@ namespace Rage
                     protoValue = $"{newValue.A},{newValue.R},{newValue.G},{newValue.B}";
                     break;
                 case Vector2 newValue:
-                    protoValue = $"{newValue.X},{newValue.Y}";
+                    protoValue = string.Format(formatProvider, "{0},{1}", newValue.X, newValue.Y);
                     break;
                 case Vector3 newValue:
-                    protoValue = $"{newValue.X},{newValue.Y},{newValue.Z}";
+                    protoValue = string.Format(formatProvider, "{0},{1},{2}", newValue.X, newValue.Y, newValue.Z);
                     break;
                 case Vector4 newValue:
-                    protoValue = $"{newValue.X},{newValue.Y},{newValue.Z},{newValue.W}";
+                    protoValue = string.Format(formatProvider, "{0},{1},{2},{3}", newValue.X, newValue.Y, newValue.Z, newValue.W);
                     break;
                 case Quaternion newValue:
-                    protoValue = $"{newValue.X},{newValue.Y},{newValue.Z},{newValue.W}";
+                    protoValue = string.Format(formatProvider, "{0},{1},{2},{3}", newValue.X, newValue.Y, newValue.Z, newValue.W);
                     break;
                 case Rotator newValue:
-                    protoValue = $"{newValue.Pitch},{newValue.Roll},{newValue.Yaw}";
+                    protoValue = string.Format(formatProvider, "{0},{1},{2}", newValue.Pitch, newValue.Roll, newValue.Yaw);
                     break;
                 default:
-                    protoValue = value.ToString();
+                    protoValue = Convert.ToString(value, formatProvider);
                     break;
             }
 

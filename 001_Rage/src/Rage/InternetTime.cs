@@ -34,13 +34,12 @@ namespace Rage
         public static DateTime GetCurrentDateTime()
         {
             var sinceLast = TimeSinceLastAccess;
-            // Within five seconds the cached time is advanced by the elapsed interval and stored
-            // again, so successive calls stay monotonic without reconnecting.
+            // Within five seconds the cached time is advanced by the elapsed interval, so
+            // successive calls stay monotonic without reconnecting.
             if (sinceLast.TotalSeconds <= 5)
             {
                 var predicted = new DateTime(LastTimeCache);
                 predicted += sinceLast;
-                LastTimeCache = predicted.Ticks;
                 return predicted;
             }
 
@@ -54,7 +53,7 @@ namespace Rage
                     var server = setting?[0] ?? NIST_SERVER;
                     IPAddress address = null;
 
-                    address = Dns.GetHostEntry(server).AddressList.FirstOrDefault();
+                    address = Dns.GetHostEntry(server).AddressList.FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork);
 
                     connection.ReceiveTimeout = 5000;
                     connection.SendTimeout = 5000;

@@ -164,7 +164,7 @@ namespace Rage
 
         /// <summary>
         /// The app domain id and a static counter make names unique across domains and within one;
-        /// for example domain 1 with counter 3 gives "pRPH_13".
+        /// for example domain 1 with counter 3 gives "pRPH_1_3".
         /// </summary>
         private static string GenerateRandomName(Ped owningPed = null)
         {
@@ -172,11 +172,11 @@ namespace Rage
             string name;
             if (owningPed)
             {
-                name = "RPH_" + domainId + owningPed.Handle.Value.ToString("X8") + (sm_nRandomPatrolGraph++);
+                name = "RPH_" + domainId + "_" + owningPed.Handle.Value.ToString("X8") + "_" + (sm_nRandomPatrolGraph++);
             }
             else
             {
-                name = "RPH_" + domainId + (sm_nRandomPatrolGraph++);
+                name = "RPH_" + domainId + "_" + (sm_nRandomPatrolGraph++);
             }
             name = "p" + name;
             return name;

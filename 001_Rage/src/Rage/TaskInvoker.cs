@@ -1992,11 +1992,11 @@ namespace Rage
             if (heading.HasValue)
             {
                 unk = heading.Value;
-                if (unk >= -0.1f)
+                if (unk >= -0.1f && unk < 0f)
                 {
                     unk = -0.1f;
                 }
-                else if (unk <= 0.1f)
+                else if (unk >= 0f && unk <= 0.1f)
                 {
                     unk = 0.1f;
                 }

@@ -127,6 +127,8 @@ namespace Rage
 
 			unsafe
 			{
+				if (!m_allowTasks)
+					return null;
 				NativeFunctions.SetSequenceToRepeat(m_handle, repeat);
 				// The repeat flag is set before the sequence is closed. After closing, the frame
 				// check runs and may throw, leaving the handle closed but not cleared; Cleanup
@@ -171,6 +173,8 @@ namespace Rage
 
 			unsafe
 			{
+				if (!m_allowTasks)
+					return null;
 				NativeFunctions.SetSequenceToRepeat(m_handle, repeat);
 				NativeFunctions.CloseSequenceTask(m_handle);
 
@@ -199,12 +203,12 @@ namespace Rage
 		/// <summary>
 		/// This runs from both Dispose and the finalizer. It is skipped once the handle is the
 		/// sentinel, so an executed sequence is not cleared twice. A sequence that was never opened
-		/// still holds 0 here and is passed to the natives.
+		/// is skipped as well.
 		/// </summary>
 		private void Cleanup()
 		{
 			uint seq = m_handle;
-			if (seq != uint.MaxValue)
+			if (m_allowTasks && seq != uint.MaxValue)
 			{
 				unsafe
 				{

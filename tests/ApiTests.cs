@@ -29,6 +29,7 @@ public class ApiTests
 
         radius.Delete();
         Assert.False(radius.Exists());
+        Assert.Throws<Rage.Exceptions.InvalidHandleableException>(() => radius.ShowHeight);
     }
 
     [Fact]
@@ -58,6 +59,8 @@ public class ApiTests
         Assert.Equal(TaskStatus.Preparing, ped.Tasks.CurrentTaskStatus);
         ped.Tasks.ClearImmediately();
         Assert.Equal(TaskStatus.NoTask, ped.Tasks.CurrentTaskStatus);
+        // A sequence that was given no tasks does nothing.
+        Assert.Null(new TaskSequence(ped).Execute());
     }
 
     [Fact]
@@ -194,9 +197,13 @@ public class ApiTests
             using (server)
             {
                 GameEngine.LoadPlugin(TestPlugins.Build(
-                    "public static class EntryPoint { public static void Main() { Game.LogTrivial(\"internet time \" + InternetTime.GetCurrentDateTime().Ticks); } }"));
-                Assert.True(TestPlugins.RunUntil(() => TestPlugins.Log.Contains("internet time")));
+                    "public static class EntryPoint { public static void Main() { Game.LogTrivial(\"internet time \" + InternetTime.GetCurrentDateTime().Ticks);" +
+                    // Calls within five seconds advance the cached time by the time since the fetch, once.
+                    " var start = InternetTime.LastTime; var watch = System.Diagnostics.Stopwatch.StartNew(); System.Threading.Thread.Sleep(200); InternetTime.GetCurrentDateTime(); System.Threading.Thread.Sleep(200);" +
+                    " Game.LogTrivial(\"ahead by \" + (int)Math.Abs((InternetTime.GetCurrentDateTime() - start - watch.Elapsed).TotalMilliseconds / 100)); } }"));
+                Assert.True(TestPlugins.RunUntil(() => TestPlugins.Log.Contains("ahead by")));
                 Assert.Contains("internet time " + server.LastSent.Ticks, TestPlugins.Log);
+                Assert.Contains("ahead by 0", TestPlugins.Log);
             }
             // Nothing listens there any more.
             Assert.Equal(DateTime.MinValue, InternetTime.GetCurrentDateTime());

@@ -168,6 +168,20 @@ public class ConsoleTests
         Assert.Equal(3, ini.Read("general", "COUNT", 0));
         Assert.Equal(new Vector3(1f, 2f, 3f), ini.Read("General", "Where", Vector3.Zero));
         Assert.Equal(new[] { "General", "Other" }, ini.SectionNames);
+        Assert.Equal(3, ini.Read<int?>("General", "Count", null));
+
+        // A file is written and read in the same way under a culture whose decimal separator is a comma.
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            ini.Write("General", "Where", new Vector3(1.5f, 2f, 3f));
+            Assert.Equal(new Vector3(1.5f, 2f, 3f), ini.Read("General", "Where", Vector3.Zero));
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
 
         ini.DeleteKey("General", "Count");
         ini.DeleteSection("Other");

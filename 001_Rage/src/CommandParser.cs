@@ -15,7 +15,7 @@ internal sealed class CommandParser : ConsoleCommandAutoCompleter
 	protected internal override void UpdateOptions()
 	{
 		Options.Clear();
-		foreach (ConsoleCommand2 command in GameEngine.dho.Commands)
+		foreach (ConsoleCommand2 command in GameEngine.HostConsole.Commands)
 		{
 			Options.Add(new AutoCompletionOption(command.Name, null, command.Description));
 		}
@@ -28,7 +28,7 @@ internal sealed class CommandParser : ConsoleCommandAutoCompleter
 				Options.AddRange(plugin.Plugin.GetAutoCompleteOptionsForConsoleCommands());
 			}
 		}
-		foreach (KeyValuePair<string, string> alias in GameEngine.dho.SavedSettings)
+		foreach (KeyValuePair<string, string> alias in GameEngine.HostConsole.SavedSettings)
 		{
 			Options.Add(new AutoCompletionOption(alias.Key, alias.Key, alias.Value));
 		}

@@ -313,7 +313,7 @@ internal class ConsoleCommand2 : Rage.HookMarshalByRefObject
 					// After a console variable's method succeeds, the engine is notified of it.
 					if (this is ConsoleVariable2 obj)
 					{
-						GameEngine.dho.SaveVariable(null, obj);
+						GameEngine.HostConsole.SaveVariable(null, obj);
 					}
 				}
 				catch (TargetInvocationException ex2)
@@ -333,7 +333,7 @@ internal class ConsoleCommand2 : Rage.HookMarshalByRefObject
 				result = method.Invoke(instance, arguments);
 				if (this is ConsoleVariable2 obj2)
 				{
-					GameEngine.dho.SaveVariable(null, obj2);
+					GameEngine.HostConsole.SaveVariable(null, obj2);
 				}
 			}
 			catch (TargetInvocationException ex)

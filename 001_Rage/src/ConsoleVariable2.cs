@@ -163,7 +163,7 @@ internal class ConsoleVariable2 : ConsoleCommand2
 		}
 		string text3 = text2;
 		string text4 = Module.lx<string>(4000705429u) + text3 + Module.lz<string>(3553480839u);
-		GameEngine.dho.Print(text + Module.ly<string>(1128328882u) + text4);
+		GameEngine.HostConsole.Print(text + Module.ly<string>(1128328882u) + text4);
 	}
 
 	private void PrintValueInFiber()

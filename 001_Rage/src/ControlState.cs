@@ -470,7 +470,7 @@ internal class ScriptPlugin : PluginHost
 		}
 		catch (Exception ex)
 		{
-			GameEngine.jzGf_bTgXdLKjGH85IENDHk(ex, Module.ly<string>(1111775271u), Plugin);
+			GameEngine.ReportPluginException(ex, Module.ly<string>(1111775271u), Plugin);
 		}
 	}
 }

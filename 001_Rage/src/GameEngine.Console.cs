@@ -20,7 +20,7 @@ public static partial class GameEngine
     private static ulong lastConsoleUpdate;
 
     /// <summary>The host session's console; null in a plug-in session, and until <see cref="StartConsole"/>.</summary>
-    internal static GameConsole dho { get; private set; }
+    internal static GameConsole HostConsole { get; private set; }
 
     /// <summary>The host session's keyboard and mouse, polled once a frame by <see cref="UpdateConsole"/>.</summary>
     internal static InputManager Input => input ?? (input = new InputManager());
@@ -43,7 +43,7 @@ public static partial class GameEngine
     internal static void StartConsole()
     {
         lastConsoleUpdate = GetTickCount();
-        dho = new GameConsole();
+        HostConsole = new GameConsole();
     }
 
     /// <summary>
@@ -56,11 +56,11 @@ public static partial class GameEngine
         float frameTime = (now - lastConsoleUpdate) / 1000f;
         lastConsoleUpdate = now;
         Input.Poll(frameTime);
-        dho.Update(frameTime);
+        HostConsole.Update(frameTime);
     }
 
     /// <summary>Whether the host's console has run every command queued so far, so the start can type on.</summary>
-    public static bool IsConsoleIdle => dho.IsIdle;
+    public static bool IsConsoleIdle => HostConsole.IsIdle;
 
     internal static void WriteConsoleOutput(string line)
     {
@@ -71,7 +71,7 @@ public static partial class GameEngine
     /// Runs a command line in the host's console, as if it were typed: its commands are queued and run in the next
     /// frames. With echo the line is printed first; with writeToLog it is logged with who sent it.
     /// </summary>
-    internal static void cih(string commandLine, bool echo, bool writeToLog, string sender, string senderDetails)
+    internal static void ExecuteCommandLine(string commandLine, bool echo, bool writeToLog, string sender, string senderDetails)
     {
         if (writeToLog)
         {
@@ -79,9 +79,9 @@ public static partial class GameEngine
         }
         if (echo)
         {
-            dho.Print(commandLine);
+            HostConsole.Print(commandLine);
         }
-        dho.EnqueueCommandLine(commandLine);
+        HostConsole.EnqueueCommandLine(commandLine);
     }
 
     /// <summary>The settings file of the hook, beside the start.</summary>

@@ -46,7 +46,7 @@ public static partial class GameEngine
     }
 
     /// <summary>The TLS pointer of the game's script thread, which natives called from other threads borrow.</summary>
-    internal static IntPtr dhk
+    internal static IntPtr ScriptThreadTls
     {
         get
         {
@@ -60,16 +60,16 @@ public static partial class GameEngine
     }
 
     /// <summary>The game script thread the hook runs on.</summary>
-    internal static NativeObject rgBurFKiLCn1ktO6E5KRS6c { get; private set; }
+    internal static NativeObject ScriptThread { get; private set; }
 
     /// <summary>Takes over a game script thread: the game's scheduler now ticks the hook through it.</summary>
-    internal static unsafe void cil(NativeHandle* thread)
+    internal static unsafe void TakeOverScriptThread(NativeHandle* thread)
     {
-        rgBurFKiLCn1ktO6E5KRS6c = new NativeScriptHooks(thread, true);
+        ScriptThread = new NativeScriptHooks(thread, true);
     }
 
     /// <summary>The script-thread bootstrap is done: the hook's parts start.</summary>
-    internal static void cit()
+    internal static void StartComponents()
     {
         StartConsole();
         Canvas.InitializeHooks(RootDirectory, Logger.FileName);
@@ -79,10 +79,10 @@ public static partial class GameEngine
     }
 
     /// <summary>The game ends the hook's script thread: the hook shuts down.</summary>
-    internal static void cik()
+    internal static void ShutDownComponents()
     {
         IsShuttingDown = true;
         TerminateAllPlugins(true);
-        dho?.Shutdown();
+        HostConsole?.Shutdown();
     }
 }

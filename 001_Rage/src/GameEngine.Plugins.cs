@@ -73,7 +73,7 @@ public static partial class GameEngine
             }
             catch (Exception e)
             {
-                jzGf_bTgXdLKjGH85IENDHk(e, "UnloadDomain()", host);
+                ReportPluginException(e, "UnloadDomain()", host);
             }
         }
 
@@ -97,8 +97,8 @@ public static partial class GameEngine
             }
             catch (Exception e)
             {
-                BF7mXQ3p1eE2d9IIg01iYZE(host, e);
-                jzGf_bTgXdLKjGH85IENDHk(e, "Tick()", host);
+                LogPluginException(host, e);
+                ReportPluginException(e, "Tick()", host);
             }
         }
 
@@ -207,7 +207,7 @@ public static partial class GameEngine
             }
             catch (Exception e)
             {
-                jzGf_bTgXdLKjGH85IENDHk(e, "UnloadDomain()", host);
+                ReportPluginException(e, "UnloadDomain()", host);
             }
         }
     }
@@ -219,7 +219,7 @@ public static partial class GameEngine
     }
 
     /// <summary>Readies a new plug-in domain: it gets the host's plug-ins folder, game program and time server.</summary>
-    internal static void cii(AppDomain domain)
+    internal static void PrepareDomain(AppDomain domain)
     {
         domain.SetData(nameof(PluginsPath), PluginsPath);
         domain.SetData(nameof(GameExecutable), GameExecutable);
@@ -227,7 +227,7 @@ public static partial class GameEngine
     }
 
     /// <summary>A loaded plug-in starts: it joins the plug-ins the hook ticks and renders.</summary>
-    internal static void cip(PluginHost host, bool isInternal, bool hotReloadEnabled)
+    internal static void AddPlugin(PluginHost host, bool isInternal, bool hotReloadEnabled)
     {
         lock (Plugins)
         {
@@ -237,7 +237,7 @@ public static partial class GameEngine
     }
 
     /// <summary>A plug-in begins to unload: its domain is unloaded in the tick after its exit point has run.</summary>
-    internal static void MxjGnG9C9h6wvz6Mf5xhx74yoXMrbJQemXUWtJITbBII(PluginHost host)
+    internal static void OnPluginUnloading(PluginHost host)
     {
         lock (unloadingPlugins)
         {
@@ -259,7 +259,7 @@ public static partial class GameEngine
     }
 
     /// <summary>Logs an exception a plug-in threw, with its stack.</summary>
-    internal static void BF7mXQ3p1eE2d9IIg01iYZE(PluginHost host, Exception exception)
+    internal static void LogPluginException(PluginHost host, Exception exception)
     {
         Logger.Write(ResourceFlags.Flag1, LoggingVerbosity.Trivial, "Exception in plugin " + host?.PluginName + ": " + exception, true, ConsoleColor.Red);
     }
@@ -268,7 +268,7 @@ public static partial class GameEngine
     /// Tells the user that a plug-in (its PluginHost or RemotePlugin) threw in the named place, in a message card
     /// that is logged as well. It works in a plug-in's domain too: the card is shown by the host.
     /// </summary>
-    internal static void jzGf_bTgXdLKjGH85IENDHk(Exception exception, string place, object plugin)
+    internal static void ReportPluginException(Exception exception, string place, object plugin)
     {
         // A RemotePlugin proxy is cast to its own type only: Mono fails casting a proxy to an unrelated class.
         RemotePlugin remote = plugin as RemotePlugin;
@@ -289,14 +289,14 @@ public static partial class GameEngine
     /// </summary>
     internal static void Shutdown()
     {
-        cik();
+        ShutDownComponents();
         Environment.Exit(0);
     }
 
     /// <summary>
     /// A plug-in's domain crashed and the process ends: the hook shuts down with it, its log written out.
     /// </summary>
-    internal static void kRweW3ZdoMQQFU2O7_hJjbQ()
+    internal static void OnPluginDomainCrashed()
     {
         HasCrashed = true;
         IsShuttingDown = true;

@@ -24,16 +24,16 @@ public static partial class GameEngine
         GameExecutable = Assembly.GetCallingAssembly().Location;
         IsHostSession = true;
         State = new GameContext();
-        dhk = (IntPtr)(long)TlsHelper.ReadGsQword(0x58);
-        cit();
-        cil((NativeHandle*)scriptThread);
+        ScriptThreadTls = (IntPtr)(long)TlsHelper.ReadGsQword(0x58);
+        StartComponents();
+        TakeOverScriptThread((NativeHandle*)scriptThread);
     }
 
     /// <summary>Milliseconds since the system started: the game's millisecond clock.</summary>
     public static ulong GetTickCount() => StandInGame.TickCount;
 
     /// <summary>The hook's per-frame tick, made from the game's script thread once a frame.</summary>
-    public static void IRPU0ViwVINjo88UvAXxN0U()
+    public static void Tick()
     {
         NativeFunctionRegistry.CleanUpArguments();
         UpdateConsole();

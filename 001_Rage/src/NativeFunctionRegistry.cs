@@ -573,7 +573,7 @@ internal static partial class NativeFunctionRegistry
 
     internal static void ResetThreadValue()
     {
-        NativeFunctionRegistry.SetThreadValue((ulong)(long)GameEngine.dhk);
+        NativeFunctionRegistry.SetThreadValue((ulong)(long)GameEngine.ScriptThreadTls);
     }
 
     internal static void SetThreadValue(ulong e)

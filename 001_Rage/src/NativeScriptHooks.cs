@@ -77,7 +77,7 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
     {
         try
         {
-            GameEngine.IRPU0ViwVINjo88UvAXxN0U();
+            GameEngine.Tick();
         }
         catch (Exception ex)
         {
@@ -169,10 +169,10 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
             *orig = originalThread;
 
             NativeFunctions.CallWithText((NativeString) Module.lx<System.String>(2894896159u));
-            GameEngine.rgBurFKiLCn1ktO6E5KRS6c.FillWithZeroFunction();
+            GameEngine.ScriptThread.FillWithZeroFunction();
 
             Marshal.GetDelegateForFunctionPointer<ScriptAttachCallback>(GameEngine.State.dbo(SeededByteSource.pm(61211)))(scriptManagerPointer, script);
-            GameEngine.cit();
+            GameEngine.StartComponents();
 
             IsBootstrapping = false;
 
@@ -187,7 +187,7 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
                     {
                         ScriptTable = nativeScriptInstance->ub;
                     }
-                    GameEngine.cil(nativeScriptInstance);
+                    GameEngine.TakeOverScriptThread(nativeScriptInstance);
                     break;
                 }
             }
@@ -203,12 +203,12 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
         if (*mine == true)
         {
             Logger.Log(Module.lx<System.String>(2834585662u));
-            NativeObject current = GameEngine.rgBurFKiLCn1ktO6E5KRS6c;
+            NativeObject current = GameEngine.ScriptThread;
             var nPtr = current.NativePointer;
             nPtr->ub = ScriptTable;
             nPtr->whAQaHSFC6mBP8bew0CasKI = current.SavedFlags;
             nPtr->ub->Sos4XEfiwrddhTFtC_WutGQ(nPtr);
-            GameEngine.cik();
+            GameEngine.ShutDownComponents();
         }
     }
 

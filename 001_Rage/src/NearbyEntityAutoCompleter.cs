@@ -21,7 +21,7 @@ internal sealed class NearbyEntityAutoCompleter : ConsoleCommandAutoCompleter
 		if (pop == null) { return; }
 
 		// Used to leave the hook's own script thread out of the suggestions.
-		int p = GameEngine.rgBurFKiLCn1ktO6E5KRS6c.NativePointer->ThreadId;
+		int p = GameEngine.ScriptThread.NativePointer->ThreadId;
 
 
 		for (int i = 0; i < pop->Count; i++)

@@ -202,7 +202,7 @@ string domainName = fileName + Module.ma<string>(2971981371u);
 pluginDomain = AppDomain.CreateDomain(domainName, null, setupInfo, new PermissionSet(PermissionState.Unrestricted));
 pluginDomain.InitializeLifetimeService();
 pluginDomain.SetupInformation.PrivateBinPathProbe = string.Empty;
-GameEngine.cii(pluginDomain);
+GameEngine.PrepareDomain(pluginDomain);
 // In this path the host assembly is loaded before the RemotePlugin exists, so LoadHostIntoDomain
 // builds a fresh DependencyLoader.
 LoadHostIntoDomain(pluginDomain);
@@ -258,7 +258,7 @@ string domainName = name.Name + Module.lz<string>(2085867133u);
 pluginDomain = AppDomain.CreateDomain(domainName, null, setupInfo, new PermissionSet(PermissionState.Unrestricted));
 pluginDomain.InitializeLifetimeService();
 pluginDomain.SetupInformation.PrivateBinPathProbe = string.Empty;
-GameEngine.cii(pluginDomain);
+GameEngine.PrepareDomain(pluginDomain);
 string remotePluginAssemblyName = typeof(RemotePlugin).Assembly.FullName;
 string remotePluginTypeName = typeof(RemotePlugin).FullName;
 string executingAssemblyPath = Assembly.GetExecutingAssembly().Location;
@@ -374,7 +374,7 @@ Arguments = Module.lw<string>(2699584020u)
 new Process {
 StartInfo = processStartInfo
 }.Start();
-GameEngine.kRweW3ZdoMQQFU2O7_hJjbQ();
+GameEngine.OnPluginDomainCrashed();
 }
 private void UpdatePluginName() {
 try {
@@ -402,9 +402,9 @@ hasFaulted = true;
 }
 internal virtual void NotifyHostStart() {
 try {
-GameEngine.cip(this, false, hotReloadEnabled);
+GameEngine.AddPlugin(this, false, hotReloadEnabled);
 } catch (Exception e) {
-GameEngine.jzGf_bTgXdLKjGH85IENDHk(e, Module.lx<string>(3466439957u), this);
+GameEngine.ReportPluginException(e, Module.lx<string>(3466439957u), this);
 }
 }
 internal virtual void Unload() {
@@ -416,7 +416,7 @@ throw new InvalidOperationException(Module.lw<string>(1348668540u));
 }
 // The engine is notified first, then the plugin hears OnUnloading, and only then is the unloading
 // flag set and the asynchronous unload begun.
-GameEngine.MxjGnG9C9h6wvz6Mf5xhx74yoXMrbJQemXUWtJITbBII(this);
+GameEngine.OnPluginUnloading(this);
 plugin.OnUnloading();
 isUnloading = true;
 plugin.BeginUnload();
@@ -434,7 +434,7 @@ IsTerminating = true;
 try {
 plugin.ExecuteExitPoint(true);
 } catch (Exception e) {
-GameEngine.jzGf_bTgXdLKjGH85IENDHk(e, Module.lx<string>(1321106083u), this);
+GameEngine.ReportPluginException(e, Module.lx<string>(1321106083u), this);
 }
 }
 plugin.OnUnloading();
@@ -487,8 +487,8 @@ if (!isPaused && !hasFaulted && !isReloadPending) {
 plugin.Tick(num3);
 }
 } catch (Exception e) {
-GameEngine.BF7mXQ3p1eE2d9IIg01iYZE(this, e);
-GameEngine.jzGf_bTgXdLKjGH85IENDHk(e, Module.ly<string>(1023570867u), plugin);
+GameEngine.LogPluginException(this, e);
+GameEngine.ReportPluginException(e, Module.ly<string>(1023570867u), plugin);
 MarkFaulted();
 }
 }
@@ -500,10 +500,10 @@ binaryFormatter.Serialize(memoryStream, obj);
 return memoryStream.ToArray();
 }
 public nint? GetHostHandle() {
-return GameEngine.dhk;
+return GameEngine.ScriptThreadTls;
 }
 public unsafe NativeHandle* GetNativeContext() {
-return GameEngine.rgBurFKiLCn1ktO6E5KRS6c.NativePointer;
+return GameEngine.ScriptThread.NativePointer;
 }
 public void GetObjectMaps(out Dictionary<ulong, ulong> hashMap, out Dictionary<string, ulong> nameMap) {
 NativeFunctionRegistry.GetMaps(out hashMap, out nameMap);
@@ -523,7 +523,7 @@ text = Module.ma<string>(951371041u);
 Logger.Write(flags, verbosity, text + Module.ly<string>(1423169926u) + message, writeLine, color);
 }
 internal GameConsole GetGameConsole() {
-return GameEngine.dho;
+return GameEngine.HostConsole;
 }
 internal TGU8OhQuWO4UrdpIWooiTCeGRbi5s0u3LLYNVisOsvER GetWorldState() {
 return GameEngine.dhp;
@@ -544,7 +544,7 @@ internal void LogMessage(string message, string title, bool writeToLog) {
 GameEngine.DisplayMessage(message, title, writeToLog);
 }
 public void LogPluginException(PluginHost pluginHost, Exception exception) {
-GameEngine.BF7mXQ3p1eE2d9IIg01iYZE(pluginHost, exception);
+GameEngine.LogPluginException(pluginHost, exception);
 }
 public void Render(float e) {
 if (IsUnloaded || HasFaulted) {
@@ -561,7 +561,7 @@ try {
 plugin.OnRender(e);
 } catch (AppDomainUnloadedException) {
 } catch (Exception e2) {
-GameEngine.jzGf_bTgXdLKjGH85IENDHk(e2, Module.ly<string>(2701366640u), this);
+GameEngine.ReportPluginException(e2, Module.ly<string>(2701366640u), this);
 // A render exception disables further rendering, since Render returns early once the host is
 // faulted.
 hasFaulted = true;
@@ -569,7 +569,7 @@ hasFaulted = true;
 }
 }
 public bool IsFileAvailable(string text) {
-return GameEngine.dho.P6h4Z9NzD1hyohe8aFnANVEJC9hfDTtKmA6XlMlnNP1w94YjYac5HkOS1VJokCJ1sA(text);
+return GameEngine.HostConsole.P6h4Z9NzD1hyohe8aFnANVEJC9hfDTtKmA6XlMlnNP1w94YjYac5HkOS1VJokCJ1sA(text);
 }
 public void Archive() {
 Scheduler.arc();
@@ -587,10 +587,10 @@ public void GetFlags(out bool first, out bool second) {
 first = ControlState.KeyboardBlocked; second = ControlState.MouseBlocked;
 }
 public void ExecuteCommand(string command) {
-GameEngine.cih(command, false, false, Module.ly<string>(584616678u), Module.ma<string>(2669663258u));
+GameEngine.ExecuteCommandLine(command, false, false, Module.ly<string>(584616678u), Module.ma<string>(2669663258u));
 }
 public unsafe NativeHandle* GetNativeInterface() {
-return GameEngine.rgBurFKiLCn1ktO6E5KRS6c.NativePointer;
+return GameEngine.ScriptThread.NativePointer;
 }
 internal InputManager GetInput() {
 return GameEngine.Input;

@@ -100,7 +100,7 @@ namespace Rage
                 // effect on what this returns while IsHostSession is true.
                 if (GameEngine.IsHostSession)
                 {
-                    return GameEngine.dho;
+                    return GameEngine.HostConsole;
                 }
 
                 return consoleInstance;

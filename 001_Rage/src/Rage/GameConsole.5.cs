@@ -507,7 +507,7 @@ namespace Rage
             NativeScriptContext* handlesPtr = GameEngine.State.ScriptTable;
             if (handlesPtr != null)
             {
-                int num = GameEngine.rgBurFKiLCn1ktO6E5KRS6c.NativePointer->ThreadId;
+                int num = GameEngine.ScriptThread.NativePointer->ThreadId;
                 // Walks the raw thread table. An entry is listed only if it is non-null, has a
                 // script address and a thread id, has State equal to ResultCode.Warning, and is
                 // not the console's own thread.

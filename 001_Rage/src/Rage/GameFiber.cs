@@ -233,7 +233,7 @@ namespace Rage
                 try
                 {
                     PluginHost2.LogException(this.owner.Plugin, e);
-                    GameEngine.jzGf_bTgXdLKjGH85IENDHk(e, this.Name, this.owner);
+                    GameEngine.ReportPluginException(e, this.Name, this.owner);
                     this.owner.Plugin.MarkFaulted();
                 }
                 catch (Exception) { }

@@ -1091,7 +1091,7 @@ namespace Rage
                     try
                     {
                         PluginHost2.LogException(this.Plugin, e);
-                        GameEngine.jzGf_bTgXdLKjGH85IENDHk(e, "OnRawRender()", this);
+                        GameEngine.ReportPluginException(e, "OnRawRender()", this);
                         this.Plugin.MarkFaulted();
                     }
                     catch (Exception) { }

@@ -2088,7 +2088,7 @@ namespace Rage
                 originalBytes = MemoryUtil.cll(SeededByteSource.pm(60524));
                 // Registers the same exit cleanup as NativeTaskBuffer, but with this class's own
                 // stub and original bytes.
-                GameEngine.t1zEPdmzrBRyhqo1VsmQDVs += new EventHandler(NamedCleanupEventSink.Instance.OnAppExit);
+                GameEngine.ProcessExit += new EventHandler(NamedCleanupEventSink.Instance.OnAppExit);
                 staticFinalizer = new StaticFinalizer(new Action(Cleanup));
                 jumpBytes = MemoryUtil.cll(SeededByteSource.pm(60449));
                 byte[] stub = MemoryUtil.cll(SeededByteSource.pm(60438), out int[] offsets);
@@ -2242,7 +2242,7 @@ namespace Rage
                 originalBytes = MemoryUtil.cll(SeededByteSource.pm(60785));
                 // Cleanup runs on application exit so the game code is restored and the stub
                 // memory freed even if no finalizer runs.
-                GameEngine.t1zEPdmzrBRyhqo1VsmQDVs += new EventHandler(CleanupEventSink.Instance.OnAppExit);
+                GameEngine.ProcessExit += new EventHandler(CleanupEventSink.Instance.OnAppExit);
                 // The second cleanup path. Cleanup tolerates running twice because it clears
                 // stubMemory after freeing it.
                 staticFinalizer = new StaticFinalizer(new Action(Cleanup));

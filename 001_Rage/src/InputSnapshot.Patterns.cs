@@ -4,5 +4,5 @@ using System.Linq;
 internal partial class InputSnapshot
 {
     /// <summary>The first place in the game's module where the bytes occur; zero if they don't.</summary>
-    internal IntPtr dbo(byte[] pattern) => MemoryUtil.FindPattern(string.Join(" ", pattern.Select(b => b.ToString("X2"))), moduleBase);
+    internal IntPtr FindPattern(byte[] pattern) => MemoryUtil.FindPattern(string.Join(" ", pattern.Select(b => b.ToString("X2"))), moduleBase);
 }

@@ -21,10 +21,10 @@ internal unsafe partial class InputSnapshot
     private readonly IntPtr moduleBase = Process.GetCurrentProcess().MainModule.BaseAddress;
 
     /// <summary>The address of a native's handler, from the game's table of natives; zero if it has none.</summary>
-    internal IntPtr U7XfnEBWLAez6DW8F9YGCjkLbJDtW56X8Sf_H_cu72kt(ulong hash) => StandInNatives.Find(hash);
+    internal IntPtr GetNativeHandler(ulong hash) => StandInNatives.Find(hash);
 
     /// <summary>The slot of the game's currently running script thread.</summary>
-    internal NativeHandle** QZ2Gz0JghrQRR4eYbuXtoDc => (NativeHandle**)activeThread;
+    internal NativeHandle** ActiveThreadSlot => (NativeHandle**)activeThread;
 
     internal NativeScriptContext* ScriptTable => (NativeScriptContext*)scriptThreads;
 

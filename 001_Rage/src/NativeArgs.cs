@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// The game's script handler that a script thread points at (NativeHandle.ub). Like the other
+/// The game's script handler that a script thread points at (NativeHandle.Handler). Like the other
 /// native objects, its first field points at its function table.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
@@ -16,7 +16,7 @@ internal unsafe struct NativeArgs
     /// Hands the thread to this handler through the first entry of its function table; the
     /// terminating hook thread calls it once it has its own handler back.
     /// </summary>
-    internal void Sos4XEfiwrddhTFtC_WutGQ(NativeHandle* thread)
+    internal void AttachThread(NativeHandle* thread)
     {
         fixed (NativeArgs* self = &this)
         {

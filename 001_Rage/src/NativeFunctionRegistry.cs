@@ -178,7 +178,7 @@ internal static partial class NativeFunctionRegistry
 
     internal static IntPtr GetAddressByHash(ulong e)
     {
-        return GameEngine.State.U7XfnEBWLAez6DW8F9YGCjkLbJDtW56X8Sf_H_cu72kt(e);
+        return GameEngine.State.GetNativeHandler(e);
     }
 
     internal static IntPtr GetMappedAddress(ulong e)

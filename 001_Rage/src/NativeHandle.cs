@@ -10,9 +10,9 @@ internal unsafe struct NativeHandle
     [FieldOffset(0x08)] public int ThreadId;
     [FieldOffset(0x0C)] public uint ScriptHash;
     [FieldOffset(0x10)] public ResultCode State;
-    [FieldOffset(0x18)] public long PwVZIJ4i1Hi_bBaQfdWAeig;
-    [FieldOffset(0x20)] public NativeArgs* ub;
-    [FieldOffset(0x28)] public uint whAQaHSFC6mBP8bew0CasKI;
+    [FieldOffset(0x18)] public long ProgramId;
+    [FieldOffset(0x20)] public NativeArgs* Handler;
+    [FieldOffset(0x28)] public uint Flags;
     [FieldOffset(0x30)] private fixed byte scriptName[64];
 
     public string GetScriptName()

@@ -18,7 +18,7 @@ internal abstract unsafe class NativeObject
     protected NativeObject(NativeHandle* handle)
     {
         NativePointer = handle;
-        SavedFlags = handle->whAQaHSFC6mBP8bew0CasKI;
+        SavedFlags = handle->Flags;
         Handle = (IntPtr)(long)TlsHelper.ReadGsQword(0x58);
         instances[(IntPtr)handle] = this;
         InitializeNative();
@@ -40,7 +40,7 @@ internal abstract unsafe class NativeObject
     internal uint SavedFlags { get; }
 
     /// <summary>The hook's own object for a game script thread, or null.</summary>
-    internal static NativeObject cqi(IntPtr script)
+    internal static NativeObject FromScript(IntPtr script)
     {
         instances.TryGetValue(script, out NativeObject instance);
         return instance;

@@ -98,13 +98,13 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
         ResultCode result = ResultCode.Warning;
         try
         {
-            var mine = NativeObject.cqi(script);
+            var mine = NativeObject.FromScript(script);
             if (mine != null)
             {
                 if (mine.Handle == IntPtr.Zero)
                     mine.Handle = new IntPtr((long) TlsHelper.ReadGsQword(0x58)); //In case they install it late.
             }
-            var orig = (NativeHandle**) GameEngine.State.QZ2Gz0JghrQRR4eYbuXtoDc;
+            var orig = (NativeHandle**) GameEngine.State.ActiveThreadSlot;
             var originalThread = (NativeHandle*) (*((IntPtr*) orig));
             *orig = mine.NativePointer;
             if (IsBootstrapping)
@@ -142,7 +142,7 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
 
             if (!hooksInstalled)
             {
-                var rbx = ((IntPtr) GameEngine.State.dbo(SeededByteSource.pm(61282)) + 27);
+                var rbx = ((IntPtr) GameEngine.State.FindPattern(SeededByteSource.pm(61282)) + 27);
                 var offset = (*((int*) ((IntPtr) rbx + 3)));
                 var scriptFiberStack = IntPtr.Add(rbx, offset + 7);
 
@@ -162,7 +162,7 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
             }
 
             var currentContext = GameEngine.State as GameContext;
-            var orig = (NativeHandle**) GameEngine.State.QZ2Gz0JghrQRR4eYbuXtoDc;
+            var orig = (NativeHandle**) GameEngine.State.ActiveThreadSlot;
             var originalThread = (NativeHandle*) (*((IntPtr*) orig));
             *orig = (NativeHandle*) IntPtr.Zero;
             var packetProcPtr = NativeFunctions.HashStringWithSeed((NativeString) Module.ma<System.String>(1809128806u), 128);
@@ -171,7 +171,7 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
             NativeFunctions.CallWithText((NativeString) Module.lx<System.String>(2894896159u));
             GameEngine.ScriptThread.FillWithZeroFunction();
 
-            Marshal.GetDelegateForFunctionPointer<ScriptAttachCallback>(GameEngine.State.dbo(SeededByteSource.pm(61211)))(scriptManagerPointer, script);
+            Marshal.GetDelegateForFunctionPointer<ScriptAttachCallback>(GameEngine.State.FindPattern(SeededByteSource.pm(61211)))(scriptManagerPointer, script);
             GameEngine.StartComponents();
 
             IsBootstrapping = false;
@@ -180,12 +180,12 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
             for (var i = 0; i < m->Count; i++)
             {
                 var nativeScriptInstance = *((NativeHandle**) ((long) m->Entries + (long) i * sizeof(IntPtr)));
-                if (nativeScriptInstance->PwVZIJ4i1Hi_bBaQfdWAeig == (long) packetProcPtr)
+                if (nativeScriptInstance->ProgramId == (long) packetProcPtr)
                 {
-                    nativeScriptInstance->PwVZIJ4i1Hi_bBaQfdWAeig = 9999999;
+                    nativeScriptInstance->ProgramId = 9999999;
                     if (ScriptTable == (NativeArgs*) IntPtr.Zero)
                     {
-                        ScriptTable = nativeScriptInstance->ub;
+                        ScriptTable = nativeScriptInstance->Handler;
                     }
                     GameEngine.TakeOverScriptThread(nativeScriptInstance);
                     break;
@@ -205,9 +205,9 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
             Logger.Log(Module.lx<System.String>(2834585662u));
             NativeObject current = GameEngine.ScriptThread;
             var nPtr = current.NativePointer;
-            nPtr->ub = ScriptTable;
-            nPtr->whAQaHSFC6mBP8bew0CasKI = current.SavedFlags;
-            nPtr->ub->Sos4XEfiwrddhTFtC_WutGQ(nPtr);
+            nPtr->Handler = ScriptTable;
+            nPtr->Flags = current.SavedFlags;
+            nPtr->Handler->AttachThread(nPtr);
             GameEngine.ShutDownComponents();
         }
     }

@@ -45,24 +45,24 @@ internal unsafe struct BlipPointer
 
 	/// <summary>Every command the blip's styles gave it, in the order given.</summary>
 	[FieldOffset(0x38)]
-	public RxwzGRSgN4FK_qX0FcXAG2PPbfU0BtyV8InTFmTXK3iK<NativePointerRegistry> Targets;
+	public CommandList<NativePointerRegistry> Targets;
 
 	/// <summary>The commands of each of the 34 kinds, 16 bytes a kind.</summary>
 	[FieldOffset(CommandsOffset)]
 	private fixed byte commands[34 * 16];
 
 	[FieldOffset(CommandsOffset + (int)BlipCommandKind.BM_SetScale * 16)]
-	public RxwzGRSgN4FK_qX0FcXAG2PPbfU0BtyV8InTFmTXK3iK<PointerInfo> Scales;
+	public CommandList<PointerInfo> Scales;
 
 	[FieldOffset(CommandsOffset + (int)BlipCommandKind.BM_ShowHeight * 16)]
-	public RxwzGRSgN4FK_qX0FcXAG2PPbfU0BtyV8InTFmTXK3iK<TaggedHandle> Heights;
+	public CommandList<TaggedHandle> Heights;
 
 	/// <summary>The blip's commands of one kind, the latest last.</summary>
-	public RxwzGRSgN4FK_qX0FcXAG2PPbfU0BtyV8InTFmTXK3iK<T>* ane<T>(BlipCommandKind kind) where T : unmanaged
+	public CommandList<T>* GetCommands<T>(BlipCommandKind kind) where T : unmanaged
 	{
 		fixed (byte* first = commands)
 		{
-			return (RxwzGRSgN4FK_qX0FcXAG2PPbfU0BtyV8InTFmTXK3iK<T>*)(first + (int)kind * 16);
+			return (CommandList<T>*)(first + (int)kind * 16);
 		}
 	}
 
@@ -90,7 +90,7 @@ internal unsafe struct BlipPointer
 
 	/// <summary>A list of game objects in the game's memory: an array of pointers to them, how many it holds and has room for.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	internal struct RxwzGRSgN4FK_qX0FcXAG2PPbfU0BtyV8InTFmTXK3iK<T> where T : unmanaged
+	internal struct CommandList<T> where T : unmanaged
 	{
 		public Entry* Items;
 

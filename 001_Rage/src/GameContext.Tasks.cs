@@ -2,10 +2,10 @@ using System;
 
 /// <summary>
 /// Where the game's code is patched around task natives, so the hook can capture the task a native gives: the
-/// instruction the task buffers redirect (VA5MEB…), and the code and data GoToWhileAiming's template is written
-/// over and reads (diz, dja). The stand-in game has no such code, so they stay zero.
+/// instruction the task buffers redirect (TaskPatchAddress), and the code and data GoToWhileAiming's template is written
+/// over and reads (GoToWhileAimingCode, GoToWhileAimingData). The stand-in game has no such code, so they stay zero.
 /// </summary>
 internal unsafe partial class GameContext
 {
-    internal IntPtr VA5MEBIKtF1QiVfp4wEndYSrWxYKhW4xo4xO5ey4zxgN, diz, dja;
+    internal IntPtr TaskPatchAddress, GoToWhileAimingCode, GoToWhileAimingData;
 }

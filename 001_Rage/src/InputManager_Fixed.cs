@@ -34,7 +34,7 @@ unsafe struct NativeWrapper {
     /// Follows Context then its Pool, so Context must be non-null and point at a live native
     /// context.
     /// </summary>
-    public SpatialRecord* DataPointer => Context->Pool->gIOFU0pU00INPYIKobzlGFs;
+    public SpatialRecord* DataPointer => Context->Pool->Target;
 
     internal void Release() {
         using (new ScopeGuard()) {

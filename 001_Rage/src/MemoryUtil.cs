@@ -26,7 +26,7 @@ internal static unsafe class MemoryUtil
     /// <summary>
     /// Zeroes size bytes at address.
     /// </summary>
-    internal static void clj(IntPtr address, int size)
+    internal static void Zero(IntPtr address, int size)
     {
         byte* bytes = (byte*)address;
         for (int i = 0; i < size; i++)
@@ -38,12 +38,12 @@ internal static unsafe class MemoryUtil
     /// <summary>
     /// Copies the whole array to destination.
     /// </summary>
-    internal static void cln(IntPtr destination, byte[] bytes)
+    internal static void Copy(IntPtr destination, byte[] bytes)
     {
         Marshal.Copy(bytes, 0, destination, bytes.Length);
     }
 
-    internal static void cln(byte* destination, byte* source, int length)
+    internal static void Copy(byte* destination, byte* source, int length)
     {
         Buffer.MemoryCopy(source, destination, length, length);
     }
@@ -51,7 +51,7 @@ internal static unsafe class MemoryUtil
     /// <summary>
     /// Gives a working copy of a template, so callers can fill it in without changing the source.
     /// </summary>
-    internal static byte[] cll(byte[] template)
+    internal static byte[] CopyTemplate(byte[] template)
     {
         return (byte[])template.Clone();
     }
@@ -60,7 +60,7 @@ internal static unsafe class MemoryUtil
     /// Gives a working copy of a template and the offset of each of its slots, in the order they
     /// appear. An empty template has no slots.
     /// </summary>
-    internal static byte[] cll(byte[] template, out int[] offsets)
+    internal static byte[] CopyTemplate(byte[] template, out int[] offsets)
     {
         List<int> slots = new List<int>();
         int i = 0;
@@ -78,7 +78,7 @@ internal static unsafe class MemoryUtil
             i += Math.Max(run, 1);
         }
         offsets = slots.ToArray();
-        return cll(template);
+        return CopyTemplate(template);
     }
 
     /// <summary>

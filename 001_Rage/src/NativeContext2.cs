@@ -22,7 +22,7 @@ internal unsafe struct NativeContext2
     /// <summary>
     /// Allocates the return and argument slots, zeroed when <paramref name="clear"/> is set.
     /// </summary>
-    internal void um(bool clear)
+    internal void Allocate(bool clear)
     {
         Return = (ulong*)Marshal.AllocHGlobal(ReturnSlots * sizeof(ulong));
         Args = (ulong*)Marshal.AllocHGlobal(MaxArguments * sizeof(ulong));

@@ -68,7 +68,7 @@ internal static partial class NativeFunctionRegistry
         NativeFunctionRegistry.contextDisposer = new ActionDisposer(new Action(NativeFunctionRegistry.FreeContext));
         NativeFunctionRegistry.syncRoot = new object();
         NativeFunctionRegistry.nativeContext = (NativeContext2*)(void*)Marshal.AllocHGlobal(sizeof(NativeContext2));
-        (*NativeFunctionRegistry.nativeContext).um(true);
+        (*NativeFunctionRegistry.nativeContext).Allocate(true);
         NativeFunctionRegistry.pendingArguments = new List<NativeArgument>(64);
         NativeFunctionRegistry.dynamicFunction = new DynamicNativeFunction();
     }

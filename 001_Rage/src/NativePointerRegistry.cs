@@ -114,7 +114,7 @@ internal struct NativePointerRegistry
 		for (int index = 0; index <= 33; index++)
 		{
 			BlipPointer.BlipCommandKind f = (BlipPointer.BlipCommandKind)index;
-			BlipPointer.RxwzGRSgN4FK_qX0FcXAG2PPbfU0BtyV8InTFmTXK3iK<NativePointerRegistry>* ptr = (*type).ane<NativePointerRegistry>(f);
+			BlipPointer.CommandList<NativePointerRegistry>* ptr = (*type).GetCommands<NativePointerRegistry>(f);
 			// Entries with a zero count are skipped, leaving that kind unmapped; GetPointer then
 			// returns IntPtr.Zero for it.
 			if (ptr != null && (*ptr).Count > 0)

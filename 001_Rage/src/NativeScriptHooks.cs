@@ -56,10 +56,10 @@ internal unsafe sealed class NativeScriptHooks : NativeObject
     static IntPtr CreateUnknownPointer(IntPtr p)
     {
         IntPtr ptr = Marshal.AllocHGlobal(16);
-        MemoryUtil.clj(ptr, 16);
+        MemoryUtil.Zero(ptr, 16);
         var values = Module.lw<System.Byte[]>(4149297857u);
         BitConverter.GetBytes((long) p).CopyTo(values, 2);
-        MemoryUtil.cln(ptr, values);
+        MemoryUtil.Copy(ptr, values);
         return ptr;
     }
 

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// The game's code at an address, saved before a template is written over it: the bytes stay in a managed array
-/// that the template's code reads while it runs (the caller pins it), and dbt puts them back.
+/// that the template's code reads while it runs (the caller pins it), and Restore puts them back.
 /// </summary>
 internal sealed class PinnedBuffer
 {
@@ -12,16 +12,16 @@ internal sealed class PinnedBuffer
     internal PinnedBuffer(IntPtr address, int length)
     {
         this.address = address;
-        a5PYQacLyID4VqwVEJjqUoY = new byte[length];
-        Marshal.Copy(address, a5PYQacLyID4VqwVEJjqUoY, 0, length);
+        SavedBytes = new byte[length];
+        Marshal.Copy(address, SavedBytes, 0, length);
     }
 
     /// <summary>The saved bytes.</summary>
-    internal byte[] a5PYQacLyID4VqwVEJjqUoY { get; }
+    internal byte[] SavedBytes { get; }
 
     /// <summary>Writes the saved bytes back over the template.</summary>
-    internal void dbt()
+    internal void Restore()
     {
-        MemoryUtil.cln(address, a5PYQacLyID4VqwVEJjqUoY);
+        MemoryUtil.Copy(address, SavedBytes);
     }
 }

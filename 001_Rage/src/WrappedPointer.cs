@@ -13,5 +13,5 @@ internal struct WrappedPointer
 	/// <summary>
 	/// The pointer the holder keeps, read as the record it points at.
 	/// </summary>
-	public unsafe SpatialRecord* gIOFU0pU00INPYIKobzlGFs => (SpatialRecord*)Holder->Pointer;
+	public unsafe SpatialRecord* Target => (SpatialRecord*)Holder->Pointer;
 }

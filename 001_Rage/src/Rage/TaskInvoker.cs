@@ -1291,12 +1291,12 @@ namespace Rage
             using (NamedNativeScope scope = new NamedNativeScope(Module.lz<string>(84033570u)))
             {
                 GameContext context = GameEngine.GetInstance<GameContext>();
-                nint codeAddress = context.diz;
-                nint dataAddress = context.dja;
+                nint codeAddress = context.GoToWhileAimingCode;
+                nint dataAddress = context.GoToWhileAimingData;
                 // The offsets array gives, in order, the slots for the aim position, data address,
                 // code address, buffer pointer, buffer length and copy callback. The index order
                 // here must match the byte source.
-                byte[] bytes = MemoryUtil.cll(SeededByteSource.pm(61372), out int[] offsets);
+                byte[] bytes = MemoryUtil.CopyTemplate(SeededByteSource.pm(61372), out int[] offsets);
                 int aimPositionOffset = offsets[0];
                 int dataAddressOffset = offsets[1];
                 int codeAddressOffset = offsets[2];
@@ -1319,7 +1319,7 @@ namespace Rage
                 PinnedBuffer pinnedBuffer = new PinnedBuffer(codeAddress, bytes.Length);
                 try
                 {
-                    byte[] array = pinnedBuffer.a5PYQacLyID4VqwVEJjqUoY;
+                    byte[] array = pinnedBuffer.SavedBytes;
                     // While fixed, the array cannot move, so the pointer written into the byte
                     // buffer stays valid for the native call below.
                     fixed (byte* ptr = array)
@@ -1328,7 +1328,7 @@ namespace Rage
                         BitConverter.GetBytes((long)array.Length).CopyTo(bytes, bufferLengthOffset);
                         // The assembled bytes are written to the code address only after every
                         // slot is filled. Writing earlier would leave unset pointers in place.
-                        MemoryUtil.cln(codeAddress, bytes);
+                        MemoryUtil.Copy(codeAddress, bytes);
                         NativeFunctions.ApplyMixedSetD(GetHandle(), (uint)entity.Handle, (uint)entity.Handle, moveBlendRatio, fireWeapon, distanceThreshold, 1f, false, false, (uint)firingPattern);
                     }
                     // Returned with the scope's name hash rather than a NativeTaskBuffer, since no
@@ -1339,7 +1339,7 @@ namespace Rage
                 {
                     // Runs whether or not the native call throws, so the wrapped code address is
                     // released on every exit.
-                    pinnedBuffer.dbt();
+                    pinnedBuffer.Restore();
                     // Without this, the collector could reclaim the delegate while native code
                     // still holds its function pointer.
                     GC.KeepAlive(copyHandler);
@@ -2067,7 +2067,7 @@ namespace Rage
         /// </summary>
         internal unsafe static nint CopyMemory(nint initializedArgument, nint destination, nint source, int length)
         {
-            MemoryUtil.cln((byte*)(void*)destination, (byte*)(void*)source, length);
+            MemoryUtil.Copy((byte*)(void*)destination, (byte*)(void*)source, length);
             return initializedArgument;
         }
 
@@ -2084,25 +2084,25 @@ namespace Rage
 
             static NamedNativeScope()
             {
-                patchAddress = GameEngine.GetInstance<GameContext>().VA5MEBIKtF1QiVfp4wEndYSrWxYKhW4xo4xO5ey4zxgN;
-                originalBytes = MemoryUtil.cll(SeededByteSource.pm(60524));
+                patchAddress = GameEngine.GetInstance<GameContext>().TaskPatchAddress;
+                originalBytes = MemoryUtil.CopyTemplate(SeededByteSource.pm(60524));
                 // Registers the same exit cleanup as NativeTaskBuffer, but with this class's own
                 // stub and original bytes.
                 GameEngine.ProcessExit += new EventHandler(NamedCleanupEventSink.Instance.OnAppExit);
                 staticFinalizer = new StaticFinalizer(new Action(Cleanup));
-                jumpBytes = MemoryUtil.cll(SeededByteSource.pm(60449));
-                byte[] stub = MemoryUtil.cll(SeededByteSource.pm(60438), out int[] offsets);
+                jumpBytes = MemoryUtil.CopyTemplate(SeededByteSource.pm(60449));
+                byte[] stub = MemoryUtil.CopyTemplate(SeededByteSource.pm(60438), out int[] offsets);
                 valueOffset = offsets[0];
                 int returnAddressOffset = offsets[1];
                 // Allocated once per process in the static constructor and released by Cleanup,
                 // either on application exit or through the static finalizer.
                 stubMemory = Marshal.AllocHGlobal(stub.Length);
-                MemoryUtil.clj(stubMemory, stub.Length);
+                MemoryUtil.Zero(stubMemory, stub.Length);
                 // The return target is the patch address plus 13, the same rule NativeTaskBuffer
                 // follows. Both classes patch the same address, so a NativeTaskBuffer and a
                 // NamedNativeScope must never be live at once.
                 BitConverter.GetBytes((long)(patchAddress + 13)).CopyTo(stub, returnAddressOffset);
-                MemoryUtil.cln(stubMemory, stub);
+                MemoryUtil.Copy(stubMemory, stub);
             }
 
             internal NamedNativeScope()
@@ -2175,17 +2175,17 @@ namespace Rage
             {
                 uint value = nameHash;
                 byte* ptr = (byte*)(&value);
-                MemoryUtil.cln((byte*)(void*)(stubMemory + valueOffset), ptr, 4);
+                MemoryUtil.Copy((byte*)(void*)(stubMemory + valueOffset), ptr, 4);
                 BitConverter.GetBytes((long)stubMemory).CopyTo(jumpBytes, 2);
                 // The jump bytes overwrite the code at the patch address until RestorePatch copies
                 // the original bytes back. Every constructor must therefore be paired with Dispose
                 // or the finalizer.
-                MemoryUtil.cln(patchAddress, jumpBytes);
+                MemoryUtil.Copy(patchAddress, jumpBytes);
             }
 
             private static void RestorePatch()
             {
-                MemoryUtil.cln(patchAddress, originalBytes);
+                MemoryUtil.Copy(patchAddress, originalBytes);
             }
 
             /// <summary>
@@ -2238,16 +2238,16 @@ namespace Rage
             {
                 // Reads the same patch address as NamedNativeScope. The two patches are mutually
                 // exclusive, and whichever releases first restores the original bytes.
-                patchAddress = GameEngine.GetInstance<GameContext>().VA5MEBIKtF1QiVfp4wEndYSrWxYKhW4xo4xO5ey4zxgN;
-                originalBytes = MemoryUtil.cll(SeededByteSource.pm(60785));
+                patchAddress = GameEngine.GetInstance<GameContext>().TaskPatchAddress;
+                originalBytes = MemoryUtil.CopyTemplate(SeededByteSource.pm(60785));
                 // Cleanup runs on application exit so the game code is restored and the stub
                 // memory freed even if no finalizer runs.
                 GameEngine.ProcessExit += new EventHandler(CleanupEventSink.Instance.OnAppExit);
                 // The second cleanup path. Cleanup tolerates running twice because it clears
                 // stubMemory after freeing it.
                 staticFinalizer = new StaticFinalizer(new Action(Cleanup));
-                jumpBytes = MemoryUtil.cll(SeededByteSource.pm(60714));
-                byte[] stub = MemoryUtil.cll(SeededByteSource.pm(60699), out int[] offsets);
+                jumpBytes = MemoryUtil.CopyTemplate(SeededByteSource.pm(60714));
+                byte[] stub = MemoryUtil.CopyTemplate(SeededByteSource.pm(60699), out int[] offsets);
                 int returnAddressOffset = offsets[0];
                 valueOffset = offsets[1];
                 // The stub lives in unmanaged memory so its address stays fixed for the life of
@@ -2255,13 +2255,13 @@ namespace Rage
                 stubMemory = Marshal.AllocHGlobal(stub.Length);
                 // Runs on the freshly allocated block before the stub is copied in, using the
                 // stub's full length.
-                MemoryUtil.clj(stubMemory, stub.Length);
+                MemoryUtil.Zero(stubMemory, stub.Length);
                 // The stub's return address is the patch address plus 13, so the jump bytes are
                 // expected to cover exactly 13 bytes of original code. Changing the jump length
                 // without changing this offset makes the stub resume in the middle of an
                 // instruction.
                 BitConverter.GetBytes((long)(patchAddress + 13)).CopyTo(stub, returnAddressOffset);
-                MemoryUtil.cln(stubMemory, stub);
+                MemoryUtil.Copy(stubMemory, stub);
             }
 
             internal NativeTaskBuffer()
@@ -2319,16 +2319,16 @@ namespace Rage
             {
                 uint value = 0u;
                 byte* ptr = (byte*)(&value);
-                MemoryUtil.cln((byte*)(void*)(stubMemory + valueOffset), ptr, 4);
+                MemoryUtil.Copy((byte*)(void*)(stubMemory + valueOffset), ptr, 4);
                 // The stub's 64-bit address is written at offset 2 of the jump bytes, so the jump
                 // sequence must keep its address field at bytes 2 to 9.
                 BitConverter.GetBytes((long)stubMemory).CopyTo(jumpBytes, 2);
-                MemoryUtil.cln(patchAddress, jumpBytes);
+                MemoryUtil.Copy(patchAddress, jumpBytes);
             }
 
             private static void RestorePatch()
             {
-                MemoryUtil.cln(patchAddress, originalBytes);
+                MemoryUtil.Copy(patchAddress, originalBytes);
             }
 
             /// <summary>

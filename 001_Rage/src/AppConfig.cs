@@ -11,9 +11,9 @@ internal sealed class AppConfig
     /// The folder plugins are copied into before they are loaded: a folder of the hook's own under the system's
     /// temporary folder.
     /// </summary>
-    internal readonly string dhe = Path.Combine(Path.GetTempPath(), "Hook", "Plugins");
+    internal readonly string PluginsCopyFolder = Path.Combine(Path.GetTempPath(), "Hook", "Plugins");
 
-    internal static AppConfig cfg()
+    internal static AppConfig Current()
     {
         return instance;
     }

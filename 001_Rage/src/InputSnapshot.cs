@@ -29,7 +29,7 @@ internal unsafe partial class InputSnapshot
     internal NativeScriptContext* ScriptTable => (NativeScriptContext*)scriptThreads;
 
     /// <summary>The base address of the game's module.</summary>
-    internal IntPtr x9QBuPDufwH8YkNQvtx7OB4 => moduleBase;
+    internal IntPtr ModuleBase => moduleBase;
 
     internal uint* GameTimePointer => (uint*)gameTime;
 

@@ -4,5 +4,5 @@
 /// </summary>
 internal static class NameDecoder
 {
-    internal static string qeoScUmUah7DiZs8CqJOSRLMDvc9LnxsWvaiRUNY_kOX(string e) => e;
+    internal static string Decode(string e) => e;
 }

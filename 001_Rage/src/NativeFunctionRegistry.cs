@@ -473,7 +473,7 @@ internal static partial class NativeFunctionRegistry
             using StreamReader streamReader = new StreamReader(stream);
             text2 = streamReader.ReadToEnd();
         }
-        IntPtr moduleBase = GameEngine.State.x9QBuPDufwH8YkNQvtx7OB4;
+        IntPtr moduleBase = GameEngine.State.ModuleBase;
         XElement[] array = XDocument.Parse(text2).Descendants().ToArray();
         foreach (XElement xElement in array)
         {
@@ -596,7 +596,7 @@ internal static partial class NativeFunctionRegistry
 
     internal static string DecodeName(string e)
     {
-        return NameDecoder.qeoScUmUah7DiZs8CqJOSRLMDvc9LnxsWvaiRUNY_kOX(e);
+        return NameDecoder.Decode(e);
     }
 
     /// <summary>

@@ -169,7 +169,7 @@ internal virtual void LoadPlugin(string fileName) {
 if (assemblyPath != null) {
 throw new InvalidOperationException(Module.lw<string>(2452225503u));
 }
-string pluginsFolderPath = AppConfig.cfg().dhe;
+string pluginsFolderPath = AppConfig.Current().PluginsCopyFolder;
 if (!Directory.Exists(pluginsFolderPath)) {
 Directory.CreateDirectory(pluginsFolderPath);
 }
@@ -225,7 +225,7 @@ internal virtual void LoadPluginFromFile(string path) {
 if (assemblyPath != null) {
 throw new InvalidOperationException(Module.lx<string>(980787571u));
 }
-string pluginsFolderPath = AppConfig.cfg().dhe;
+string pluginsFolderPath = AppConfig.Current().PluginsCopyFolder;
 if (!Directory.Exists(pluginsFolderPath)) {
 Directory.CreateDirectory(pluginsFolderPath);
 }
@@ -572,10 +572,10 @@ public bool IsFileAvailable(string text) {
 return GameEngine.HostConsole.P6h4Z9NzD1hyohe8aFnANVEJC9hfDTtKmA6XlMlnNP1w94YjYac5HkOS1VJokCJ1sA(text);
 }
 public void Archive() {
-Scheduler.arc();
+Scheduler.Start();
 }
 public void Flush() {
-Scheduler.zJO4DjertP4NovmkeJZImpECDLML3IYtINpnzgUgn3DU();
+Scheduler.Flush();
 }
 public bool IsHostReady() {
 return ControlState.KeyboardBlocked;

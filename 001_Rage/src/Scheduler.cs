@@ -17,7 +17,7 @@ internal static class Scheduler
     /// <summary>
     /// Starts the scheduler.
     /// </summary>
-    internal static void arc()
+    internal static void Start()
     {
         lock (syncRoot)
         {
@@ -29,7 +29,7 @@ internal static class Scheduler
     /// <summary>
     /// Writes the log out now.
     /// </summary>
-    internal static void zJO4DjertP4NovmkeJZImpECDLML3IYtINpnzgUgn3DU()
+    internal static void Flush()
     {
         Logger.Flush();
     }

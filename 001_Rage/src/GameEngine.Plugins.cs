@@ -304,5 +304,5 @@ public static partial class GameEngine
     }
 
     /// <summary>The state object the host hands to plug-in sessions.</summary>
-    internal static TGU8OhQuWO4UrdpIWooiTCeGRbi5s0u3LLYNVisOsvER dhp { get; } = new TGU8OhQuWO4UrdpIWooiTCeGRbi5s0u3LLYNVisOsvER();
+    internal static WorldState WorldState { get; } = new WorldState();
 }

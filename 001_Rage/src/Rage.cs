@@ -525,8 +525,8 @@ Logger.Write(flags, verbosity, text + Module.ly<string>(1423169926u) + message, 
 internal GameConsole GetGameConsole() {
 return GameEngine.HostConsole;
 }
-internal TGU8OhQuWO4UrdpIWooiTCeGRbi5s0u3LLYNVisOsvER GetWorldState() {
-return GameEngine.dhp;
+internal WorldState GetWorldState() {
+return GameEngine.WorldState;
 }
 public bool IsRelationshipGroup(uint hash) {
 return RelationshipGroup.IsKnown(hash);
@@ -569,7 +569,7 @@ hasFaulted = true;
 }
 }
 public bool IsFileAvailable(string text) {
-return GameEngine.HostConsole.P6h4Z9NzD1hyohe8aFnANVEJC9hfDTtKmA6XlMlnNP1w94YjYac5HkOS1VJokCJ1sA(text);
+return GameEngine.HostConsole.IsNameRegistered(text);
 }
 public void Archive() {
 Scheduler.Start();

@@ -186,7 +186,7 @@ namespace Rage
 		/// <summary>
 		/// Whether a command or variable of this name is in the console already, the console's own or a plug-in's.
 		/// </summary>
-		internal bool P6h4Z9NzD1hyohe8aFnANVEJC9hfDTtKmA6XlMlnNP1w94YjYac5HkOS1VJokCJ1sA(string name)
+		internal bool IsNameRegistered(string name)
 		{
 			return FindCommand(name, true) != null;
 		}

@@ -178,7 +178,7 @@ namespace Rage
 
 			// Until the slide reaches 2 units while opening, only the last 15 log lines are drawn
 			// at the top-left, and the full console is skipped.
-			if (!IsClosing && AnimationTime < 2f)
+			if (!Opened && AnimationTime < 2f)
 			{
 				PreviousMousePosition = mousePosition;
 				if (UseLogLock)
@@ -287,8 +287,8 @@ namespace Rage
 							: Color.FromArgb(transparency, ForegroundColor.R, ForegroundColor.G, ForegroundColor.B);
 						textColor = WithFullAlpha(m, textColor);
 
-						bool isSlideIn = IsClosing && Math.Abs(AnimationTime - MaxConsoleHeight) > 0.05f;
-						bool isSlideOut = !isSlideIn && !IsClosing && Math.Abs(AnimationTime - LastAnimationProgress) > 0.05f;
+						bool isSlideIn = Opened && Math.Abs(AnimationTime - MaxConsoleHeight) > 0.05f;
+						bool isSlideOut = !isSlideIn && !Opened && Math.Abs(AnimationTime - LastAnimationProgress) > 0.05f;
 
 						if (isSlideIn)
 						{

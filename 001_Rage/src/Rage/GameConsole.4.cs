@@ -114,7 +114,7 @@ namespace Rage
 
 		internal void Open()
 		{
-			IsClosing = true;
+			Opened = true;
 			if (RenderingUsesForms)
 			{
 				StartDisplay();
@@ -126,7 +126,7 @@ namespace Rage
 
 			ConsoleInitializer.EnsureInitialized();
 			GameEngine.StartOverlay("console_overlay", "open", "default", 0f, MaxConsoleHeight);
-			IsClosing = true;
+			Opened = true;
 			NativeFunctions.SetPrimaryFlag(true);
 			NativeFunctions.SetGlobalScalar(0.01f);
 			BuildLabel = GameEngine.VersionLabel;

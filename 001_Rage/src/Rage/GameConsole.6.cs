@@ -37,8 +37,8 @@ namespace Rage
                 Thread.Sleep(RenderRateDelayTime);
 
                 if (this.frameGraphics == null) continue;
-                // Frames are drawn only while IsClosing is true; otherwise the loop just sleeps.
-                if (!this.IsClosing) continue;
+                // Frames are drawn only while the console is open; otherwise the loop just sleeps.
+                if (!this.Opened) continue;
                 if (!this.RenderingUsesForms) continue;
 
                 ulong currentMsTime = (ulong) GameEngine.GetTickCount();

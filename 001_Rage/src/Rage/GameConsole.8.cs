@@ -59,7 +59,7 @@ namespace Rage
 		/// </summary>
 		internal void Close()
 		{
-			IsClosing = false;
+			Opened = false;
 			CloseRenderer();
 			NativeFunctions.SetPrimaryFlag(false);
 			NativeFunctions.SetGlobalScalar(1f);

@@ -60,7 +60,7 @@ namespace Rage {
 		private float LastAnimationProgress;
 		private float MaxConsoleHeight;
 		private Forms.Keys consoleKey;
-		private bool IsClosing;
+		private bool Opened;
 		private float AnimationTime;
 		private List<string> outputLines;
 		private int ScrollIndex;
@@ -163,7 +163,7 @@ namespace Rage {
 				autoCompleterCache = new Dictionary<KeyValuePair<Type, Type>, ConsoleCommandAutoCompleter>();
 				return;
 			} else {
-				this.IsClosing = false;
+				this.Opened = false;
 				this.BackgroundColor = System.Drawing.Color.FromArgb(180, 0, 18, 36);
 				this.ForegroundColor = System.Drawing.Color.FromArgb(255, 193, 234, 255);
 				this.InputTextColor = System.Drawing.Color.FromArgb(255, 230, 242, 255);
@@ -387,7 +387,7 @@ namespace Rage {
 				if(!GameEngine.IsHostSession) {
 					return RemoteConsole.IsOpen;
 				} else {
-					return IsClosing;
+					return Opened;
 				}
 			}
 		}

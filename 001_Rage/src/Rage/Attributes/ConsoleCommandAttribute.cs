@@ -24,8 +24,8 @@ namespace Rage.Attributes
         {
         }
 
-        internal ConsoleCommandAttribute(string name, bool isHidden = false)
-            : this(name)
+        internal ConsoleCommandAttribute(string description, bool isHidden = false)
+            : this(description)
         {
             // Hidden can be set only from inside this assembly, through this constructor or
             // IsHidden.

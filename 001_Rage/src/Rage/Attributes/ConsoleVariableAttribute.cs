@@ -28,8 +28,8 @@ namespace Rage.Attributes
         {
         }
 
-        internal ConsoleVariableAttribute(string name, bool isHidden = false)
-            : this(name)
+        internal ConsoleVariableAttribute(string description, bool isHidden = false)
+            : this(description)
         {
             // Hidden can be set only from inside this assembly, through this constructor or
             // IsHidden.

@@ -154,8 +154,9 @@ namespace Rage.Native
                 returnType = typeof(void);
             }
 
-            // InvokeSpecialName must be set whenever the resolved return type is void. Otherwise
-            // the call is rejected.
+            // The binder's own flags are its call flags, where the value of InvokeSpecialName (4)
+            // marks a call whose result is discarded. A call whose result is used must not resolve
+            // to void, so it is rejected.
             int flags = (int)InfoFlags.GetValue(binder);
 
             if ((flags & (int)CSharpBinderFlags.InvokeSpecialName) == 0 && returnType == typeof(void))

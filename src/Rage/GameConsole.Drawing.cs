@@ -383,7 +383,7 @@ namespace Rage
 			// Drawn in reverse, each entry is placed 16 pixels above the one before it, so the
 			// first eligible plugin ends up lowest. The version label lands just above the last
 			// entry.
-			PluginHost[] loadedPlugins = GameEngine.Plugins.Where(BondedHorseFilter.DelegateTargets.IsEligible).ToArray();
+			PluginHost[] loadedPlugins = GameEngine.Plugins.Where(CachedDelegates.DelegateTargets.IsEligible).ToArray();
 			int c = loadedPlugins.Length;
 			if (c > 0)
 			{

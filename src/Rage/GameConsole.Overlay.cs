@@ -332,7 +332,7 @@ namespace Rage
             }
         }
 
-        private sealed class BondedHorseFilter
+        private sealed class CachedDelegates
         {
             public static EventHandler ShownCallback;
             public static Func<ConsoleCommand2, bool> CommandFilter;
@@ -346,7 +346,7 @@ namespace Rage
             public static Func<Ped, bool> IsMountable;
             public static Func<ConsoleCommand2, string> CommandNameOf;
 
-            public static readonly BondedHorseFilter DelegateTargets = new BondedHorseFilter();
+            public static readonly CachedDelegates DelegateTargets = new CachedDelegates();
 
             internal bool IsEligible(PluginHost host)
             {

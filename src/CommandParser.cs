@@ -15,7 +15,7 @@ internal sealed class CommandParser : ConsoleCommandAutoCompleter
 	protected internal override void UpdateOptions()
 	{
 		Options.Clear();
-		foreach (ConsoleCommand2 command in GameEngine.HostConsole.Commands)
+		foreach (ConsoleCommand command in GameEngine.HostConsole.Commands)
 		{
 			Options.Add(new AutoCompletionOption(command.Name, null, command.Description));
 		}

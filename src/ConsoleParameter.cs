@@ -91,7 +91,7 @@ internal class ConsoleParameter : HookMarshalByRefObject
 	/// Builds the description from the attribute when present. Without the attribute, the reflected
 	/// parameter name is used and there is no description or auto-completer.
 	/// </summary>
-	public static ConsoleParameter CreateFromParameter(ConsoleCommand2 command, ParameterInfo parameter)
+	public static ConsoleParameter CreateFromParameter(ConsoleCommand command, ParameterInfo parameter)
 	{
 		string parameterName = null;
 		string parameterDescription;

@@ -14,7 +14,7 @@ internal static partial class NativeFunctionRegistry
     {
         lock (NativeFunctionRegistry.syncRoot)
         {
-            NativeContext2* context = NativeFunctionRegistry.nativeContext;
+            NativeCallContext* context = NativeFunctionRegistry.nativeContext;
             context->Reset();
             foreach (NativeArgument argument in x)
             {

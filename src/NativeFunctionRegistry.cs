@@ -16,11 +16,11 @@ using Rage.Native;
 
 internal static partial class NativeFunctionRegistry
 {
-    internal unsafe delegate ulong NativeCall(NativeContext2* invocationInfo);
+    internal unsafe delegate ulong NativeCall(NativeCallContext* invocationInfo);
 
     private static object syncRoot;
 
-    private static unsafe NativeContext2* nativeContext;
+    private static unsafe NativeCallContext* nativeContext;
 
     private static ActionDisposer contextDisposer;
 
@@ -67,7 +67,7 @@ internal static partial class NativeFunctionRegistry
     {
         NativeFunctionRegistry.contextDisposer = new ActionDisposer(new Action(NativeFunctionRegistry.FreeContext));
         NativeFunctionRegistry.syncRoot = new object();
-        NativeFunctionRegistry.nativeContext = (NativeContext2*)(void*)Marshal.AllocHGlobal(sizeof(NativeContext2));
+        NativeFunctionRegistry.nativeContext = (NativeCallContext*)(void*)Marshal.AllocHGlobal(sizeof(NativeCallContext));
         (*NativeFunctionRegistry.nativeContext).Allocate(true);
         NativeFunctionRegistry.pendingArguments = new List<NativeArgument>(64);
         NativeFunctionRegistry.dynamicFunction = new DynamicNativeFunction();
@@ -559,9 +559,9 @@ internal static partial class NativeFunctionRegistry
     /// Calls through the pointer directly, which also reaches a handler made in another AppDomain. The
     /// pointer must reference a function with the NativeCall signature.
     /// </summary>
-    internal unsafe static ulong InvokeFunctionPointer(IntPtr e, NativeContext2* f)
+    internal unsafe static ulong InvokeFunctionPointer(IntPtr e, NativeCallContext* f)
     {
-        return ((delegate* unmanaged[Cdecl]<NativeContext2*, ulong>)e)(f);
+        return ((delegate* unmanaged[Cdecl]<NativeCallContext*, ulong>)e)(f);
     }
 
     internal static ulong ReadThreadValue()

@@ -5,5 +5,5 @@
 internal struct Record {
     public uint Id;
     public uint Value;
-    public Vector22 Tail;
+    public PackedVector2 Tail;
 }

@@ -15,7 +15,7 @@ internal struct TransformRecord
     [FieldOffset(32)]
     public MemoryVector Rotation;
     [FieldOffset(48)]
-    public Vector22 Parent;
+    public PackedVector2 Parent;
     [FieldOffset(64)]
     public MemoryVector Scale;
     [FieldOffset(80)]

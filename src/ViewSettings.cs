@@ -20,16 +20,16 @@ internal struct ViewSettings
     public Rect Back;
 
     [FieldOffset(96)]
-    public Vector22 LeftEdge;
+    public PackedVector2 LeftEdge;
 
     [FieldOffset(104)]
-    public Vector22 RightEdge;
+    public PackedVector2 RightEdge;
 
     [FieldOffset(112)]
     public Rect Corner;
 
     [FieldOffset(128)]
-    public Vector22 Center;
+    public PackedVector2 Center;
 
     /// <summary>
     /// Min and Max get 16 bytes apiece, ending at 176.

@@ -34,7 +34,7 @@ namespace Rage
             Game.Console.Print(ClassReferences.XN6ABpJa2A5PyAb0s_fCEPA("726c715a-9fed-4834-93a4-5fe924328bf7"));
             string str2 = new string(' ', 4);
             // Built-in commands are sorted by name and indented 4 spaces.
-            foreach (ConsoleCommand2 command in from e in this.Commands
+            foreach (ConsoleCommand command in from e in this.Commands
                                                 orderby  e.Name
                                                 select  e)
             {
@@ -49,7 +49,7 @@ namespace Rage
                 if (!(command2.IsUnloaded || command2.IsUnloading))
                 {
                     Game.Console.Print(command2.PluginName);
-                    foreach (ConsoleCommand2 command in command2.Plugin.ConsoleCommands.ToArray())
+                    foreach (ConsoleCommand command in command2.Plugin.ConsoleCommands.ToArray())
                     {
                         this.PrintCommandUsage(command, str, ref state);
                     }

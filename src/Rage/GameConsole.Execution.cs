@@ -88,7 +88,7 @@ namespace Rage
 					continue;
 				}
 
-				ConsoleCommand2 target = FindCommand(command[0], true);
+				ConsoleCommand target = FindCommand(command[0], true);
 				if (target == null && Aliases.ContainsKey(command[0]))
 				{
 					// The alias's commands take its place at the front of the queue.
@@ -156,9 +156,9 @@ namespace Rage
 		/// Finds a command or variable by name, ignoring case: the console's own first, then, with
 		/// includePlugins, those of the plug-ins that are not unloading or unloaded. Null if there is none.
 		/// </summary>
-		internal ConsoleCommand2 FindCommand(string name, bool includePlugins)
+		internal ConsoleCommand FindCommand(string name, bool includePlugins)
 		{
-			ConsoleCommand2 command = registeredItems.FirstOrDefault(c => c.Name.Equals(name, StringComparison.InvariantCultureIgnoreCase));
+			ConsoleCommand command = registeredItems.FirstOrDefault(c => c.Name.Equals(name, StringComparison.InvariantCultureIgnoreCase));
 			if (command == null && includePlugins)
 			{
 				List<PluginHost> plugins = GameEngine.Plugins;

@@ -820,7 +820,7 @@ namespace Rage
                 }
                 else
                 {
-                    ConsoleCommand2 command2 = this.FindCommand(command, true);
+                    ConsoleCommand command2 = this.FindCommand(command, true);
                     if (command2 != null)
                     {
                         List<ConsoleParameter> parameters = command2.Parameters;

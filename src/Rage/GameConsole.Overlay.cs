@@ -103,7 +103,7 @@ namespace Rage
             }
         }
 
-        private void PrintCommandUsage(ConsoleCommand2 entry, string filename, ref BuilderState context)
+        private void PrintCommandUsage(ConsoleCommand entry, string filename, ref BuilderState context)
         {
             context.Builder.Clear();
 
@@ -335,8 +335,8 @@ namespace Rage
         private sealed class CachedDelegates
         {
             public static EventHandler ShownCallback;
-            public static Func<ConsoleCommand2, bool> CommandFilter;
-            public static Func<ConsoleCommand2, bool> IsCommandVisible;
+            public static Func<ConsoleCommand, bool> CommandFilter;
+            public static Func<ConsoleCommand, bool> IsCommandVisible;
             public static Func<PluginHost, bool> IsPoolItemValid;
             public static Func<char, bool> QuoteCharTest;
             public static Func<AutoCompletionOption, int> PriorityOf;
@@ -344,7 +344,7 @@ namespace Rage
             public static Func<PluginHost, bool> IsPoolItemActive;
             public static Func<Ped, bool> IsNotPed;
             public static Func<Ped, bool> IsMountable;
-            public static Func<ConsoleCommand2, string> CommandNameOf;
+            public static Func<ConsoleCommand, string> CommandNameOf;
 
             public static readonly CachedDelegates DelegateTargets = new CachedDelegates();
 
@@ -378,9 +378,9 @@ namespace Rage
 
         private sealed class CommandMatcher
         {
-            public ConsoleCommand2 Target;
+            public ConsoleCommand Target;
 
-            internal bool MatchesName(ConsoleCommand2 command)
+            internal bool MatchesName(ConsoleCommand command)
             {
                 return command.Name.Equals(this.Target.Name, StringComparison.InvariantCultureIgnoreCase);
             }
@@ -388,9 +388,9 @@ namespace Rage
 
         private sealed class NameMatchCapture
         {
-            public ConsoleVariable2 Command;
+            public ConsoleVariable Command;
 
-            internal bool MatchesCommandName(ConsoleCommand2 command)
+            internal bool MatchesCommandName(ConsoleCommand command)
             {
                 return command.Name.Equals(this.Command.Name, StringComparison.InvariantCultureIgnoreCase);
             }
@@ -400,7 +400,7 @@ namespace Rage
         {
             public string Name;
 
-            internal bool MatchesName(ConsoleCommand2 command)
+            internal bool MatchesName(ConsoleCommand command)
             {
                 return command.Name.Equals(this.Name, StringComparison.InvariantCultureIgnoreCase);
             }

@@ -76,7 +76,7 @@ namespace Rage {
 		private ulong LastBlinkTick;
 
 		// Data
-		private List<ConsoleCommand2> registeredItems;
+		private List<ConsoleCommand> registeredItems;
 		private Dictionary<string, string> Aliases;
 
 		private Queue<string[]> commandQueue;
@@ -101,7 +101,7 @@ namespace Rage {
 		private int visibleStart;
 		private bool IsAutoCompleteEnabled;
 
-		private ConsoleCommand2 currentCommand;
+		private ConsoleCommand currentCommand;
 		private ConsoleParameter currentParameter;
 		private TimeSpan TimeOfDay;
 		private string BuildLabel;
@@ -184,7 +184,7 @@ namespace Rage {
 
 				LastAnimationProgress = 0f;
 				MaxConsoleHeight = 386f;
-				registeredItems = new List<ConsoleCommand2>();
+				registeredItems = new List<ConsoleCommand>();
 				this.Aliases = new Dictionary<string, string>(StringComparer.InvariantCultureIgnoreCase);
 				// Aliases must be created just above, since LoadSettings fills that dictionary.
 				LoadSettings();
@@ -440,7 +440,7 @@ namespace Rage {
 			private set { this.SelectionStart = value; }
 		}
 
-		internal List<ConsoleCommand2> Commands {
+		internal List<ConsoleCommand> Commands {
 			get { return registeredItems; }
 			private set { registeredItems = value; }
 		}
@@ -507,14 +507,14 @@ namespace Rage {
 
 		internal void AddCommand(PluginHost e, object f, MethodInfo x) {
 			ConsoleInitializer.EnsureInitialized();
-			ConsoleCommand2 newCommand = ConsoleCommand2.Create(e, f, x);
+			ConsoleCommand newCommand = ConsoleCommand.Create(e, f, x);
 			this.AddCommand(newCommand);
 		}
 
-		internal void AddCommand(ConsoleCommand2 newCommand) {
+		internal void AddCommand(ConsoleCommand newCommand) {
 			// Names are compared ignoring case, and commands and variables share this one list. A
 			// variable and a command therefore cannot have the same name either.
-			if(this.registeredItems.Any((ConsoleCommand2 existingCommand) => {
+			if(this.registeredItems.Any((ConsoleCommand existingCommand) => {
 				if(newCommand.Name.Equals(existingCommand.Name, StringComparison.InvariantCultureIgnoreCase)) {
 					return true;
 				}
@@ -566,10 +566,10 @@ namespace Rage {
 
 		internal void LoadVariableValues() {
 			InitializationFile ini = GameEngine.GetSettingsFile();
-			var v = registeredItems.Where((ConsoleCommand2 a) => {
-				return a is ConsoleVariable2;
+			var v = registeredItems.Where((ConsoleCommand a) => {
+				return a is ConsoleVariable;
 			});
-			foreach(ConsoleVariable2 gv in v) {
+			foreach(ConsoleVariable gv in v) {
 				// Only non-transient properties with both a getter and a setter are restored. The
 				// same rule governs what SaveVariable writes.
 				if(!gv.IsTransient && gv.Property.GetMethod != null && gv.Property.SetMethod != null) {
@@ -616,15 +616,15 @@ namespace Rage {
 		// Replaces all ConsoleVariable values in the .ini with current values.
 		internal void SaveVariables() {
 			InitializationFile ini = GameEngine.GetSettingsFile();
-			var variables = registeredItems.Where((ConsoleCommand2 a) => {
-				return a is ConsoleVariable2;
+			var variables = registeredItems.Where((ConsoleCommand a) => {
+				return a is ConsoleVariable;
 			});
-			foreach(ConsoleVariable2 variable in variables) {
+			foreach(ConsoleVariable variable in variables) {
 				SaveVariable(ini, variable);
 			}
 		}
 
-		internal void SaveVariable(InitializationFile initializationFile , ConsoleVariable2 variable) {
+		internal void SaveVariable(InitializationFile initializationFile , ConsoleVariable variable) {
 			// A null file means the game's settings file is used.
 			if(initializationFile == null) {
 				initializationFile = GameEngine.GetSettingsFile();
@@ -646,12 +646,12 @@ namespace Rage {
 		internal void AddVariable(PluginHost e, object f, PropertyInfo g) {
 			ConsoleInitializer.EnsureInitialized();
 
-			ConsoleVariable2 newVar = ConsoleVariable2.CreateVariable(e, f, g);
+			ConsoleVariable newVar = ConsoleVariable.CreateVariable(e, f, g);
 			this.AddVariable(newVar);
 		}
 
-		internal void AddVariable(ConsoleVariable2 newVariable) {
-			if(this.registeredItems.Any((ConsoleCommand2 existingCommand) => {
+		internal void AddVariable(ConsoleVariable newVariable) {
+			if(this.registeredItems.Any((ConsoleCommand existingCommand) => {
 				if(newVariable.Name.Equals(existingCommand.Name, StringComparison.InvariantCultureIgnoreCase)) {
 					return true;
 				}

@@ -232,7 +232,7 @@ namespace Rage
             {
                 try
                 {
-                    PluginHost2.LogException(this.owner.Plugin, e);
+                    PluginServices.LogException(this.owner.Plugin, e);
                     GameEngine.ReportPluginException(e, this.Name, this.owner);
                     this.owner.Plugin.MarkFaulted();
                 }

@@ -61,8 +61,8 @@ namespace Rage
 
         // The console commands (name, method)
         private bool staticConsoleCommandsAdded = false;
-        private List<ConsoleCommand2> consoleCommands = null;
-        private Queue<KeyValuePair<ConsoleCommand2, string[]>> consoleCommandsToExecute = null;
+        private List<ConsoleCommand> consoleCommands = null;
+        private Queue<KeyValuePair<ConsoleCommand, string[]>> consoleCommandsToExecute = null;
 
         private Queue<IntPtr> spawnedPedsForNextTick = null;
         private Queue<IntPtr> spawnedVehiclesForNextTick = null;
@@ -87,8 +87,8 @@ namespace Rage
             this.gameFibersToRegister = new Queue<GameFiber>();
             this.gameFibersToDeregister = new Queue<GameFiber>();
 
-            this.consoleCommands = new List<ConsoleCommand2>();
-            this.consoleCommandsToExecute = new Queue<KeyValuePair<ConsoleCommand2, string[]>>();
+            this.consoleCommands = new List<ConsoleCommand>();
+            this.consoleCommandsToExecute = new Queue<KeyValuePair<ConsoleCommand, string[]>>();
 
             this.spawnedPedsForNextTick = new Queue<IntPtr>();
             this.spawnedVehiclesForNextTick = new Queue<IntPtr>();
@@ -208,7 +208,7 @@ namespace Rage
         /// <summary>
         /// The plugin's public registered console commands' names (for a very quick sanity check)
         /// </summary>
-        public List<ConsoleCommand2> ConsoleCommands
+        public List<ConsoleCommand> ConsoleCommands
         {
             get { return this.consoleCommands; }
             private set { this.consoleCommands = value; }
@@ -396,7 +396,7 @@ namespace Rage
         /// <summary>
         /// Executes the specified console command.
         /// </summary>
-        internal GameFiber ExecuteConsoleCommand(ConsoleCommand2 consoleCommand, String[] arguments)
+        internal GameFiber ExecuteConsoleCommand(ConsoleCommand consoleCommand, String[] arguments)
         {
             Logger.WriteDebug(ResourceFlags.Flag1, "RPHook.RemotePlugin.ExecuteConsoleCommand(): " + consoleCommand.Name);
 
@@ -516,7 +516,7 @@ namespace Rage
                 if (firstFiberThisTick && !fiber.IsSleeping && !fiber.IsHibernating)
                 {
                     this.activeGameFiber = fiber;
-                    PluginHost2.ResetInputConsumedFlag();
+                    PluginServices.ResetInputConsumedFlag();
 
                     while (!fiber.IsFiberComplete)
                     {
@@ -598,7 +598,7 @@ namespace Rage
                     if (attributes.Length < 1)
                         continue;
 
-                    ConsoleCommand2 consoleCommand = ConsoleCommand2.Create(this.plugin, null, method);
+                    ConsoleCommand consoleCommand = ConsoleCommand.Create(this.plugin, null, method);
 
                     String consoleCommandName = consoleCommand.Name;
                     if (this.plugin.IsFileAvailable(consoleCommandName))
@@ -717,7 +717,7 @@ namespace Rage
             this.pluginAttribute = myPluginAttribute;
             // The loading flag is cleared before the entry point is resolved, so it is already off
             // if the lookup below throws.
-            PluginHost2.SetPluginLoading(false);
+            PluginServices.SetPluginLoading(false);
 
             MethodInfo pluginEntryPoint = this.GetPluginEntryPoint(pluginAssembly, "(internal plugin)");
             this.entryPoint = pluginEntryPoint;
@@ -844,7 +844,7 @@ namespace Rage
                 }
             }
 
-            PluginHost2.SetPluginLoading(false);
+            PluginServices.SetPluginLoading(false);
 
             MethodInfo pluginEntryPoint = this.GetPluginEntryPoint(pluginAssembly, assemblyFileNameAndAssemblyName);
             this.entryPoint = pluginEntryPoint;
@@ -1090,7 +1090,7 @@ namespace Rage
                     // reporting it are swallowed so the render callback itself never throws.
                     try
                     {
-                        PluginHost2.LogException(this.Plugin, e);
+                        PluginServices.LogException(this.Plugin, e);
                         GameEngine.ReportPluginException(e, "OnRawRender()", this);
                         this.Plugin.MarkFaulted();
                     }
@@ -1110,7 +1110,7 @@ namespace Rage
         {
             List<AutoCompletionOption> autoCompletionOptions = new List<AutoCompletionOption>();
 
-            foreach (ConsoleCommand2 consoleCommand in this.ConsoleCommands)
+            foreach (ConsoleCommand consoleCommand in this.ConsoleCommands)
             {
                 AutoCompletionOption autoCompletionOption = new AutoCompletionOption(consoleCommand.Name, null, consoleCommand.Description);
                 autoCompletionOptions.Add(autoCompletionOption);
@@ -1175,7 +1175,7 @@ namespace Rage
             EntityPool.ReleaseEntityAddress(address);
         }
 
-        private void HandlePluginConsoleCommandFiber(ConsoleCommand2 consoleCommand, String[] arguments)
+        private void HandlePluginConsoleCommandFiber(ConsoleCommand consoleCommand, String[] arguments)
         {
             try
             {

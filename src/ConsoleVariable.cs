@@ -6,7 +6,7 @@ using Rage;
 using Rage.Attributes;
 
 [Serializable]
-internal class ConsoleVariable2 : ConsoleCommand2
+internal class ConsoleVariable : ConsoleCommand
 {
 	private PropertyInfo property;
 
@@ -54,7 +54,7 @@ internal class ConsoleVariable2 : ConsoleCommand2
 	/// Exposes a property as a console variable. With no arguments the variable prints its value;
 	/// with arguments it runs the setter, whose parameters become the command parameters.
 	/// </summary>
-	public static ConsoleVariable2 CreateVariable(PluginHost owner, object instance, PropertyInfo propertyInfo)
+	public static ConsoleVariable CreateVariable(PluginHost owner, object instance, PropertyInfo propertyInfo)
 	{
 		if (propertyInfo == null)
 		{
@@ -85,7 +85,7 @@ internal class ConsoleVariable2 : ConsoleCommand2
 			throw new ArgumentException(Module.lw<string>(2220032323u), Module.lz<string>(878465606u));
 		}
 		object attributeDefaultValue = consoleVariableAttribute.DefaultValue;
-		ConsoleVariable2 obj = new ConsoleVariable2
+		ConsoleVariable obj = new ConsoleVariable
 		{
 			Name = text,
 			Description = description,
@@ -133,7 +133,7 @@ internal class ConsoleVariable2 : ConsoleCommand2
 		return base.Run(arguments);
 	}
 
-	public ConsoleVariable2()
+	public ConsoleVariable()
 	{
 	}
 

@@ -5,12 +5,12 @@ using System.Runtime.InteropServices;
 /// memory.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
-struct Vector22 {
+struct PackedVector2 {
     public float X;
 
     public float Y;
 
-    public Vector22(float e, float f) {
+    public PackedVector2(float e, float f) {
         X = e;
         Y = f;
     }

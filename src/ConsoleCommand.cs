@@ -13,7 +13,7 @@ using Rage.Attributes;
 /// one ConsoleParameter per method parameter, in declaration order.
 /// </summary>
 [Serializable]
-internal class ConsoleCommand2 : Rage.HookMarshalByRefObject
+internal class ConsoleCommand : Rage.HookMarshalByRefObject
 {
 	private PluginHost owner;
 
@@ -118,7 +118,7 @@ internal class ConsoleCommand2 : Rage.HookMarshalByRefObject
 		}
 	}
 
-	protected ConsoleCommand2()
+	protected ConsoleCommand()
 	{
 		parameters = new List<ConsoleParameter>();
 	}
@@ -127,7 +127,7 @@ internal class ConsoleCommand2 : Rage.HookMarshalByRefObject
 	/// Throws if the method is null or lacks a ConsoleCommandAttribute; the attribute's Name wins
 	/// over the method name, which must pass a pattern check before use.
 	/// </summary>
-	public static ConsoleCommand2 Create(PluginHost owner, object instance, MethodInfo method)
+	public static ConsoleCommand Create(PluginHost owner, object instance, MethodInfo method)
 	{
 		if (method == null)
 		{
@@ -158,7 +158,7 @@ internal class ConsoleCommand2 : Rage.HookMarshalByRefObject
 		{
 			throw new ArgumentException(Module.ma<string>(4056706494u), Module.ma<string>(1082445639u));
 		}
-		ConsoleCommand2 command = new ConsoleCommand2
+		ConsoleCommand command = new ConsoleCommand
 		{
 			Name = text,
 			Description = description,
@@ -311,7 +311,7 @@ internal class ConsoleCommand2 : Rage.HookMarshalByRefObject
 				{
 					method.Invoke(instance, arguments);
 					// After a console variable's method succeeds, the engine is notified of it.
-					if (this is ConsoleVariable2 obj)
+					if (this is ConsoleVariable obj)
 					{
 						GameEngine.HostConsole.SaveVariable(null, obj);
 					}
@@ -331,7 +331,7 @@ internal class ConsoleCommand2 : Rage.HookMarshalByRefObject
 			try
 			{
 				result = method.Invoke(instance, arguments);
-				if (this is ConsoleVariable2 obj2)
+				if (this is ConsoleVariable obj2)
 				{
 					GameEngine.HostConsole.SaveVariable(null, obj2);
 				}

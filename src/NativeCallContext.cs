@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 /// are copied to their targets after the call.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 0x80)]
-internal unsafe struct NativeContext2
+internal unsafe struct NativeCallContext
 {
     private const int MaxArguments = 32;
     private const int ReturnSlots = 3;

@@ -5,7 +5,7 @@ using Rage;
 /// The hook's services to a plugin's side, called in whichever AppDomain the plugin runs; they reach its host
 /// through <see cref="RemotePlugin.Instance"/> where they need it.
 /// </summary>
-internal static class PluginHost2
+internal static class PluginServices
 {
     /// <summary>
     /// Sets whether this AppDomain's plugin is still loading, on its host: <see cref="PluginHost.IsLoaded"/> holds

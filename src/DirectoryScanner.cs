@@ -109,61 +109,61 @@ internal static class DirectoryScanner
             return null;
         }
     }
-    internal static Thread CreateThread(ThreadStart e)
+    internal static Thread CreateThread(ThreadStart start)
     {
-        return new Thread(e);
+        return new Thread(start);
     }
-    internal static void StartThread(Thread e)
+    internal static void StartThread(Thread thread)
     {
-        e.Start();
+        thread.Start();
     }
-    internal static void SleepFor(int e)
+    internal static void SleepFor(int milliseconds)
     {
-        Thread.Sleep(e);
+        Thread.Sleep(milliseconds);
     }
     internal static string GetCurrentDirectory()
     {
         return Environment.CurrentDirectory;
     }
-    internal static string[] GetFilePaths(string e)
+    internal static string[] GetFilePaths(string directory)
     {
-        return Directory.GetFiles(e);
+        return Directory.GetFiles(directory);
     }
-    internal static FileInfo CreateFileInfo(string e)
+    internal static FileInfo CreateFileInfo(string path)
     {
-        return new FileInfo(e);
+        return new FileInfo(path);
     }
-    internal static long GetFileLength(FileInfo e)
+    internal static long GetFileLength(FileInfo file)
     {
-        return e.Length;
+        return file.Length;
     }
-    internal static string GetFileNameOf(string e)
+    internal static string GetFileNameOf(string path)
     {
-        return Path.GetFileName(e);
+        return Path.GetFileName(path);
     }
-    internal static bool EqualsIgnoreCase(string e, string f, StringComparison x)
+    internal static bool EqualsIgnoreCase(string first, string second, StringComparison comparison)
     {
-        return e.Equals(f, x);
+        return first.Equals(second, comparison);
     }
     internal static Encoding GetAsciiEncoding()
     {
         return Encoding.ASCII;
     }
-    internal static byte[] EncodeBytes(Encoding e, string f)
+    internal static byte[] EncodeBytes(Encoding encoding, string text)
     {
-        return e.GetBytes(f);
+        return encoding.GetBytes(text);
     }
-    internal static byte[] ReadFileBytes(string e)
+    internal static byte[] ReadFileBytes(string path)
     {
-        return File.ReadAllBytes(e);
+        return File.ReadAllBytes(path);
     }
 }
 internal class ScanResult
 {
     private FileEntry[] records;
-    internal ScanResult(FileEntry[] e)
+    internal ScanResult(FileEntry[] records)
     {
-        records = e;
+        this.records = records;
     }
     internal FileEntry[] Records
     {
@@ -181,10 +181,10 @@ internal class FileEntry
 {
     private string name;
     private ToggleState[] entries;
-    internal FileEntry(string e, ToggleState[] f)
+    internal FileEntry(string path, ToggleState[] states)
     {
-        name = e;
-        entries = f;
+        name = path;
+        entries = states;
     }
     internal string Name
     {

@@ -4,47 +4,47 @@ using System;
 internal static class EntityNatives
 {
 
-    public static float GetHeading(Rage.Entity e) => NativeFunctions.GetVehicleSpeed((uint)e.Handle);
-    public static void SetHeading(Rage.Entity e, float f) => NativeFunctions.SetHandleScalar((uint)e.Handle, f);
-    internal static Rage.Vector3 GetPosition(Rage.Entity e) => NativeFunctions.GetPedBoneCoords((uint)e.Handle, false);
-    internal static void SetPosition(Rage.Entity e, Rage.Vector3 f) => NativeFunctions.ApplyVectorFlagsShort((uint)e.Handle, f.X, f.Y, f.Z, false, false, false);
-    internal unsafe static Rage.Quaternion GetRotation(Rage.Entity e)
+    public static float GetHeading(Rage.Entity entity) => NativeFunctions.GetVehicleSpeed((uint)entity.Handle);
+    public static void SetHeading(Rage.Entity entity, float heading) => NativeFunctions.SetHandleScalar((uint)entity.Handle, heading);
+    internal static Rage.Vector3 GetPosition(Rage.Entity entity) => NativeFunctions.GetPedBoneCoords((uint)entity.Handle, false);
+    internal static void SetPosition(Rage.Entity entity, Rage.Vector3 position) => NativeFunctions.ApplyVectorFlagsShort((uint)entity.Handle, position.X, position.Y, position.Z, false, false, false);
+    internal unsafe static Rage.Quaternion GetRotation(Rage.Entity entity)
     {
         // The three rows of the entity's orientation matrix sit 16 bytes apart at 0x40, 0x50 and
         // 0x60, one per MemoryVector. They are read straight from entity memory, so the address
         // must point to a live entity.
-        var rowX = MemoryReader.ReadValue<MemoryVector>(e.MemoryAddress, 0x40);
-        var rowY = MemoryReader.ReadValue<MemoryVector>(e.MemoryAddress, 0x50);
-        var rowZ = MemoryReader.ReadValue<MemoryVector>(e.MemoryAddress, 0x60);
+        var rowX = MemoryReader.ReadValue<MemoryVector>(entity.MemoryAddress, 0x40);
+        var rowY = MemoryReader.ReadValue<MemoryVector>(entity.MemoryAddress, 0x50);
+        var rowZ = MemoryReader.ReadValue<MemoryVector>(entity.MemoryAddress, 0x60);
         Rage.Vector3 axisX = Rage.Vector3.FromMemoryVector(&rowX);
         Rage.Vector3 axisY = Rage.Vector3.FromMemoryVector(&rowY);
         Rage.Vector3 axisZ = Rage.Vector3.FromMemoryVector(&rowZ);
         // The rows are the X, Y and Z axes, and FromAxes needs them in that order.
         return Rage.Quaternion.FromAxes(axisX, axisY, axisZ);
     }
-    internal static void SetRotation(Rage.Entity e, Rage.Quaternion f) => NativeFunctions.SetHandleBounds((uint)e.Handle, f.X, f.Y, f.Z, f.W);
-    internal static bool IsFrozen(Rage.Entity e) => NativeFunctions.IsEntityAVehicle((uint)e.Handle);
-    internal static void Release(Rage.Entity e) => NativeFunctions.SetDualFlags((uint)e.Handle, true, true);
-    internal unsafe static void Delete(Rage.Entity e)
+    internal static void SetRotation(Rage.Entity entity, Rage.Quaternion rotation) => NativeFunctions.SetHandleBounds((uint)entity.Handle, rotation.X, rotation.Y, rotation.Z, rotation.W);
+    internal static bool IsFrozen(Rage.Entity entity) => NativeFunctions.IsEntityAVehicle((uint)entity.Handle);
+    internal static void Release(Rage.Entity entity) => NativeFunctions.SetDualFlags((uint)entity.Handle, true, true);
+    internal unsafe static void Delete(Rage.Entity entity)
     {
         // The handle is copied to a local because the call takes a pointer to it. Pointing at the
         // local keeps it fixed for the length of the call.
-        var handle = (uint)e.Handle;
+        var handle = (uint)entity.Handle;
         NativeFunctions.ReleaseHandleBuffer(&handle);
     }
-    internal static bool IsDead(Rage.Entity e) => NativeFunctions.QueryVisibleByHandle((uint)e.Handle);
-    internal static void SetEntityFlag(Rage.Entity e, bool f) => NativeFunctions.SetEntityFlag((uint)e.Handle, f);
-    internal unsafe static void Remove(Rage.Entity e)
+    internal static bool IsDead(Rage.Entity entity) => NativeFunctions.QueryVisibleByHandle((uint)entity.Handle);
+    internal static void SetEntityFlag(Rage.Entity entity, bool value) => NativeFunctions.SetEntityFlag((uint)entity.Handle, value);
+    internal unsafe static void Remove(Rage.Entity entity)
     {
-        var handle = (uint)e.Handle;
+        var handle = (uint)entity.Handle;
         NativeFunctions.ReleasePointerHandle(&handle);
     }
-    internal unsafe static void RemoveBlip(Rage.Blip e)
+    internal unsafe static void RemoveBlip(Rage.Blip blip)
     {
-        var f = (uint)e.Handle;
-        NativeFunctions.SetUnsignedPointer(&f);
+        var handle = (uint)blip.Handle;
+        NativeFunctions.SetUnsignedPointer(&handle);
     }
-    internal unsafe static void GetScreenResolution(out int e, out int f)
+    internal unsafe static void GetScreenResolution(out int width, out int height)
     {
         // k is zeroed here, but both branches assign j and k before they are used.
         int j, k = 0;
@@ -60,20 +60,20 @@ internal static class EntityNatives
             j = 1920;
             k = 1080;
         }
-        e = j;
-        f = k;
+        width = j;
+        height = k;
     }
     /// <summary>
     /// Index 0 yields the pool handle that callers treat as the null handle.
     /// </summary>
     internal static Rage.PoolHandle GetNullPoolHandle() => (Rage.PoolHandle)NativeFunctions.GetHashFromIndex(0);
-    internal static bool IsAlive(Rage.Entity e) => NativeFunctions.IsEntityOccluded((uint)e.Handle);
-    internal static void SetVisible(Rage.Entity e, bool f) => NativeFunctions.SetIdentifierToggle((uint)e.Handle, f);
-    internal static void SetVisibility(Rage.Entity e, bool f) => NativeFunctions.SetHandleSwitch((uint)e.Handle, f);
-    internal static Rage.Vector3 GetVelocity(Rage.Entity e) => NativeFunctions.GetEntityVelocity((uint)e.Handle);
-    internal static void SetVelocity(Rage.Entity e, Rage.Vector3 f) => NativeFunctions.SetHandleVector((uint)e.Handle, f.X, f.Y, f.Z);
-    internal static void SetCollision(Rage.Entity e, bool f) => NativeFunctions.SetHandleToggle2((uint)e.Handle, f);
-    internal static void SetHasGravity(Rage.Entity e, bool f) => NativeFunctions.SetFlagByHandle((uint)e.Handle, f);
-    internal static bool IsPlayerTargeting(Rage.Player e, Rage.Entity f) => NativeFunctions.IsPlayerTargeting(e.Index, (uint)f.Handle);
-    internal static bool IsModelValid(Rage.Model e) => NativeFunctions.IsHandleVisible2((uint)e.Hash);
+    internal static bool IsAlive(Rage.Entity entity) => NativeFunctions.IsEntityOccluded((uint)entity.Handle);
+    internal static void SetVisible(Rage.Entity entity, bool value) => NativeFunctions.SetIdentifierToggle((uint)entity.Handle, value);
+    internal static void SetVisibility(Rage.Entity entity, bool value) => NativeFunctions.SetHandleSwitch((uint)entity.Handle, value);
+    internal static Rage.Vector3 GetVelocity(Rage.Entity entity) => NativeFunctions.GetEntityVelocity((uint)entity.Handle);
+    internal static void SetVelocity(Rage.Entity entity, Rage.Vector3 velocity) => NativeFunctions.SetHandleVector((uint)entity.Handle, velocity.X, velocity.Y, velocity.Z);
+    internal static void SetCollision(Rage.Entity entity, bool value) => NativeFunctions.SetHandleToggle2((uint)entity.Handle, value);
+    internal static void SetHasGravity(Rage.Entity entity, bool value) => NativeFunctions.SetFlagByHandle((uint)entity.Handle, value);
+    internal static bool IsPlayerTargeting(Rage.Player player, Rage.Entity entity) => NativeFunctions.IsPlayerTargeting(player.Index, (uint)entity.Handle);
+    internal static bool IsModelValid(Rage.Model model) => NativeFunctions.IsHandleVisible2((uint)model.Hash);
 }

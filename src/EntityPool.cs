@@ -30,7 +30,7 @@ internal static class EntityPool
 
 	private static Type propType;
 
-	internal static void ReleaseEntityAddress(nint e)
+	internal static void ReleaseEntityAddress(nint address)
 	{
 	}
 
@@ -70,19 +70,19 @@ internal static class EntityPool
 	/// Leaves the target null when the name is null or the assembly has no such type; CreateEntity
 	/// then returns null for that kind.
 	/// </summary>
-	private static void ResolveType(ref Type e, string f)
+	private static void ResolveType(ref Type type, string typeName)
 	{
 		if (GameEngine.IsHostSession)
 		{
 			pedType = null;
 		}
-		else if ((object)((f != null) ? RemotePlugin.Instance.MainAssembly.GetType(f) : null) != null)
+		else if ((object)((typeName != null) ? RemotePlugin.Instance.MainAssembly.GetType(typeName) : null) != null)
 		{
-			e = (f != null) ? RemotePlugin.Instance.MainAssembly.GetType(f) : null;
+			type = (typeName != null) ? RemotePlugin.Instance.MainAssembly.GetType(typeName) : null;
 		}
 		else
 		{
-			e = null;
+			type = null;
 		}
 	}
 
@@ -91,27 +91,27 @@ internal static class EntityPool
 	/// non-public constructor taking a PoolHandle. Returns null when no type is resolved for this
 	/// session.
 	/// </summary>
-	private static T0 CreateEntity<T0>(IDictionary<uint, Rage.Entity> e, Type f, uint x) where T0 : Rage.Entity
+	private static T0 CreateEntity<T0>(IDictionary<uint, Rage.Entity> pool, Type type, uint handle) where T0 : Rage.Entity
 	{
-		if (e == null)
+		if (pool == null)
 		{
 			throw new ArgumentNullException(Module.lx<string>(643304271u));
 		}
-		if (!e.ContainsKey(x))
+		if (!pool.ContainsKey(handle))
 		{
-			if (f == null)
+			if (type == null)
 			{
 				return null;
 			}
-			return (T0)Activator.CreateInstance(f, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[1] { (Rage.PoolHandle)x }, null);
+			return (T0)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[1] { (Rage.PoolHandle)handle }, null);
 		}
-		Rage.Entity entity = e[x];
+		Rage.Entity entity = pool[handle];
 		// A pooled wrapper that is no longer valid is not returned; the lookup runs again to get a
 		// fresh one.
 		if (!entity.IsValid)
 		{
-			e.Remove(x);
-			entity = CreateEntity<T0>(e, f, x);
+			pool.Remove(handle);
+			entity = CreateEntity<T0>(pool, type, handle);
 		}
 		return (T0)(object)entity;
 	}
@@ -120,248 +120,248 @@ internal static class EntityPool
 	/// Pooled wrappers are returned as they are, so callers share one object per handle; unpooled
 	/// handles get a new wrapper on every call and are not added here.
 	/// </summary>
-	internal static Rage.Ped GetPed(uint e)
+	internal static Rage.Ped GetPed(uint handle)
 	{
-		if (!entitiesByHandle.ContainsKey(e))
+		if (!entitiesByHandle.ContainsKey(handle))
 		{
 			// Only used when the handle is not pooled: the model decides whether a Horse or a
 			// plain Ped wrapper is built.
-			Rage.Model model = new Rage.Model(NativeFunctions.GetEntityOwnerHandle(e));
+			Rage.Model model = new Rage.Model(NativeFunctions.GetEntityOwnerHandle(handle));
 			if (model.IsHorse)
 			{
-				return new Rage.Horse((Rage.PoolHandle)e);
+				return new Rage.Horse((Rage.PoolHandle)handle);
 			}
-			return new Rage.Ped((Rage.PoolHandle)e);
+			return new Rage.Ped((Rage.PoolHandle)handle);
 		}
-		Rage.Entity entity = entitiesByHandle[e];
+		Rage.Entity entity = entitiesByHandle[handle];
 		if (!entity.IsValid)
 		{
-			entitiesByHandle.Remove(e);
-			entity = GetPed(e);
+			entitiesByHandle.Remove(handle);
+			entity = GetPed(handle);
 		}
 		return (Rage.Ped)(object)entity;
 	}
 
-	internal static Rage.Vehicle GetVehicle(uint e)
+	internal static Rage.Vehicle GetVehicle(uint handle)
 	{
-		if (!entitiesByHandle.ContainsKey(e))
+		if (!entitiesByHandle.ContainsKey(handle))
 		{
-			return new Rage.Vehicle((Rage.PoolHandle)e);
+			return new Rage.Vehicle((Rage.PoolHandle)handle);
 		}
-		Rage.Entity entity = entitiesByHandle[e];
+		Rage.Entity entity = entitiesByHandle[handle];
 		if (!entity.IsValid)
 		{
-			entitiesByHandle.Remove(e);
-			entity = GetVehicle(e);
+			entitiesByHandle.Remove(handle);
+			entity = GetVehicle(handle);
 		}
 		return (Rage.Vehicle)(object)entity;
 	}
 
-	internal static Rage.Prop GetProp(uint e)
+	internal static Rage.Prop GetProp(uint handle)
 	{
-		if (!entitiesByHandle.ContainsKey(e))
+		if (!entitiesByHandle.ContainsKey(handle))
 		{
-			return new Rage.Prop((Rage.PoolHandle)e);
+			return new Rage.Prop((Rage.PoolHandle)handle);
 		}
-		Rage.Entity entity = entitiesByHandle[e];
+		Rage.Entity entity = entitiesByHandle[handle];
 		if (!entity.IsValid)
 		{
-			entitiesByHandle.Remove(e);
-			entity = GetProp(e);
+			entitiesByHandle.Remove(handle);
+			entity = GetProp(handle);
 		}
 		return (Rage.Prop)(object)entity;
 	}
 
-	internal static Rage.Player GetPlayer(int e)
+	internal static Rage.Player GetPlayer(int index)
 	{
-		if (!players.ContainsKey(e))
+		if (!players.ContainsKey(index))
 		{
-			return new Rage.Player(e);
+			return new Rage.Player(index);
 		}
-		return players[e];
+		return players[index];
 	}
 
-	internal static Rage.Blip GetBlip(uint e)
+	internal static Rage.Blip GetBlip(uint handle)
 	{
-		if (!blips.ContainsKey(e))
+		if (!blips.ContainsKey(handle))
 		{
-			return new Rage.Blip((Rage.PoolHandle)e);
+			return new Rage.Blip((Rage.PoolHandle)handle);
 		}
-		return blips[e];
+		return blips[handle];
 	}
 
-	internal static Rage.PedGroup GetPedGroup(uint e)
+	internal static Rage.PedGroup GetPedGroup(uint handle)
 	{
-		if (!pedGroups.ContainsKey(e))
+		if (!pedGroups.ContainsKey(handle))
 		{
-			return new Rage.PedGroup((Rage.PoolHandle)e);
+			return new Rage.PedGroup((Rage.PoolHandle)handle);
 		}
-		return pedGroups[e];
+		return pedGroups[handle];
 	}
 
-	public static Rage.Weapon GetWeapon(uint e)
+	public static Rage.Weapon GetWeapon(uint handle)
 	{
-		if (!weapons.ContainsKey(e))
+		if (!weapons.ContainsKey(handle))
 		{
-			return new Rage.Weapon((Rage.PoolHandle)e);
+			return new Rage.Weapon((Rage.PoolHandle)handle);
 		}
-		return weapons[e];
+		return weapons[handle];
 	}
 
-	public static Rage.Camera GetCamera(uint e)
+	public static Rage.Camera GetCamera(uint handle)
 	{
-		if (!cameras.ContainsKey(e))
+		if (!cameras.ContainsKey(handle))
 		{
-			return new Rage.Camera((Rage.PoolHandle)e);
+			return new Rage.Camera((Rage.PoolHandle)handle);
 		}
-		return cameras[e];
+		return cameras[handle];
 	}
 
-	public static SpawnedObject GetPoolObject(uint e)
+	public static SpawnedObject GetPoolObject(uint handle)
 	{
-		if (!spawnedObjects.ContainsKey(e))
+		if (!spawnedObjects.ContainsKey(handle))
 		{
-			return new SpawnedObject((Rage.PoolHandle)e);
+			return new SpawnedObject((Rage.PoolHandle)handle);
 		}
-		return spawnedObjects[e];
+		return spawnedObjects[handle];
 	}
 
 	/// <summary>
 	/// Weather types are keyed by index and only the first one added for an index is kept.
 	/// </summary>
-	internal static void Add(Rage.WeatherType e)
+	internal static void Add(Rage.WeatherType weatherType)
 	{
-		int index = (int)e.Index;
+		int index = (int)weatherType.Index;
 		if (!weatherTypes.ContainsKey(index))
 		{
-			weatherTypes.Add(index, e);
+			weatherTypes.Add(index, weatherType);
 		}
 	}
 
 	/// <summary>
 	/// An index not yet registered gets a new, unpooled wrapper built from the given render state.
 	/// </summary>
-	public unsafe static Rage.WeatherType GetWeatherType(int e, RenderState2* f)
+	public unsafe static Rage.WeatherType GetWeatherType(int index, RenderState2* state)
 	{
-		if (!weatherTypes.ContainsKey(e))
+		if (!weatherTypes.ContainsKey(index))
 		{
-			return new Rage.WeatherType(e, f);
+			return new Rage.WeatherType(index, state);
 		}
-		return weatherTypes[e];
+		return weatherTypes[index];
 	}
 
-	internal static void Add(Rage.Entity e)
+	internal static void Add(Rage.Entity entity)
 	{
 		// A second wrapper for the same handle replaces the first; the old one is passed through
 		// its own member call before the key is overwritten, since Dictionary.Add would otherwise
 		// throw on the duplicate key.
-		if (entitiesByHandle.TryGetValue((uint)e.Handle, out var value))
+		if (entitiesByHandle.TryGetValue((uint)entity.Handle, out var value))
 		{
 			value.OnDeleted();
 		}
-		entitiesByHandle.Add((uint)e.Handle, e);
+		entitiesByHandle.Add((uint)entity.Handle, entity);
 		// The address table keeps the first wrapper seen for an address and is not overwritten
 		// here.
-		if (!entitiesByAddress.ContainsKey(e.MemoryAddress))
+		if (!entitiesByAddress.ContainsKey(entity.MemoryAddress))
 		{
-			entitiesByAddress.Add(e.MemoryAddress, e);
+			entitiesByAddress.Add(entity.MemoryAddress, entity);
 		}
 	}
 
-	internal static void Add(Rage.PedGroup e)
+	internal static void Add(Rage.PedGroup group)
 	{
-		if (!pedGroups.ContainsKey((uint)e.Handle))
+		if (!pedGroups.ContainsKey((uint)group.Handle))
 		{
-			pedGroups.Add((uint)e.Handle, e);
+			pedGroups.Add((uint)group.Handle, group);
 		}
 	}
 
 	/// <summary>
 	/// Clears both tables; an entity missing from either is ignored.
 	/// </summary>
-	internal static void Remove(Rage.Entity e)
+	internal static void Remove(Rage.Entity entity)
 	{
-		uint key = (uint)e.Handle;
+		uint key = (uint)entity.Handle;
 		if (entitiesByHandle.ContainsKey(key))
 		{
 			entitiesByHandle.Remove(key);
 		}
-		if (entitiesByAddress.ContainsKey(e.MemoryAddress))
+		if (entitiesByAddress.ContainsKey(entity.MemoryAddress))
 		{
-			entitiesByAddress.Remove(e.MemoryAddress);
+			entitiesByAddress.Remove(entity.MemoryAddress);
 		}
 	}
 
-	internal static void Remove(Rage.Blip e)
+	internal static void Remove(Rage.Blip blip)
 	{
-		uint key = (uint)e.Handle;
+		uint key = (uint)blip.Handle;
 		if (blips.ContainsKey(key))
 		{
 			blips.Remove(key);
 		}
 	}
 
-	internal static void Add(Rage.Blip e)
+	internal static void Add(Rage.Blip blip)
 	{
-		if (!blips.ContainsKey((uint)e.Handle))
+		if (!blips.ContainsKey((uint)blip.Handle))
 		{
-			blips.Add((uint)e.Handle, e);
+			blips.Add((uint)blip.Handle, blip);
 		}
 	}
 
-	internal static void Add(SpawnedObject e)
+	internal static void Add(SpawnedObject spawnedObject)
 	{
-		if (!spawnedObjects.ContainsKey((uint)e.Handle))
+		if (!spawnedObjects.ContainsKey((uint)spawnedObject.Handle))
 		{
-			spawnedObjects.Add((uint)e.Handle, e);
+			spawnedObjects.Add((uint)spawnedObject.Handle, spawnedObject);
 		}
 	}
 
-	internal static void Remove(SpawnedObject e)
+	internal static void Remove(SpawnedObject spawnedObject)
 	{
-		uint key = (uint)e.Handle;
+		uint key = (uint)spawnedObject.Handle;
 		if (spawnedObjects.ContainsKey(key))
 		{
 			spawnedObjects.Remove(key);
 		}
 	}
 
-	internal static void Add(Rage.Player e)
+	internal static void Add(Rage.Player player)
 	{
-		if (!players.ContainsKey(e.Index))
+		if (!players.ContainsKey(player.Index))
 		{
-			players.Add(e.Index, e);
+			players.Add(player.Index, player);
 		}
 	}
 
-	internal static void Add(Rage.Weapon e)
+	internal static void Add(Rage.Weapon weapon)
 	{
-		if (!weapons.ContainsKey((uint)e.Handle))
+		if (!weapons.ContainsKey((uint)weapon.Handle))
 		{
-			weapons.Add((uint)e.Handle, e);
+			weapons.Add((uint)weapon.Handle, weapon);
 		}
 	}
 
-	internal static void Add(Rage.Camera e)
+	internal static void Add(Rage.Camera camera)
 	{
-		if (!cameras.ContainsKey((uint)e.Handle))
+		if (!cameras.ContainsKey((uint)camera.Handle))
 		{
-			cameras.Add((uint)e.Handle, e);
+			cameras.Add((uint)camera.Handle, camera);
 		}
 	}
 
-	internal static void Remove(Rage.Player e)
+	internal static void Remove(Rage.Player player)
 	{
-		int index = e.Index;
+		int index = player.Index;
 		if (players.ContainsKey(index))
 		{
 			players.Remove(index);
 		}
 	}
 
-	internal static void Remove(Rage.Camera e)
+	internal static void Remove(Rage.Camera camera)
 	{
-		uint key = (uint)e.Handle;
+		uint key = (uint)camera.Handle;
 		if (cameras.ContainsKey(key))
 		{
 			cameras.Remove(key);
@@ -371,9 +371,9 @@ internal static class EntityPool
 	/// <summary>
 	/// Returns null when no entity is registered at that address.
 	/// </summary>
-	internal static Rage.Entity GetEntityByAddress(nint e)
+	internal static Rage.Entity GetEntityByAddress(nint address)
 	{
-		entitiesByAddress.TryGetValue(e, out var value);
+		entitiesByAddress.TryGetValue(address, out var value);
 		return value;
 	}
 }

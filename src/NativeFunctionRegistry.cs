@@ -112,15 +112,15 @@ internal static partial class NativeFunctionRegistry
     /// Converts camel-case names to upper snake case. Input that already starts with the separator,
     /// and names in the override table, are returned unchanged.
     /// </summary>
-    internal static string ToUpperSnakeCase(string e)
+    internal static string ToUpperSnakeCase(string name)
     {
-        if (e == null)
+        if (name == null)
         {
             throw new ArgumentNullException(Module.lz<string>(97661487u));
         }
-        if (e.StartsWith(Module.ly<string>(4074949507u)))
+        if (name.StartsWith(Module.ly<string>(4074949507u)))
         {
-            return e;
+            return name;
         }
         // The override table is built lazily on the first call without a lock, so concurrent first
         // calls may race.
@@ -141,15 +141,15 @@ internal static partial class NativeFunctionRegistry
             NativeFunctionRegistry.nameOverrides.Add(Module.ly<string>(1396310612u), Module.lz<string>(3074910384u));
             NativeFunctionRegistry.nameOverrides.Add(Module.lw<string>(1427429234u), Module.lz<string>(534126666u));
         }
-        if (NativeFunctionRegistry.nameOverrides.ContainsKey(e))
+        if (NativeFunctionRegistry.nameOverrides.ContainsKey(name))
         {
-            return NativeFunctionRegistry.nameOverrides[e];
+            return NativeFunctionRegistry.nameOverrides[name];
         }
         string text = null;
-        for (int i = 0; i < e.Length; i++)
+        for (int i = 0; i < name.Length; i++)
         {
-            char c = e[i];
-            char prev = (i > 0) ? e[i - 1] : '\0';
+            char c = name[i];
+            char prev = (i > 0) ? name[i - 1] : '\0';
             // A separator goes before each upper-case letter and before the first digit of a run.
             // This keeps digit runs together, so "getGroundZFor3dCoord" becomes
             // "GET_GROUND_Z_FOR_3D_COORD". An empty input returns null, not an empty string.
@@ -171,36 +171,36 @@ internal static partial class NativeFunctionRegistry
         return text;
     }
 
-    internal static IntPtr GetAddressByName(string e)
+    internal static IntPtr GetAddressByName(string name)
     {
-        return NativeFunctionRegistry.GetAddressByHash(NativeFunctionRegistry.GetHashByName(e));
+        return NativeFunctionRegistry.GetAddressByHash(NativeFunctionRegistry.GetHashByName(name));
     }
 
-    internal static IntPtr GetAddressByHash(ulong e)
+    internal static IntPtr GetAddressByHash(ulong hash)
     {
-        return GameEngine.State.GetNativeHandler(e);
+        return GameEngine.State.GetNativeHandler(hash);
     }
 
-    internal static IntPtr GetMappedAddress(ulong e)
+    internal static IntPtr GetMappedAddress(ulong hash)
     {
-        return NativeFunctionRegistry.GetAddressByHash(NativeFunctionRegistry.GetMappedHash(e));
+        return NativeFunctionRegistry.GetAddressByHash(NativeFunctionRegistry.GetMappedHash(hash));
     }
 
     /// <summary>
     /// An unknown hash returns 0 instead of throwing. The caller must treat 0 as "not found".
     /// </summary>
-    internal static ulong GetMappedHash(ulong e)
+    internal static ulong GetMappedHash(ulong hash)
     {
         if (!NativeFunctionRegistry.isLoaded)
         {
             NativeFunctionRegistry.Initialize();
         }
         ulong result = 0UL;
-        NativeFunctionRegistry.hashMap.TryGetValue(e, out result);
+        NativeFunctionRegistry.hashMap.TryGetValue(hash, out result);
         return result;
     }
 
-    internal static string GetMappedName(ulong e)
+    internal static string GetMappedName(ulong hash)
     {
         if (!NativeFunctionRegistry.isLoaded)
         {
@@ -211,7 +211,7 @@ internal static partial class NativeFunctionRegistry
             return null;
         }
         string result;
-        NativeFunctionRegistry.hashToName.TryGetValue(e, out result);
+        NativeFunctionRegistry.hashToName.TryGetValue(hash, out result);
         return result;
     }
 
@@ -219,14 +219,14 @@ internal static partial class NativeFunctionRegistry
     /// Lookup ignores case because of the comparer chosen in Initialize. An unknown name returns 0.
     /// A null name throws from TryGetValue.
     /// </summary>
-    internal static ulong GetHashByName(string e)
+    internal static ulong GetHashByName(string name)
     {
         if (!NativeFunctionRegistry.isLoaded)
         {
             NativeFunctionRegistry.Initialize();
         }
         ulong result = 0UL;
-        NativeFunctionRegistry.nameToHash.TryGetValue(e, out result);
+        NativeFunctionRegistry.nameToHash.TryGetValue(name, out result);
         return result;
     }
 
@@ -518,28 +518,28 @@ internal static partial class NativeFunctionRegistry
     /// Any name that resolves to no address, including an unknown name that maps to hash 0, is
     /// reported as an argument error.
     /// </summary>
-    internal static object InvokeByName(string e, Type f, params NativeArgument[] x)
+    internal static object InvokeByName(string name, Type returnType, params NativeArgument[] arguments)
     {
-        IntPtr intPtr = NativeFunctionRegistry.GetAddressByHash(NativeFunctionRegistry.GetHashByName(e));
+        IntPtr intPtr = NativeFunctionRegistry.GetAddressByHash(NativeFunctionRegistry.GetHashByName(name));
         if (intPtr == IntPtr.Zero)
         {
-            throw new ArgumentException(Module.lx<string>(25953146u) + e + Module.ma<string>(2996477758u), Module.lx<string>(1038169396u));
+            throw new ArgumentException(Module.lx<string>(25953146u) + name + Module.ma<string>(2996477758u), Module.lx<string>(1038169396u));
         }
-        return NativeFunctionRegistry.InvokeByAddress(intPtr, f, x);
+        return NativeFunctionRegistry.InvokeByAddress(intPtr, returnType, arguments);
     }
 
     /// <summary>
     /// The hash is translated through the map before resolving, unlike GetAddressByHash, which uses
     /// the given hash as is.
     /// </summary>
-    internal static object InvokeByHash(ulong e, Type f, params NativeArgument[] x)
+    internal static object InvokeByHash(ulong hash, Type returnType, params NativeArgument[] arguments)
     {
-        IntPtr intPtr = NativeFunctionRegistry.GetMappedAddress(e);
+        IntPtr intPtr = NativeFunctionRegistry.GetMappedAddress(hash);
         if (intPtr == IntPtr.Zero)
         {
-            throw new ArgumentException(Module.ly<string>(2596931056u) + e.ToString(Module.ly<string>(1769739634u)) + Module.lz<string>(2506009972u), Module.ma<string>(882126258u));
+            throw new ArgumentException(Module.ly<string>(2596931056u) + hash.ToString(Module.ly<string>(1769739634u)) + Module.lz<string>(2506009972u), Module.ma<string>(882126258u));
         }
-        return NativeFunctionRegistry.InvokeByAddress(intPtr, f, x);
+        return NativeFunctionRegistry.InvokeByAddress(intPtr, returnType, arguments);
     }
 
     /// <summary>
@@ -559,9 +559,9 @@ internal static partial class NativeFunctionRegistry
     /// Calls through the pointer directly, which also reaches a handler made in another AppDomain. The
     /// pointer must reference a function with the NativeCall signature.
     /// </summary>
-    internal unsafe static ulong InvokeFunctionPointer(IntPtr e, NativeCallContext* f)
+    internal unsafe static ulong InvokeFunctionPointer(IntPtr address, NativeCallContext* context)
     {
-        return ((delegate* unmanaged[Cdecl]<NativeCallContext*, ulong>)e)(f);
+        return ((delegate* unmanaged[Cdecl]<NativeCallContext*, ulong>)address)(context);
     }
 
     internal static ulong ReadThreadValue()
@@ -576,9 +576,9 @@ internal static partial class NativeFunctionRegistry
         NativeFunctionRegistry.SetThreadValue((ulong)(long)GameEngine.ScriptThreadTls);
     }
 
-    internal static void SetThreadValue(ulong e)
+    internal static void SetThreadValue(ulong value)
     {
-        TlsHelper.WriteGsQword(88u, e);
+        TlsHelper.WriteGsQword(88u, value);
     }
 
     /// <summary>
@@ -594,9 +594,9 @@ internal static partial class NativeFunctionRegistry
         f = NativeFunctionRegistry.nameToHash;
     }
 
-    internal static string DecodeName(string e)
+    internal static string DecodeName(string name)
     {
-        return NameDecoder.Decode(e);
+        return NameDecoder.Decode(name);
     }
 
     /// <summary>
@@ -612,19 +612,19 @@ internal static partial class NativeFunctionRegistry
         return System.Reflection.Assembly.GetExecutingAssembly();
     }
 
-    internal static Stream GetResourceStream(System.Reflection.Assembly e, string f)
+    internal static Stream GetResourceStream(System.Reflection.Assembly assembly, string name)
     {
-        return e.GetManifestResourceStream(f);
+        return assembly.GetManifestResourceStream(name);
     }
 
-    internal static long GetStreamLength(Stream e)
+    internal static long GetStreamLength(Stream stream)
     {
-        return e.Length;
+        return stream.Length;
     }
 
-    internal static int ReadStream(Stream e, byte[] f, int x, int y)
+    internal static int ReadStream(Stream stream, byte[] buffer, int offset, int count)
     {
-        return e.Read(f, x, y);
+        return stream.Read(buffer, offset, count);
     }
 
     internal static Encoding GetUtf8Encoding()
@@ -632,29 +632,29 @@ internal static partial class NativeFunctionRegistry
         return Encoding.UTF8;
     }
 
-    internal static int GetTextLength(string e)
+    internal static int GetTextLength(string text)
     {
-        return e.Length;
+        return text.Length;
     }
 
-    internal static string GetStringFromBytes(Encoding e, byte[] f, int x, int y)
+    internal static string GetStringFromBytes(Encoding encoding, byte[] bytes, int index, int count)
     {
-        return e.GetString(f, x, y);
+        return encoding.GetString(bytes, index, count);
     }
 
-    internal static bool HasPrefix(string e, string f)
+    internal static bool HasPrefix(string text, string prefix)
     {
-        return e.StartsWith(f);
+        return text.StartsWith(prefix);
     }
 
-    internal static string DecodeBytes(Encoding e, byte[] f)
+    internal static string DecodeBytes(Encoding encoding, byte[] bytes)
     {
-        return e.GetString(f);
+        return encoding.GetString(bytes);
     }
 
-    internal static void SeekStream(Stream e, long f)
+    internal static void SeekStream(Stream stream, long offset)
     {
-        e.Position = f;
+        stream.Position = offset;
     }
 
     internal static MemoryStream CreateMemoryStream(byte[] e)
@@ -662,9 +662,9 @@ internal static partial class NativeFunctionRegistry
         return new MemoryStream(e);
     }
 
-    internal static DeflateStream CreateDeflateReader(Stream e, CompressionMode f)
+    internal static DeflateStream CreateDeflateReader(Stream stream, CompressionMode mode)
     {
-        return new DeflateStream(e, f);
+        return new DeflateStream(stream, mode);
     }
 
     internal static MemoryStream CreateOutputBuffer()
@@ -672,19 +672,19 @@ internal static partial class NativeFunctionRegistry
         return new MemoryStream();
     }
 
-    internal static void WriteStream(Stream e, byte[] f, int x, int y)
+    internal static void WriteStream(Stream stream, byte[] buffer, int offset, int count)
     {
-        e.Write(f, x, y);
+        stream.Write(buffer, offset, count);
     }
 
-    internal static byte[] ToByteArray(MemoryStream e)
+    internal static byte[] ToByteArray(MemoryStream stream)
     {
-        return e.ToArray();
+        return stream.ToArray();
     }
 
-    internal static void DisposeObject(IDisposable e)
+    internal static void DisposeObject(IDisposable disposable)
     {
-        e.Dispose();
+        disposable.Dispose();
     }
 
     internal static XmlDocument CreateXmlDocument()
@@ -692,73 +692,73 @@ internal static partial class NativeFunctionRegistry
         return new XmlDocument();
     }
 
-    internal static void LoadXmlText(XmlDocument e, string f)
+    internal static void LoadXmlText(XmlDocument document, string xml)
     {
-        e.LoadXml(f);
+        document.LoadXml(xml);
     }
 
-    internal static XmlElement GetRootElement(XmlDocument e)
+    internal static XmlElement GetRootElement(XmlDocument document)
     {
-        return e.DocumentElement;
+        return document.DocumentElement;
     }
 
-    internal static string GetNodeName(XmlNode e)
+    internal static string GetNodeName(XmlNode node)
     {
-        return e.Name;
+        return node.Name;
     }
 
-    internal static bool IsDifferent(string e, string f)
+    internal static bool IsDifferent(string first, string second)
     {
-        return e != f;
+        return first != second;
     }
 
-    internal static Exception CreateException(string e)
+    internal static Exception CreateException(string message)
     {
-        return new Exception(e);
+        return new Exception(message);
     }
 
-    internal static XmlNodeList GetElementsByTag(XmlElement e, string f)
+    internal static XmlNodeList GetElementsByTag(XmlElement element, string tagName)
     {
-        return e.GetElementsByTagName(f);
+        return element.GetElementsByTagName(tagName);
     }
 
-    internal static IEnumerator GetNodeEnumerator(XmlNodeList e)
+    internal static IEnumerator GetNodeEnumerator(XmlNodeList nodes)
     {
-        return e.GetEnumerator();
+        return nodes.GetEnumerator();
     }
 
-    internal static object GetCurrent(IEnumerator e)
+    internal static object GetCurrent(IEnumerator enumerator)
     {
-        return e.Current;
+        return enumerator.Current;
     }
 
-    internal static string GetAttributeValue(XmlElement e, string f)
+    internal static string GetAttributeValue(XmlElement element, string name)
     {
-        return e.GetAttribute(f);
+        return element.GetAttribute(name);
     }
 
-    internal static bool IsEqual(string e, string f)
+    internal static bool IsEqual(string first, string second)
     {
-        return e == f;
+        return first == second;
     }
 
-    internal static bool MoveNext(IEnumerator e)
+    internal static bool MoveNext(IEnumerator enumerator)
     {
-        return e.MoveNext();
+        return enumerator.MoveNext();
     }
 
-    internal static XmlNodeList GetChildNodes(XmlNode e)
+    internal static XmlNodeList GetChildNodes(XmlNode node)
     {
-        return e.ChildNodes;
+        return node.ChildNodes;
     }
 
-    internal static bool IsBlank(string e)
+    internal static bool IsBlank(string text)
     {
-        return string.IsNullOrWhiteSpace(e);
+        return string.IsNullOrWhiteSpace(text);
     }
 
-    internal static string SkipChars(string e, int f)
+    internal static string SkipChars(string text, int count)
     {
-        return e.Substring(f);
+        return text.Substring(count);
     }
 }

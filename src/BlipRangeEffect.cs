@@ -13,14 +13,14 @@ internal sealed class BlipRangeEffect : BlipEntry
   /// range option was. Example: SetRange(mode, Long) followed by SetRange(mode, Shop) leaves a
   /// single entry holding Shop.
   /// </summary>
-  public unsafe void SetRange(ScreenMode e, BlipRangeEffect.BlipRangeOption f)
+  public unsafe void SetRange(ScreenMode mode, BlipRangeEffect.BlipRangeOption option)
   {
     CountedList* x = this.GetNativeData();
     using (new ScopeGuard())
     {
       CountedList.PairCounters z = default(CountedList.PairCounters);
-      z.First = (uint) e;
-      z.Second = (uint) f;
+      z.First = (uint) mode;
+      z.Second = (uint) option;
       if (x->Entries.Contains(z, new Func<CountedList.PairCounters, CountedList.PairCounters, bool>(IsSameRange)))
         x->Entries.Remove(z, new Func<CountedList.PairCounters, CountedList.PairCounters, bool>(IsSameRange));
       x->Entries.Add(z);

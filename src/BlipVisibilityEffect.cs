@@ -20,27 +20,27 @@ internal sealed class BlipVisibilityEffect : BlipEntry
   /// <summary>
   /// Removes any equal value before adding, so each screen mode is held at most once.
   /// </summary>
-  public unsafe void ExcludeFromRange(ScreenMode e)
+  public unsafe void ExcludeFromRange(ScreenMode mode)
   {
     ListRecord* record = this.GetNativeData();
     using (new ScopeGuard())
     {
-      if (record->Values.Contains((uint) e, new Func<uint, uint, bool>(IsSameValue)))
-        record->Values.Remove((uint) e, new Func<uint, uint, bool>(IsSameValue));
-      record->Values.Add((uint) e);
+      if (record->Values.Contains((uint) mode, new Func<uint, uint, bool>(IsSameValue)))
+        record->Values.Remove((uint) mode, new Func<uint, uint, bool>(IsSameValue));
+      record->Values.Add((uint) mode);
     }
   }
 
   /// <summary>
   /// Does nothing when the screen mode is not in the list.
   /// </summary>
-  public unsafe void RemoveFromRange(ScreenMode e)
+  public unsafe void RemoveFromRange(ScreenMode mode)
   {
     ListRecord* record = this.GetNativeData();
     using (new ScopeGuard())
     {
-      if (record->Values.Contains((uint) e, new Func<uint, uint, bool>(IsSameKey)))
-        record->Values.Remove((uint) e, new Func<uint, uint, bool>(IsSameKey));
+      if (record->Values.Contains((uint) mode, new Func<uint, uint, bool>(IsSameKey)))
+        record->Values.Remove((uint) mode, new Func<uint, uint, bool>(IsSameKey));
     }
   }
 

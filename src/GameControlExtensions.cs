@@ -819,7 +819,7 @@ internal static class GameControlExtensions
 	/// 0 therefore means either that the name was null or that the control is not in the table.
 	/// Callers cannot tell these cases apart from a real hash of 0.
 	/// </summary>
-	internal static uint GetControlHash(this GameControl e)
+	internal static uint GetControlHash(this GameControl control)
 	{
 		// Builds the cache lazily on the first call, so hashing every name costs nothing until a
 		// hash is actually needed. Later calls only do a dictionary lookup.
@@ -858,7 +858,7 @@ internal static class GameControlExtensions
 		// TryGetValue is used so that a missing key, such as an undefined value cast to
 		// GameControl or a control with a null name, yields the default uint 0 instead of throwing
 		// KeyNotFoundException. The bool result is deliberately ignored.
-		controlHashes.TryGetValue(e, out var value);
+		controlHashes.TryGetValue(control, out var value);
 		return value;
 	}
 
@@ -866,17 +866,17 @@ internal static class GameControlExtensions
 	/// Returns the name stored for a control. It throws ArgumentOutOfRangeException for any value
 	/// the enum does not define, for example an integer cast to GameControl that matches no member.
 	/// </summary>
-	internal static string GetControlName(this GameControl e)
+	internal static string GetControlName(this GameControl control)
 	{
 		// Rejects undefined values before indexing. Negative values are undefined, so they are
 		// rejected here rather than causing an index error. The array bound itself is not checked.
-		if (!Enum.IsDefined(typeof(GameControl), e))
+		if (!Enum.IsDefined(typeof(GameControl), control))
 		{
 			throw new ArgumentOutOfRangeException(Module.lw<string>(3176024818u));
 		}
 		// Direct index by numeric value. This relies on the enum being numbered from 0 with no
 		// gaps up to the array length. An entry may be null, and callers such as GetControlHash
 		// must handle that.
-		return controlNames[(int)e];
+		return controlNames[(int)control];
 	}
 }

@@ -94,25 +94,25 @@ internal unsafe struct NodeTable {
     [FieldOffset(108)]
     public NodeTag Tag;
 
-    public unsafe WrapperBlock* FindFirstOfKind(uint e) {
-        NativeLinkNode* f = FindNode(e);
+    public unsafe WrapperBlock* FindFirstOfKind(uint version) {
+        NativeLinkNode* node = FindNode(version);
         // A node with a matching version but any state other than Mode3 counts as not found.
-        if (f == null || f->State != SmallFlags.Mode3) {
+        if (node == null || node->State != SmallFlags.Mode3) {
             return null;
         }
 
-        return (WrapperBlock*)f;
+        return (WrapperBlock*)node;
     }
 
-    public unsafe NativeLinkNode* FindNode(uint e) {
+    public unsafe NativeLinkNode* FindNode(uint version) {
         if (Head == null) {
             return null;
         }
 
         NativeLinkNode* result = Head;
-        // Returns the first node whose Version equals e, or null when none matches or the list is
+        // Returns the first node whose Version equals version, or null when none matches or the list is
         // empty.
-        while (result != null && result->Version != e) {
+        while (result != null && result->Version != version) {
             result = result->Next;
         }
 

@@ -546,7 +546,7 @@ GameEngine.DisplayMessage(message, title, writeToLog);
 public void LogPluginException(PluginHost pluginHost, Exception exception) {
 GameEngine.LogPluginException(pluginHost, exception);
 }
-public void Render(float e) {
+public void Render(float frameTime) {
 if (IsUnloaded || HasFaulted) {
 return;
 }
@@ -558,7 +558,7 @@ flag = pluginDomain != null && !pluginDomain.IsFinalizingForUnload();
 }
 if (flag && plugin != null) {
 try {
-plugin.OnRender(e);
+plugin.OnRender(frameTime);
 } catch (AppDomainUnloadedException) {
 } catch (Exception e2) {
 GameEngine.ReportPluginException(e2, Module.ly<string>(2701366640u), this);
@@ -613,9 +613,9 @@ Logger.Log(ResourceFlags.Flag1, "");
 // The logger always receives the line; the builder receives it only on a terminating crash.
 crashLog.Text?.AppendLine();
 }
-private static void AppendLine(string e, ref CrashLog crashLog) {
-Logger.Log(ResourceFlags.Flag1, e);
-crashLog.Text?.AppendLine(e);
+private static void AppendLine(string line, ref CrashLog crashLog) {
+Logger.Log(ResourceFlags.Flag1, line);
+crashLog.Text?.AppendLine(line);
 }
 [StructLayout(LayoutKind.Auto)]
 private struct CrashLog {

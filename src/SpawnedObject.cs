@@ -91,18 +91,18 @@ internal sealed class SpawnedObject : IEquatable<IHandleable>, IDeletable, IVali
         /// <summary>
         /// Casting to object avoids recursing into this operator when checking for null.
         /// </summary>
-        public static bool operator ==(SpawnedObject e, SpawnedObject f)
+        public static bool operator ==(SpawnedObject left, SpawnedObject right)
         {
-            if ((object)e == null)
+            if ((object)left == null)
             {
-                return (object)f == null;
+                return (object)right == null;
             }
-            return e.Equals(f);
+            return left.Equals(right);
         }
 
-        public static bool operator !=(SpawnedObject e, SpawnedObject f)
+        public static bool operator !=(SpawnedObject left, SpawnedObject right)
         {
-            return !(e == f);
+            return !(left == right);
         }
 
         /// <summary>

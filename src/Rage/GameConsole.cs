@@ -484,30 +484,30 @@ namespace Rage {
 			}
 		}
 
-		internal void Write2(String e) {
-			if(e == null) {
+		internal void Write2(String text) {
+			if(text == null) {
 				throw new System.ArgumentNullException("message");
 			}
 
 			if(!GameEngine.IsHostSession) {
-				RemoteConsole.Write2(e);
+				RemoteConsole.Write2(text);
 				return;
 			}
 
 			// Unlike Print, this only adds output lines and writes nothing to the log.
-			if(e.Contains(System.Environment.NewLine)) {
-				String[] split = e.Split(new String[] { System.Environment.NewLine }, StringSplitOptions.None);
+			if(text.Contains(System.Environment.NewLine)) {
+				String[] split = text.Split(new String[] { System.Environment.NewLine }, StringSplitOptions.None);
 				foreach(String s in split) {
 					AddOutputLine(s);
 				}
 			} else {
-				AddOutputLine(e);
+				AddOutputLine(text);
 			}
 		}
 
-		internal void AddCommand(PluginHost e, object f, MethodInfo x) {
+		internal void AddCommand(PluginHost plugin, object target, MethodInfo method) {
 			ConsoleInitializer.EnsureInitialized();
-			ConsoleCommand newCommand = ConsoleCommand.Create(e, f, x);
+			ConsoleCommand newCommand = ConsoleCommand.Create(plugin, target, method);
 			this.AddCommand(newCommand);
 		}
 
@@ -525,24 +525,24 @@ namespace Rage {
 			registeredItems.Add(newCommand);
 		}
 
-		internal void RegisterCommands(PluginHost e, object f) {
+		internal void RegisterCommands(PluginHost plugin, object target) {
 			ConsoleInitializer.EnsureInitialized();
 
-			if(f == null) {
+			if(target == null) {
 				throw new ArgumentNullException("target");
 			}
 
 			// Only instance methods are scanned, so static methods carrying the attribute are
 			// never registered. A duplicate name throws and stops registration of the remaining
 			// methods.
-			var methods = f.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.NonPublic);
+			var methods = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.NonPublic);
 			foreach(var method in methods) {
 				var attributes = method.GetCustomAttributes(typeof(Rage.Attributes.ConsoleCommandAttribute), false);
 				if(attributes.Length == 0) {
 					continue;
 				}
 
-				this.AddCommand(e, f, method);
+				this.AddCommand(plugin, target, method);
 			}
 		}
 
@@ -643,10 +643,10 @@ namespace Rage {
 			initializationFile.Write<object>("GameConsole.Variables", name, value);
 		}
 
-		internal void AddVariable(PluginHost e, object f, PropertyInfo g) {
+		internal void AddVariable(PluginHost plugin, object target, PropertyInfo property) {
 			ConsoleInitializer.EnsureInitialized();
 
-			ConsoleVariable newVar = ConsoleVariable.CreateVariable(e, f, g);
+			ConsoleVariable newVar = ConsoleVariable.CreateVariable(plugin, target, property);
 			this.AddVariable(newVar);
 		}
 
@@ -662,23 +662,23 @@ namespace Rage {
 			registeredItems.Add(newVariable);
 		}
 
-		internal void RegisterVariables(PluginHost e, object f) {
+		internal void RegisterVariables(PluginHost plugin, object target) {
 			ConsoleInitializer.EnsureInitialized();
 
-			if(f == null) {
+			if(target == null) {
 				throw new ArgumentNullException("target");
 			}
 
 			// As with commands, an instance property with a name already in use throws and ends
 			// the scan.
-			var properties = f.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.NonPublic);
+			var properties = target.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.NonPublic);
 			foreach(var property in properties) {
 				var attributes = property.GetCustomAttributes(typeof(Rage.Attributes.ConsoleVariableAttribute), false);
 				if(attributes.Length == 0) {
 					continue;
 				}
 
-				this.AddVariable(e, f, property);
+				this.AddVariable(plugin, target, property);
 			}
 		}
 

@@ -2,11 +2,11 @@ namespace Rage
 {
 	public sealed class SequencePedTask : PedTask
 	{
-		internal SequencePedTask(Ped e, TaskInvoker.NativeTaskBuffer f) : base(e, f, null)
+		internal SequencePedTask(Ped ped, TaskInvoker.NativeTaskBuffer buffer) : base(ped, buffer, null)
 		{
 		}
 
-		internal SequencePedTask(Ped e, uint f) : base(e, f, null)
+		internal SequencePedTask(Ped ped, uint hash) : base(ped, hash, null)
 		{
 		}
 

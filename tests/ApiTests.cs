@@ -79,6 +79,14 @@ public class ApiTests
         group.AddMember(ped);
         Assert.Equal(leader.Handle.Value, group.Leader.Handle.Value);
         Assert.Contains(group.Members, m => m.Handle.Value == ped.Handle.Value);
+
+        // A follower takes the lead of a group whose leader is gone, and the other followers stay.
+        var follower = new Ped("A_M_M_VALTOWNFOLK_01", new Vector3(4f, 90f, 0f), 0f);
+        group.AddMember(follower);
+        leader.Delete();
+        group.Leader = ped;
+        Assert.Equal(ped.Handle.Value, group.Leader.Handle.Value);
+        Assert.Contains(group.Members, m => m.Handle.Value == follower.Handle.Value);
     }
 
     [Fact]

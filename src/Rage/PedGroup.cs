@@ -159,8 +159,8 @@ namespace Rage
         if (value == leader)
           return;
 
-        // With no members at all, the ped is simply linked as leader.
-        if (Count < 1) {
+        // With no leader, the ped is simply linked as leader, as AddMember does; any followers stay.
+        if (leader == null) {
           NativeFunctions.LinkHandles((uint)value.Handle, (uint)Handle);
           
           return;

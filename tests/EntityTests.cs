@@ -45,6 +45,9 @@ public class EntityTests
         Assert.Equal(-1f, ped.ForwardVector.X, 3);
         Assert.Equal(new Vector3(1f, 2f, 0f), ped.Velocity);
         Assert.Equal(50f, ped.Health);
+        Assert.Null(ped.HonorOverride);
+        ped.HonorOverride = 5;
+        Assert.Equal(5, ped.HonorOverride);
 
         ped.Kill();
         Assert.True(ped.IsDead);

@@ -812,12 +812,12 @@ namespace Rage
 			{
 				HandleValidator.Validate( this );
 
-				// Returns null unless the native check on "RAND_N_M_1" returns true. Otherwise the
-				// stored number is negated on read.
-				if( !NativeFunctions.InvokeBoolFromUintStringAlt( Handle, (NativeString)"RAND_N_M_1" ) )
+				// Returns null unless "RAND_N_M_2", where the setter stores the override, exists on
+				// the ped. Otherwise the stored number is negated on read.
+				if( !NativeFunctions.InvokeBoolFromUintStringAlt( Handle, (NativeString)"RAND_N_M_2" ) )
 					return null;
 				else
-					return -NativeFunctions.InvokeIntFromUintString( Handle, (NativeString)"hornor" );
+					return -NativeFunctions.InvokeIntFromUintString( Handle, (NativeString)"RAND_N_M_2" );
 			}
 			set
 			{

@@ -134,9 +134,11 @@ public class ApiTests
         Game.DisplaySubtitle("subtitle text");
         Game.DisplayNotification("notification text", 3000);
         Game.DisplayNotification("toast text", "toast title", 3000, "commonmenu", "shop_box_tick");
+        Game.DisplaySubtitle(new GameMessageBuilder("blue text", GameMessageColor.Blue), 3000);
 
         Assert.Contains(StandInGame.Current.Messages, m => m.Kind == StandInGame.FeedKind.Help && m.Text.Contains("help text"));
         Assert.Contains(StandInGame.Current.Messages, m => m.Kind == StandInGame.FeedKind.Subtitle && m.Text.Contains("subtitle text"));
+        Assert.Contains(StandInGame.Current.Messages, m => m.Kind == StandInGame.FeedKind.Subtitle && m.Text.Contains("~HUD_COLOUR_BLUE~blue text"));
         Assert.Contains(StandInGame.Current.Messages, m => m.Kind == StandInGame.FeedKind.Notification && m.Text.Contains("notification text"));
         Assert.Contains(StandInGame.Current.Messages, m => m.Kind == StandInGame.FeedKind.Toast && m.Title == "toast text");
     }

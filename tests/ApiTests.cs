@@ -101,6 +101,22 @@ public class ApiTests
         NativeWindow.ReleaseKey(Keys.F5);
         Start.Host.Frame();
         Assert.False(Input.IsKeyDown(Keys.F5));
+
+        // The mouse states read while the console is open are blank, and the input manager's own stay as polled.
+        NativeWindow.PressKey(Keys.LButton);
+        Start.Host.Tap(Keys.Oemtilde, false);
+        try
+        {
+            Assert.False(Input.MouseState.IsLeftButtonDown);
+            Assert.False(Input.LastMouseState.IsLeftButtonDown);
+            Assert.True(GameEngine.Input.CurrentMouseState.IsLeftButtonDown);
+            Assert.True(GameEngine.Input.PreviousMouseState.IsLeftButtonDown);
+        }
+        finally
+        {
+            NativeWindow.ReleaseKey(Keys.LButton);
+            ConsoleTests.Close();
+        }
     }
 
     [Fact]

@@ -359,7 +359,8 @@ public static class Input
             MouseState state = _inputLibrary.CurrentMouseState;
             if (IsInputIgnoredThisTick || (!AlwaysReceiveInput && ControlState.MouseBlocked))
             {
-                // The button array of the returned state is cleared in place.
+                // The buttons of a copy are cleared, so the input manager's own state keeps them.
+                state = new MouseState((byte[])state.KeyStates.Clone(), state.MouseWheelDelta, state.AbsolutePosition, state.RelativePosition);
                 for (int i = 0; i < state.KeyStates.Length; ++i)
                 {
                     state.KeyStates[i] = 0;
@@ -383,6 +384,7 @@ public static class Input
             MouseState state = _inputLibrary.PreviousMouseState;
             if (IsInputIgnoredThisTick || (!AlwaysReceiveInput && ControlState.MouseBlocked))
             {
+                state = new MouseState((byte[])state.KeyStates.Clone(), state.MouseWheelDelta, state.AbsolutePosition, state.RelativePosition);
                 for (int i = 0; i < state.KeyStates.Length; ++i)
                 {
                     state.KeyStates[i] = 0;

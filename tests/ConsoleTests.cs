@@ -123,6 +123,8 @@ public class ConsoleTests
 
         Assert.Contains(output, l => l.Contains("Command_TeleportToPosition("));
         Assert.Contains(output, l => l.Contains("Variable_TimeScale("));
+        Assert.Contains(output, l => l.Contains("Command_AddAlias(System.String alias, System.String commandLine)"));
+        Assert.Contains(output, l => l.Contains("Variable_ConsoleKey(System.Windows.Forms.Keys value)"));
     }
 
     [Fact]

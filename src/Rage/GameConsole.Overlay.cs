@@ -117,22 +117,22 @@ namespace Rage
                 ConsoleParameter param = entry.Parameters[i];
 
                 string paramType = param.ParameterTypeName;
-                // Each type name is replaced by a different display name before printing. The
-                // chain is first-match, so only one substitution applies per parameter and the
-                // order decides the result.
+                // A type this build has is shown under its own name; the keyboard types it lacks
+                // (see TypeParser) never match. The chain is first-match, so only one substitution
+                // applies per parameter and the order decides the result.
                 if (paramType == TypeParser.TYPENAME_KEYBOARDMODIFIER) paramType = TypeParser.TYPENAME_KEYBOARDKEY;
                 else if (paramType == TypeParser.TYPENAME_NULLABLE_KEYBOARDMODIFIER) paramType = TypeParser.TYPENAME_NULLABLE_KEYBOARDKEY;
                 else if (paramType == TypeParser.TYPENAME_NULLABLE_KEYBOARDKEY) paramType = TypeParser.TYPENAME_NULLABLE_KEYSARRAY;
-                else if (paramType == TypeParser.TYPENAME_NULLABLE_KEYS) paramType = TypeParser.TYPENAME_NULLABLE_KEYSARRAY;
+                else if (paramType == TypeParser.TYPENAME_NULLABLE_KEYS) paramType = TypeParser.TYPENAME_NULLABLE_KEYS;
                 else if (paramType == TypeParser.TYPENAME_KEYSCOMBINATION) paramType = TypeParser.TYPENAME_KEYSARRAY;
-                else if (paramType == TypeParser.TYPENAME_KEYS) paramType = TypeParser.TYPENAME_PARAMARRAY;
+                else if (paramType == TypeParser.TYPENAME_KEYS) paramType = TypeParser.TYPENAME_KEYS;
                 else if (paramType == TypeParser.TYPENAME_KEYBOARDKEY) paramType = TypeParser.TYPENAME_NULLABLE_KEYSARRAY;
                 else if (paramType == TypeParser.TYPENAME_GTAKEYPAIR) paramType = TypeParser.TYPENAME_SINGLE;
-                else if (paramType == TypeParser.TYPENAME_STRING) paramType = TypeParser.TYPENAME_BOOLEAN;
-                else if (paramType == TypeParser.TYPENAME_INT32) paramType = TypeParser.TYPENAME_UINT64;
-                else if (paramType == TypeParser.TYPENAME_UINT32) paramType = TypeParser.TYPENAME_INT64;
-                else if (paramType == TypeParser.TYPENAME_DOUBLE) paramType = TypeParser.TYPENAME_INT16;
-                else if (paramType == TypeParser.TYPENAME_CHAR) paramType = TypeParser.TYPENAME_BYTE;
+                else if (paramType == TypeParser.TYPENAME_STRING) paramType = TypeParser.TYPENAME_STRING;
+                else if (paramType == TypeParser.TYPENAME_INT32) paramType = TypeParser.TYPENAME_INT32;
+                else if (paramType == TypeParser.TYPENAME_UINT32) paramType = TypeParser.TYPENAME_UINT32;
+                else if (paramType == TypeParser.TYPENAME_DOUBLE) paramType = TypeParser.TYPENAME_DOUBLE;
+                else if (paramType == TypeParser.TYPENAME_CHAR) paramType = TypeParser.TYPENAME_CHAR;
 
                 string paramName = param.Name ?? "null";
 

@@ -9,18 +9,12 @@ namespace Rage.Internal.TypeParsers
     /// </summary>
     internal static class TypeParser
     {
-        internal static readonly string TYPENAME_BOOLEAN = typeof(bool).FullName;
-        internal static readonly string TYPENAME_BYTE = typeof(byte).FullName;
         internal static readonly string TYPENAME_CHAR = typeof(char).FullName;
-        internal static readonly string TYPENAME_INT16 = typeof(short).FullName;
         internal static readonly string TYPENAME_INT32 = typeof(int).FullName;
-        internal static readonly string TYPENAME_INT64 = typeof(long).FullName;
         internal static readonly string TYPENAME_UINT32 = typeof(uint).FullName;
-        internal static readonly string TYPENAME_UINT64 = typeof(ulong).FullName;
         internal static readonly string TYPENAME_SINGLE = typeof(float).FullName;
         internal static readonly string TYPENAME_DOUBLE = typeof(double).FullName;
         internal static readonly string TYPENAME_STRING = typeof(string).FullName;
-        internal static readonly string TYPENAME_PARAMARRAY = typeof(ParamArrayAttribute).FullName;
         internal static readonly string TYPENAME_KEYS = typeof(Keys).FullName;
         internal static readonly string TYPENAME_NULLABLE_KEYS = typeof(Keys?).FullName;
         internal static readonly string TYPENAME_KEYSARRAY = typeof(Keys[]).FullName;

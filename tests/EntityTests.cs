@@ -90,6 +90,10 @@ public class EntityTests
         Assert.False(prop.Exists());
         Assert.Throws<InvalidHandleableException>(() => prop.Position);
         Assert.DoesNotContain(World.GetAllProps(), p => p.Handle.Value == prop.Handle.Value);
+
+        var horse = new Horse("A_C_HORSE_MORGAN_BAY", new Vector3(0f, -35f, 0f));
+        horse.Delete();
+        Assert.Throws<InvalidHandleableException>(() => horse.IsMale);
     }
 
     [Fact]

@@ -140,7 +140,14 @@ namespace Rage
 		/// <summary>
 		/// Only the exact value 1 means female. Any other value in this field counts as male.
 		/// </summary>
-		public override bool IsMale => !(NativeFunctions.Native18238349163695201208(base.Handle, 41611) == 1f);
+		public override bool IsMale
+		{
+			get
+			{
+				HandleValidator.Validate((IHandleable)this);
+				return !(NativeFunctions.Native18238349163695201208(base.Handle, 41611) == 1f);
+			}
+		}
 
 		public Horse()
 		{

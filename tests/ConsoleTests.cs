@@ -46,6 +46,11 @@ public class ConsoleTests
         Start.Host.TypeLine("Command_Day");
         Assert.True(Game.Console.IsOpen);
         Assert.True(Game.IsPaused);
+        // Slid fully open, the console's background rests on the bottom right corner of the window. It is drawn on
+        // the script thread, so it is recorded before the frame's Present begins the next one.
+        var size = Game.Resolution;
+        var frames = Rage.D3D.Native.D3DHook.Frames;
+        Assert.Contains(frames[frames.Count - 2].Items, p => p.Kind == Rage.D3D.Native.D3DHook.PrimitiveKind.Texture && p.X1 == size.Width && p.Y1 == size.Height);
 
         Close();
 

@@ -46,9 +46,9 @@ namespace Rage
 			{
 				bool atMenu = false;
 
-				// This dereferences Block without the null check that RenderingUsesForms does. A
-				// null pointer here lands in the catch.
-				atMenu = (int)GameEngine.GetInstance<GameContext>().Block->Vector.Value != 0;
+				// A null Block, as RenderingUsesForms also allows, counts as windowed.
+				CommandBlock* block = GameEngine.GetInstance<GameContext>().Block;
+				atMenu = block != null && (int)block->Vector.Value != 0;
 
 				// A change is only reported once a previous value exists, so the first frame does
 				// not log a spurious mode change.
@@ -164,7 +164,7 @@ namespace Rage
 				float top = height - BackgroundTexture.Size.Height;
 				// At AnimationTime 0 the texture sits at height, below the console. At
 				// MaxConsoleHeight it rests with its bottom edge on height.
-				top = MathHelper.Lerp(height, top, 1f - AnimationTime / MaxConsoleHeight);
+				top = MathHelper.Lerp(height, top, AnimationTime / MaxConsoleHeight);
 				BackgroundTexture.DrawInGame(
 					new RectangleF(width - BackgroundTexture.Size.Width, top,
 					BackgroundTexture.Size.Width, BackgroundTexture.Size.Height), 0, 0, 1, 1);
@@ -240,9 +240,6 @@ namespace Rage
 				int drawn = 0;
 				int max = MaxVisibleLines;
 				drawn = outputLines.Count;
-				// startIndex is reset to the unclamped ScrollIndex here, so the clamp above has no
-				// effect on the lines drawn or on the scroll bar position.
-				startIndex = ScrollIndex;
 				if (drawn > 0)
 				{
 					float defaultRowHeight = FontSize * 1.1f;

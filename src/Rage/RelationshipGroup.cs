@@ -266,9 +266,9 @@ namespace Rage
 
 		private static void Initialize()
 		{
-			_player = new RelationshipGroup("PLAYER");
 			if (GameEngine.IsHostSession)
 				LoadDefaultNames();
+			_player = new RelationshipGroup("PLAYER");
 			_initialized = true;
 		}
 	}

@@ -524,7 +524,7 @@ namespace Rage
 			}
 		}
 
-		[ConsoleVariable("Sets the target FPS of the overlay console in RDR2. Note, console rendering uses GDI, which is slow. Don't put this too high. Clamped between 2 and 60, both inclusive.", false, DefaultValue = Keys.Oemtilde)]
+		[ConsoleVariable("Sets the target FPS of the overlay console in RDR2. Note, console rendering uses GDI, which is slow. Don't put this too high. Clamped between 2 and 60, both inclusive.", false, DefaultValue = 30)]
 		#pragma warning restore IDE1006 // Naming Styles
 		internal int Variable_ConsoleTargetFrameRate
 		{
